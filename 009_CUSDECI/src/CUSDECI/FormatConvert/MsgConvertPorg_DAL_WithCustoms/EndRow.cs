@@ -1,0 +1,8 @@
+namespace com.obvolor.cusdeci.FormatConvert.Model
+{
+    using com.obvolor.BellaLio;
+
+    public class EndRow : IModel
+    {
+    }
+}

@@ -1,0 +1,161 @@
+using System;
+using System.Data;
+using System.Text;
+using com.obvolor.cusdeci.common.interfacedefination;
+
+
+namespace com.obvolor.cusdeci.utility.validation.rule
+{
+    /// <summary>
+    /// 商品名称校验
+    /// </summary>
+    public  class CheckGName : IValidatingRule, ICUSDECIUnit
+    {
+        private IValidatingRule m_Checker;
+        private ITxtValue m_TxtHandler;
+        private string m_strError;
+        private CheckResult m_DelCheckResult;
+
+        #region 'ICUSDECIUnit'
+
+        IInitParameter m_Para;
+        IParameterManager para;
+        public void Init(IInitParameter Para)
+        {
+            m_Para = Para;
+            para = Para.SystemService.GetBusinessHandler().GetParameterManager();
+        }
+
+        public string ID
+        {
+            get { return CheckerID; }
+        }
+        public void CUSDECIInvoke(string RsverID, object[] Parameter, IAsyCallBack AsyCallBack)
+        { }
+
+        public object CUSDECIInvoke(string RsverID, object[] Parameter, bool LostFocus)
+        {
+            return null;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// 返回检查的结果
+        /// </summary>
+        public CheckResult GetCheckDelegate
+        {
+            get { return m_DelCheckResult; }
+        }
+
+        /// <summary>
+        /// 使用TxtHandler 初始化绑定
+        /// </summary>
+        /// <param name="Txt"></param>
+        public void SetBindingTxt(ITxtValue Txt)
+        {
+            m_TxtHandler = Txt;
+        }
+
+        /// <summary>
+        /// 对绑定的Txt 进行校验
+        /// </summary>
+        /// <returns></returns>
+        public bool CheckValid()
+        {
+            string TMP = m_TxtHandler.GetTxtValue(CheckerID);
+            if (TMP.Length == 0)
+            {
+                m_strError = "9998";
+                if (m_DelCheckResult != null)
+                    m_DelCheckResult(false, m_strError);
+                return false;
+            }
+            byte[] by = System.Text.Encoding.Default.GetBytes(TMP);
+            if (by.Length > 50)
+            {
+                m_strError = "9999";
+                if (m_DelCheckResult != null)
+                    m_DelCheckResult(false, m_strError);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 提供方法 使业务层检查自己界面上绑定的控件
+        /// </summary>
+        /// <param name="Txt"></param>
+        /// <returns></returns>
+        public bool CheckValid(string Txt)
+        {
+            string TMP = Txt;
+            if (TMP.Length == 0)
+            {
+                m_strError = "9998";
+                if (m_DelCheckResult != null)
+                    m_DelCheckResult(false, m_strError);
+                return false;
+            }
+            byte[] by = System.Text.Encoding.Default.GetBytes(TMP);
+            if (by.Length > 50)
+            {
+                m_strError = "9999";
+                if (m_DelCheckResult != null)
+                    m_DelCheckResult(false, m_strError);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Fetch OR Set 
+        /// </summary>
+        public string BindingTxt
+        {
+            set
+            {
+                m_TxtHandler.SetTxtValue(CheckerID, value);
+            }
+            get
+            {
+                if (m_TxtHandler != null)
+                {
+                    return m_TxtHandler.GetTxtValue(CheckerID);
+                }
+                else
+                {
+                    return "";
+                }
+            }
+        }
+
+        /// <summary>
+        /// Return the Error String for Last Check
+        /// </summary>
+        public string ErrorString
+        {
+            get { return m_strError; }
+        }
+
+        /// <summary>
+        /// Fetch the ID String which identify the Binding Compent with this Rule
+        /// </summary>
+        public string CheckerID
+        {
+            get { return "GName"; }
+        }
+
+
+        #region 'property'
+        public void SetChecker(IValidatingRule SubHandler)
+        {
+            m_Checker = SubHandler;
+        }
+        public void SetCheckResult(CheckResult Result)
+        {
+            m_DelCheckResult = Result;
+        }
+        #endregion
+    }
+}

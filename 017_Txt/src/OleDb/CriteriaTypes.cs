@@ -1,0 +1,10 @@
+namespace com.obvolor.BellaLio.OleDb
+{
+	internal enum CriteriaTypes
+	{
+		And ,
+		Or ,
+		OrderBy , 
+		GroupBy 
+	} ;
+}

@@ -1,0 +1,33 @@
+namespace com.obvolor.CALVORIX.EPUpdate.Constants
+{
+    public enum DownloadStatus
+    {
+        Using,
+        Unfinished,
+        Downloaded,
+        Unused,
+        Restore
+    }
+
+    public enum ProgressStatus
+    {
+        Collecting,
+        Requring,
+        Downloading,
+        Updating
+    }
+
+    public enum DownloadType
+    {
+        Http,
+        Ftp,
+        WebService
+    }
+    public enum FileOptType
+    {
+        Overlap,
+        RegGac,
+        ExecSql,
+        Zip
+    }
+}

@@ -1,0 +1,4 @@
+namespace com.obvolor.CALVORIX.MainFrame.View
+{
+    internal delegate void LoadedEventHandler();
+}
