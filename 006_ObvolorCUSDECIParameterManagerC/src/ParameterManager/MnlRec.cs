@@ -22,7 +22,7 @@ namespace com.obvolor.cusdeci.ParameterManager
 		public DataSet GetMnlHD(String MnlNo)
 		{
 			OleDbCommand objCommand = new OleDbCommand();
-			System.Data.OleDb.OleDbDataAdapter objAdapter = new OleDbDataAdapter();
+			OleDbDataAdapter objAdapter = new OleDbDataAdapter();
 			OleDbConnection conn = (OleDbConnection)m_objPara.SystemService.GetDataAccessManager().GetConnection(ConnType.MnlCustoms);
 			if(conn == null)
 			{
@@ -84,7 +84,7 @@ namespace com.obvolor.cusdeci.ParameterManager
 		public DataSet GetMnlBY(String MnlNo, String ContrNo, String Type, String TradeMode)
 		{
 			OleDbCommand objCommand = new OleDbCommand();
-			System.Data.OleDb.OleDbDataAdapter objAdapter = new OleDbDataAdapter();
+			OleDbDataAdapter objAdapter = new OleDbDataAdapter();
 			OleDbConnection conn = (OleDbConnection)m_objPara.SystemService.GetDataAccessManager().GetConnection(ConnType.MnlCustoms);
 			if(conn == null)
 			{
@@ -358,7 +358,7 @@ namespace com.obvolor.cusdeci.ParameterManager
 		public DataSet QueryMnlRec(String MnlNo)
 		{
 			OleDbCommand objCommand = new OleDbCommand();
-			System.Data.OleDb.OleDbDataAdapter objAdapter = new OleDbDataAdapter();
+			OleDbDataAdapter objAdapter = new OleDbDataAdapter();
 			OleDbConnection conn = (OleDbConnection)m_objPara.SystemService.GetDataAccessManager().GetConnection(ConnType.MnlCustoms);
 			if(conn == null)
 			{
@@ -494,7 +494,7 @@ namespace com.obvolor.cusdeci.ParameterManager
 			{
 				MNLData objMnlData = new MNLData();
 				OleDbCommand objCommand;
-				System.Data.OleDb.OleDbDataAdapter objAdapter = new OleDbDataAdapter();
+				OleDbDataAdapter objAdapter = new OleDbDataAdapter();
 				
 				conn = (OleDbConnection)m_objPara.SystemService.GetDataAccessManager().GetConnection(ConnType.MnlCustoms);
 				if(conn == null)

@@ -10,6 +10,7 @@ using com.obvolor.CALVORIX.MainFrame.BLL;
 
 namespace com.obvolor.CALVORIX.MainFrame.View
 {
+	using UserInfoMgr = com.obvolor.CALVORIX.EPUserInfo.BLL.UserInfoMgr;
 	public class RegInfoForm : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.TabPage tpreg;

@@ -14,7 +14,10 @@ namespace com.obvolor.CALVORIX.PlugInterface
 	{
 		BasicPlugin,
 		ServicePlugin,
-		MDIPlugin
+		MDIPlugin,
+		PT_BASE = BasicPlugin, IPlugin = BasicPlugin,
+		PT_DLL = ServicePlugin, IServicePluginBase = ServicePlugin, ServicePluginBase = ServicePlugin,
+		PT_MDI = MDIPlugin, MDIPluginBase = MDIPlugin
 	}
 	
 	/// <summary>

@@ -398,7 +398,7 @@ namespace com.obvolor.cusdeci.logical.CustomDataManager
 			m_clsDataSet.INTERFACE_VERSION.AddINTERFACE_VERSIONRow("V2.0");
 			//增加单证风险参数
 			m_clsDataSet.FORM_RISK.AddFORM_RISKRow("","","","");
-			System.Data.OleDb.OleDbConnection m_Conn = m_objPara.SystemService.GetDataAccessManager().GetConnection(com.obvolor.cusdeci.common.interfacedefination.ConnType.SELFDATADBCONNECTION);
+			OleDbConnection m_Conn = m_objPara.SystemService.GetDataAccessManager().GetConnection(com.obvolor.cusdeci.common.interfacedefination.ConnType.SELFDATADBCONNECTION);
 			m_objPara.SystemService.GetBusinessHandler().GetOdditionalManager().SetConn(m_Conn);
 			string SeqNo = string.Empty;
 			if(m_objPara.SystemService.GetBusinessHandler().GetOdditionalManager().GetMappingValue("QPEBook",Head.customs_id).Trim() =="1")

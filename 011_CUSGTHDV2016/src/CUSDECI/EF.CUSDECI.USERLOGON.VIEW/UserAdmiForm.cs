@@ -4,7 +4,6 @@ namespace com.obvolor.cusdeci.view
 	using System.Drawing;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using System.Data.OleDb;
 	using System.Data;
 	using com.obvolor.cusdeci;
 	using com.obvolor.cusdeci.common.interfacedefination;
@@ -60,9 +59,9 @@ namespace com.obvolor.cusdeci.view
 		private System.Windows.Forms.Button btn_userpre;
 		private System.Windows.Forms.Button btn_usersave;
 		private System.Data.DataSet ds;
-		private System.Data.OleDb.OleDbDataAdapter dataAdapter;
-		private System.Data.OleDb.OleDbConnection Conn;
-		private System.Data.OleDb.OleDbCommandBuilder commandBuild;
+		private OleDbDataAdapter dataAdapter;
+		private OleDbConnection Conn;
+		private OleDbCommandBuilder commandBuild;
 		private com.obvolor.cusdeci.controls.CusdeciDataGrid dataGrid1;
 		private com.obvolor.cusdeci.controls.CusdeciDataGrid dataGrid2;
 		private System.Windows.Forms.TextBox tbc_GroupName;
@@ -1173,8 +1172,8 @@ namespace com.obvolor.cusdeci.view
                 ds = new System.Data.DataSet();
 				Conn=this.m_objPara.SystemService.GetDataAccessManager().GetConnection(ConnType.Local);
 				string sqlstr="select ObjectID as 序号,Group_ID as 组ID,Group_Name as 组名称 from groupinfo";
-				dataAdapter=new System.Data.OleDb.OleDbDataAdapter(sqlstr,Conn);
-				commandBuild=new System.Data.OleDb.OleDbCommandBuilder(dataAdapter);
+				dataAdapter=new OleDbDataAdapter(sqlstr,Conn);
+				commandBuild=new OleDbCommandBuilder(dataAdapter);
 				dataAdapter.Fill(ds,"groupinfo");
 				dataAdapter.InsertCommand = commandBuild.GetInsertCommand();
 				dataAdapter.UpdateCommand = commandBuild.GetUpdateCommand();
@@ -1202,8 +1201,8 @@ namespace com.obvolor.cusdeci.view
                 ds = new System.Data.DataSet();
                 Conn = this.m_objPara.SystemService.GetDataAccessManager().GetConnection(ConnType.Local);
 				string sqlstr="select ObjectID as 序号,role_ID as 角色ID,Role_Name as 角色名称,Role_Function as 功能名称 from role";
-				dataAdapter=new System.Data.OleDb.OleDbDataAdapter(sqlstr,Conn);
-				commandBuild=new System.Data.OleDb.OleDbCommandBuilder(dataAdapter);
+				dataAdapter=new OleDbDataAdapter(sqlstr,Conn);
+				commandBuild=new OleDbCommandBuilder(dataAdapter);
 				dataAdapter.Fill(ds,"Role");
 				dataAdapter.InsertCommand = commandBuild.GetInsertCommand();
 				dataAdapter.UpdateCommand = commandBuild.GetUpdateCommand();
@@ -1234,8 +1233,8 @@ namespace com.obvolor.cusdeci.view
 
 				string sqlstr="select objectID as 序号,user_name as 用户名,ID_Card as 身份证号,Account as 费收帐号,case when limit_sign=1 then '启用' when limit_sign=0 then '禁用' end  as 权限标志,valid_time as 有效期,Remark as 备注,Role_Name as 角色名称 from userinfo";
 
-				dataAdapter=new System.Data.OleDb.OleDbDataAdapter(sqlstr,Conn);
-				commandBuild=new System.Data.OleDb.OleDbCommandBuilder(dataAdapter);
+				dataAdapter=new OleDbDataAdapter(sqlstr,Conn);
+				commandBuild=new OleDbCommandBuilder(dataAdapter);
 				dataAdapter.Fill(ds,"userinfo");
 				dataAdapter.InsertCommand = commandBuild.GetInsertCommand();
 				dataAdapter.UpdateCommand = commandBuild.GetUpdateCommand();
@@ -1263,9 +1262,9 @@ namespace com.obvolor.cusdeci.view
                 groupset_clear();
                 ttp_Group.Nodes.Clear();
                 System.Data.DataSet temp = new System.Data.DataSet();
-                System.Data.OleDb.OleDbConnection Conn1 = this.m_objPara.SystemService.GetDataAccessManager().GetConnection(ConnType.Local);
+                OleDbConnection Conn1 = this.m_objPara.SystemService.GetDataAccessManager().GetConnection(ConnType.Local);
 				string sqlstr="select Group_Name from groupinfo";
-				System.Data.OleDb.OleDbDataAdapter adapter=new System.Data.OleDb.OleDbDataAdapter(sqlstr,Conn1);
+				OleDbDataAdapter adapter=new OleDbDataAdapter(sqlstr,Conn1);
 				adapter.Fill(temp,"groupinfo");
 
 				IDataCryptography processor=this.m_objPara.SystemService.GetUtilityHandler().GetDataCrytographyManager().GetDefaultProcessor();
@@ -1297,9 +1296,9 @@ namespace com.obvolor.cusdeci.view
 			{
 				cbo_Role_Name.Items.Clear();
                 System.Data.DataSet temp = new System.Data.DataSet();
-                System.Data.OleDb.OleDbConnection Conn1 = this.m_objPara.SystemService.GetDataAccessManager().GetConnection(ConnType.Local);
+                OleDbConnection Conn1 = this.m_objPara.SystemService.GetDataAccessManager().GetConnection(ConnType.Local);
 				string sqlstr="select role_name from role";
-				System.Data.OleDb.OleDbDataAdapter adapter=new System.Data.OleDb.OleDbDataAdapter(sqlstr,Conn1);
+				OleDbDataAdapter adapter=new OleDbDataAdapter(sqlstr,Conn1);
 				adapter.Fill(temp,"Role");
 
 				IDataCryptography processor=this.m_objPara.SystemService.GetUtilityHandler().GetDataCrytographyManager().GetDefaultProcessor();
@@ -1425,11 +1424,11 @@ namespace com.obvolor.cusdeci.view
 				tbc_GroupID.Text=ds.Tables["GroupInfo"].Rows[dataGrid2.CurrentRowIndex]["组ID"].ToString();
 				tbc_GroupName.Text=ds.Tables["GroupInfo"].Rows[dataGrid2.CurrentRowIndex]["组名称"].ToString();
 
-				System.Data.OleDb.OleDbConnection Conn1=this.m_objPara.SystemService.GetDataAccessManager().GetConnection(ConnType.Local);
+				OleDbConnection Conn1=this.m_objPara.SystemService.GetDataAccessManager().GetConnection(ConnType.Local);
 
 				string groupName=m_objPara.SystemService.GetUtilityHandler().GetDataCrytographyManager().GetDefaultProcessor().SetString(tbc_GroupName.Text);
 				string sqlstr="select * from group_user where group_name=?";
-				System.Data.OleDb.OleDbDataAdapter adapter=new System.Data.OleDb.OleDbDataAdapter(sqlstr,Conn1);
+				OleDbDataAdapter adapter=new OleDbDataAdapter(sqlstr,Conn1);
 				adapter.SelectCommand.Parameters.AddWithValue("group_name", groupName);
 
 				System.Data.DataSet temp = new System.Data.DataSet();
@@ -1619,9 +1618,9 @@ namespace com.obvolor.cusdeci.view
 				System.Data.DataSet tempSet=new System.Data.DataSet();
 				string sqlstr="select * from userinfo where user_name=?";				
 
-				System.Data.OleDb.OleDbConnection Conn1=this.m_objPara.SystemService.GetDataAccessManager().GetConnection(ConnType.Local);
+				OleDbConnection Conn1=this.m_objPara.SystemService.GetDataAccessManager().GetConnection(ConnType.Local);
 
-				System.Data.OleDb.OleDbDataAdapter adapter=new System.Data.OleDb.OleDbDataAdapter(sqlstr,Conn1);
+				OleDbDataAdapter adapter=new OleDbDataAdapter(sqlstr,Conn1);
 				adapter.SelectCommand.Parameters.AddWithValue("user_name", this.tbc_User_Name.Text);
 				adapter.Fill(tempSet,"userinfo");
 
@@ -1647,7 +1646,7 @@ namespace com.obvolor.cusdeci.view
 				
 				sqlstr="select * from group_user where user_name=?";
 
-				adapter=new System.Data.OleDb.OleDbDataAdapter(sqlstr,Conn1);	
+				adapter=new OleDbDataAdapter(sqlstr,Conn1);	
 				adapter.SelectCommand.Parameters.AddWithValue("user_name", this.tbc_User_Name.Text);
 				tempSet=new System.Data.DataSet();
 				adapter.Fill(tempSet,"group_user");

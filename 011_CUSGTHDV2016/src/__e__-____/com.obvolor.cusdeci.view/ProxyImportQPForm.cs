@@ -22,7 +22,7 @@ namespace com.obvolor.cusdeci.view
         private IInitParameter m_objPara;
         private System.Windows.Forms.ColumnHeader columnHeader3;
         private System.Windows.Forms.Panel panel3;
-        private System.Data.OleDb.OleDbConnection conOdditionalManager = null;
+        private OleDbConnection conOdditionalManager = null;
         private System.Windows.Forms.ColumnHeader columnHeader2;
         private System.Windows.Forms.ColumnHeader columnHeader1;
         private System.Windows.Forms.Panel panel1;

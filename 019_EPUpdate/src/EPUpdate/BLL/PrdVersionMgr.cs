@@ -15,7 +15,7 @@ namespace com.obvolor.CALVORIX.EPUpdate.BLL
 
 		public void Insert(PrdVersion vo)
 		{
-			using (OleDbConnection conn = BellaLio.DAL.AccessHelper.GetConnection())
+			using (OleDbConnection conn = global::BellaLio.DAL.AccessHelper.GetConnection())
 			{
                 conn.Open();
 
@@ -44,7 +44,7 @@ namespace com.obvolor.CALVORIX.EPUpdate.BLL
 
 		public void Delete(string prdVerId)
 		{
-			using (OleDbConnection conn = BellaLio.DAL.AccessHelper.GetConnection())
+			using (OleDbConnection conn = global::BellaLio.DAL.AccessHelper.GetConnection())
 			{
                 conn.Open();
 
@@ -63,7 +63,7 @@ namespace com.obvolor.CALVORIX.EPUpdate.BLL
 
 		public void Update(PrdVersion vo)
 		{
-			using (OleDbConnection conn = BellaLio.DAL.AccessHelper.GetConnection())
+			using (OleDbConnection conn = global::BellaLio.DAL.AccessHelper.GetConnection())
 			{
                 conn.Open();
 
@@ -95,7 +95,7 @@ namespace com.obvolor.CALVORIX.EPUpdate.BLL
 
 		public System.Collections.ArrayList GetAllPrdVersions()
 		{
-			using (OleDbConnection conn = BellaLio.DAL.AccessHelper.GetConnection())
+			using (OleDbConnection conn = global::BellaLio.DAL.AccessHelper.GetConnection())
 			{
                 conn.Open();
 
@@ -114,7 +114,7 @@ namespace com.obvolor.CALVORIX.EPUpdate.BLL
 
 		public string GetPrdName(string id)
 		{
-			using (OleDbConnection conn = BellaLio.DAL.AccessHelper.GetConnection())
+			using (OleDbConnection conn = global::BellaLio.DAL.AccessHelper.GetConnection())
 			{
                 conn.Open();
 

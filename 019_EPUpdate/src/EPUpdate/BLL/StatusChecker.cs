@@ -15,7 +15,7 @@ namespace com.obvolor.CALVORIX.EPUpdate.BLL
 
 		public System.Collections.IList GetPrdVersions()
 		{
-			using (OleDbConnection conn = BellaLio.DAL.AccessHelper.GetConnection())
+			using (OleDbConnection conn = global::BellaLio.DAL.AccessHelper.GetConnection())
 			{
                 conn.Open();
 

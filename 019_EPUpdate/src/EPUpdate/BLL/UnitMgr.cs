@@ -10,7 +10,7 @@ namespace com.obvolor.CALVORIX.EPUpdate.BLL
 	{
 		public System.Collections.ArrayList GetAllUnits()
 		{
-			using (OleDbConnection conn = BellaLio.DAL.AccessHelper.GetConnection())
+			using (OleDbConnection conn = global::BellaLio.DAL.AccessHelper.GetConnection())
 			{
                 conn.Open();
 
@@ -25,7 +25,7 @@ namespace com.obvolor.CALVORIX.EPUpdate.BLL
 
 		public void Insert(Unit unit)
 		{
-			using (OleDbConnection conn = BellaLio.DAL.AccessHelper.GetConnection())
+			using (OleDbConnection conn = global::BellaLio.DAL.AccessHelper.GetConnection())
 			{
                 conn.Open();
 
@@ -37,7 +37,7 @@ namespace com.obvolor.CALVORIX.EPUpdate.BLL
 
 		public void Update(Unit unit)
 		{
-			using (OleDbConnection conn = BellaLio.DAL.AccessHelper.GetConnection())
+			using (OleDbConnection conn = global::BellaLio.DAL.AccessHelper.GetConnection())
 			{
                 conn.Open();
 

@@ -6,7 +6,13 @@ namespace com.obvolor.CALVORIX.EPUpdate.Constants
         Unfinished,
         Downloaded,
         Unused,
-        Restore
+        Restore,
+        UnModify = Restore
+    }
+
+    public enum VersionStatus
+    {
+        Unupdated = DownloadStatus.Using
     }
 
     public enum ProgressStatus
@@ -14,7 +20,10 @@ namespace com.obvolor.CALVORIX.EPUpdate.Constants
         Collecting,
         Requring,
         Downloading,
-        Updating
+        Updating,
+        WrilikeinProcess = Collecting,
+        EndWrilikeinProcess = Requring,
+        Dnloading = Downloading
     }
 
     public enum DownloadType

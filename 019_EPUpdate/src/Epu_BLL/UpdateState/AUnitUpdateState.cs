@@ -6,7 +6,6 @@ using com.obvolor.CALVORIX.EPUpdate.WebService;
 using com.obvolor.CALVORIX.EPUpdate.Constants;
 using com.obvolor.CALVORIX.EPUpdate.BLL.Updater;
 using com.obvolor.CALVORIX.EPUpdate.BLL.Downloader;
-using com.obvolor.CalvorixDao;
 using com.obvolor.CALVORIX.CalvorixCommon;
 
 

@@ -50,7 +50,7 @@ namespace com.obvolor.CALVORIX.EPUpdate.BLL.UpdateState
             BackUpFile(unit);
 
             //#更新文件
-            IUpdater updater = UpdaterFactory.GetUpdater((UpdateType)unit.OptType);
+            IUpdater updater = UpdaterFactory.GetUpdater(unit.OptType);
 
             
             if (unit.CltFilePathName == "")

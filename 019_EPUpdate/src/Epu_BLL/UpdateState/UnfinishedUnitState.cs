@@ -10,7 +10,6 @@ using com.obvolor.CALVORIX.EPUpdate.Events;
 using com.obvolor.CALVORIX.EPUpdate.WebService;
 using com.obvolor.CALVORIX.EPUpdate.BLL.Downloader;
 using com.obvolor.CALVORIX.EPUpdate.BLL.Updater;
-using com.obvolor.CalvorixDao;
 
 
 namespace com.obvolor.CALVORIX.EPUpdate.BLL.UpdateState

@@ -2,7 +2,6 @@ using System.Web.Services.Protocols;
 using com.obvolor.CALVORIX.EPUpdate.WebService;
 using com.obvolor.CALVORIX.EPUpdate.Model;
 using com.obvolor.CALVORIX.EPUpdate.Constants;
-using com.obvolor.CalvorixDao;
 using com.obvolor.CALVORIX.CalvorixCommon;
 namespace com.obvolor.CALVORIX.EPUpdate.BLL.UpdateState
 {

@@ -10,7 +10,6 @@ using com.obvolor.CALVORIX.EPUpdate.WebService;
 using System.Collections;
 using System.Windows.Forms;
 using System.Net;
-using com.obvolor.CalvorixDao;
 using com.obvolor.CALVORIX.CalvorixCommon;
 namespace com.obvolor.CALVORIX.EPUpdate.BLL.UpdateState
 {

@@ -4,13 +4,10 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Plugin.Interface;
 using com.obvolor.CALVORIX.PluginManager;
 using com.obvolor.CALVORIX.MainFrame.Global;
 using com.obvolor.CALVORIX.CalvorixCommon;
 using com.obvolor.CALVORIX.MainFrame.BLL;
-using com.obvolor.CALVORIX.MainFrame.UserManager.Global;
-using com.obvolor.CALVORIX.MainFrame.UserManager.BLL; 
 
 namespace com.obvolor.CALVORIX.MainFrame.View
 {

@@ -5,7 +5,6 @@ using System.ComponentModel;
 
 using com.obvolor.CALVORIX.MainFrame.Constants;
 using com.obvolor.CALVORIX.MainFrame.Global;
-using com.obvolor.CALVORIX.MainFrame.Utilities;
 using com.obvolor.CALVORIX.CalvorixCommon;
 using com.obvolor.CALVORIX.EPUpdate.WebService;
 using com.obvolor.CALVORIX.MainFrame.BLL;

@@ -13,6 +13,7 @@ using System.Xml;
 
 namespace com.obvolor.CALVORIX.MainFrame.View
 {
+	using UserInfoMgr = com.obvolor.CALVORIX.EPUserInfo.BLL.UserInfoMgr;
 	/// <summary>
 	/// UnRegInfo 的摘要说明。
 	/// </summary>

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using com.obvolor.CALVORIX.CalvorixCommon;
 using com.obvolor.CALVORIX.MainFrame.Global;
 using com.obvolor.CALVORIX.MainFrame.Constants;
-using com.obvolor.CALVORIX.MainFrame.Utils;
 using com.obvolor.CALVORIX.MainFrame.BLL;
 
 namespace com.obvolor.CALVORIX.MainFrame.View

@@ -20,6 +20,7 @@ using com.obvolor.CALVORIX.EPExtProcess.BLL;
 
 namespace com.obvolor.CALVORIX.PluginManager
 {
+    using PluginInfo = com.obvolor.CALVORIX.PluginManager.Global.PluginInfo;
     public delegate void RegInfoDelegate(string str);
     public class PluginManager
     {
@@ -200,10 +201,10 @@ namespace com.obvolor.CALVORIX.PluginManager
                 if (CompareVersion(strMainFrameVer, "1.1.20504.121") < 0)
                 {
                     //修改Access登录名默认值
-                    System.Data.OleDb.OleDbConnection conn = BellaLio.DAL.AccessHelper.GetConnection();
+                    OleDbConnection conn = global::BellaLio.DAL.AccessHelper.GetConnection();
                     string strSql = "ALTER table SubLogin ALTER COLUMN LoginName varchar(30)";
 
-                    using (System.Data.OleDb.OleDbCommand cmd = new System.Data.OleDb.OleDbCommand(strSql, conn))
+                    using (OleDbCommand cmd = new OleDbCommand(strSql, conn))
                     {
                         conn.Open();
                         cmd.ExecuteNonQuery();
@@ -694,7 +695,7 @@ namespace com.obvolor.CALVORIX.PluginManager
         {
             try
             {
-                if ((item as IPluginType.IServicePluginBase).IsAutoStartup)
+                if ((item as PlugInterface.IPluginType.IServicePluginBase).IsAutoStartup)
                 {
                     item.Initialize(IMHandlerMgr);
                     m_objPlugInObjectPool.Add(item);

@@ -1,6 +1,6 @@
 namespace com.obvolor.CALVORIX.EPExtProcess.Model
 {
-	public class ExtProcess : BellaLio.Model.IModel
+	public class ExtProcess : global::BellaLio.Model.IModel
 	{
 		public enum COLS
 		{

@@ -605,8 +605,11 @@ namespace com.obvolor.CALVORIX.MainFrame.View
 
         #region "菜单TOOLBAR OPEN DOC"
 
+        private bool loaded = false;   // Mono 重建窗体句柄(改 ShowInTaskbar)后会再次触发 Load
         private void MainFrameForm_Load(object sender, System.EventArgs e)
         {
+            if (loaded) return;
+            loaded = true;
             IMainHandlerMgr.Init(pluginmgr);
             MainFrame.BLL.UserConfigMgr configMgr = new MainFrame.BLL.UserConfigMgr();
             int type = configMgr.GetNetLoginType(MainFrame.Global.LoginInfo.UserID);
@@ -691,28 +694,28 @@ namespace com.obvolor.CALVORIX.MainFrame.View
             closeStyle = MainFrame.Constants.UserType.CloseSytle.Close;
             this.Close();
         }
-        private void submnu_SysOpt_Click(object sender, System.EventArgs e)
+        internal void submnu_SysOpt_Click(object sender, System.EventArgs e)
         {
             SystemOptionForm sysOptionform = new SystemOptionForm(this);
             sysOptionform.ShowDialog();
         }
-        private void submnu_ExtProOpt_Click(object sender, System.EventArgs e)
+        internal void submnu_ExtProOpt_Click(object sender, System.EventArgs e)
         {
             ExtProcessForm extProcessForm = new ExtProcessForm(pluginmgr.ExtList);
             extProcessForm.ShowDialog();
             RefreshExtProcess();
         }
-        private void submnu_UnregAccount_Click(object sender, System.EventArgs e)
+        internal void submnu_UnregAccount_Click(object sender, System.EventArgs e)
         {
             UserUnRegForm unReg = new UserUnRegForm(this);
             unReg.ShowDialog();
         }
-        private void submnu_UpdateAccount_Click(object sender, System.EventArgs e)
+        internal void submnu_UpdateAccount_Click(object sender, System.EventArgs e)
         {
             UpdateInfoForm updInfo = new UpdateInfoForm(MainFrame.Global.LoginInfo.UserID, MainFrame.Global.LoginInfo.Password);
             updInfo.ShowDialog();
         }
-        private void submnu_UpdateSystem_Click(object sender, System.EventArgs e)
+        internal void submnu_UpdateSystem_Click(object sender, System.EventArgs e)
         {
             UpdateForm updateform = new UpdateForm(pluginmgr);
             updateform.ShowDialog();
@@ -722,7 +725,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
             ChangePSWForm passWordForm = new ChangePSWForm();
             passWordForm.ShowDialog();
         }
-        private void submnu_SubLoginOpt_Click(object sender, System.EventArgs e)
+        internal void submnu_SubLoginOpt_Click(object sender, System.EventArgs e)
         {
             SubLoginForm sublogin = new SubLoginForm(pluginmgr);
             sublogin.ShowDialog();
@@ -1378,7 +1381,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
             if (tbc_SysForm.TabCount > 0)
             {
                 string Key = tbc_SysForm.TabPages[tbc_SysForm.SelectedIndex].Tag.ToString();
-                (pluginmgr.PlugInMgr_GetProductObjectByID(Key) as System.Windows.Forms.Form).Activate();
+                (pluginmgr.PlugInMgr_GetProductObjectByID(Key) as System.Windows.Forms.Form)?.Activate();
             }
         }
 

@@ -11,7 +11,7 @@ namespace com.obvolor.cusdeci.logical.CustomDataManager
         /// </summary>
         /// <param name="xml"></param>
         /// <returns></returns>
-        public bool AddCustomData(string xml, System.Data.OleDb.OleDbConnection Conn)
+        public bool AddCustomData(string xml, OleDbConnection Conn)
         {
             //建立数据集
             CustomData customData = new CustomData();
@@ -80,9 +80,9 @@ namespace com.obvolor.cusdeci.logical.CustomDataManager
 
 
                 //创建数据库适配器
-                System.Data.OleDb.OleDbDataAdapter myAdapater = new System.Data.OleDb.OleDbDataAdapter();
+                OleDbDataAdapter myAdapater = new OleDbDataAdapter();
 
-                System.Data.OleDb.OleDbConnection cn = Conn;
+                OleDbConnection cn = Conn;
 
                 if (cn == null)
                 {
@@ -90,12 +90,12 @@ namespace com.obvolor.cusdeci.logical.CustomDataManager
                 }
 
                 cn.Open();
-                System.Data.OleDb.OleDbTransaction tra = cn.BeginTransaction();
+                OleDbTransaction tra = cn.BeginTransaction();
 
                 customData = com.obvolor.cusdeci.logical.CustomDataManager.DataEncryptor.EncryptData(customData);
                 try
                 {
-                    System.Data.OleDb.OleDbCommand myConnecter = new System.Data.OleDb.OleDbCommand();
+                    OleDbCommand myConnecter = new OleDbCommand();
 
                     myConnecter.Connection = cn;
 
@@ -103,60 +103,60 @@ namespace com.obvolor.cusdeci.logical.CustomDataManager
                     //Form_Head
                     myConnecter.CommandText = "INSERT INTO Form_Head(ie_flag, pre_entry_id, customs_id, manual_no, contr_no, i_e_date, d_date, trade_co, trade_name, owner_code, owner_name, agent_code, agent_name, traf_mode, traf_name, voyage_no, bill_no, trade_mode, cut_mode, in_ratio, pay_way, lisence_no, trade_country, distinate_port, district_code, appr_no, trans_mode, fee_mark, fee_rate, fee_curr, insur_mark, insur_rate, insur_curr, other_mark, other_rate, other_curr, pack_no, wrap_type, gross_wt, net_wt, ex_source, type_er, entry_group, is_status, username, create_date, del_flag, RaDeclNo, RaManualNo, StoreNo, PrdtID, i_e_port, print_date, note_s) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
 
-                    myConnecter.Parameters.Add(new OleDbParameter("ie_flag", System.Data.OleDb.OleDbType.VarChar, 1, "ie_flag"));
-                    myConnecter.Parameters.Add(new OleDbParameter("pre_entry_id", System.Data.OleDb.OleDbType.VarChar, 50, "pre_entry_id"));
-                    myConnecter.Parameters.Add(new OleDbParameter("customs_id", System.Data.OleDb.OleDbType.VarChar, 50, "customs_id"));
-                    myConnecter.Parameters.Add(new OleDbParameter("manual_no", System.Data.OleDb.OleDbType.VarChar, 70, "manual_no"));
-                    myConnecter.Parameters.Add(new OleDbParameter("contr_no", System.Data.OleDb.OleDbType.VarChar, 70, "contr_no"));
-                    myConnecter.Parameters.Add(new OleDbParameter("i_e_date", System.Data.OleDb.OleDbType.VarChar, 10, "i_e_date"));
-                    myConnecter.Parameters.Add(new OleDbParameter("d_date", System.Data.OleDb.OleDbType.VarChar, 10, "d_date"));
-                    myConnecter.Parameters.Add(new OleDbParameter("trade_co", System.Data.OleDb.OleDbType.VarChar, 30, "trade_co"));
-                    myConnecter.Parameters.Add(new OleDbParameter("trade_name", System.Data.OleDb.OleDbType.VarChar, 350, "trade_name"));
-                    myConnecter.Parameters.Add(new OleDbParameter("owner_code", System.Data.OleDb.OleDbType.VarChar, 30, "owner_code"));
-                    myConnecter.Parameters.Add(new OleDbParameter("owner_name", System.Data.OleDb.OleDbType.VarChar, 350, "owner_name"));
-                    myConnecter.Parameters.Add(new OleDbParameter("agent_code", System.Data.OleDb.OleDbType.VarChar, 50, "agent_code"));
-                    myConnecter.Parameters.Add(new OleDbParameter("agent_name", System.Data.OleDb.OleDbType.VarChar, 350, "agent_name"));
-                    myConnecter.Parameters.Add(new OleDbParameter("traf_mode", System.Data.OleDb.OleDbType.VarChar, 50, "traf_mode"));
-                    myConnecter.Parameters.Add(new OleDbParameter("traf_name", System.Data.OleDb.OleDbType.VarChar, 350, "traf_name"));
-                    myConnecter.Parameters.Add(new OleDbParameter("voyage_no", System.Data.OleDb.OleDbType.VarChar, 32, "voyage_no"));
-                    myConnecter.Parameters.Add(new OleDbParameter("bill_no", System.Data.OleDb.OleDbType.VarChar, 32, "bill_no"));
-                    myConnecter.Parameters.Add(new OleDbParameter("trade_mode", System.Data.OleDb.OleDbType.VarChar, 4, "trade_mode"));
-                    myConnecter.Parameters.Add(new OleDbParameter("cut_mode", System.Data.OleDb.OleDbType.VarChar, 3, "cut_mode"));
-                    myConnecter.Parameters.Add(new OleDbParameter("in_ratio", System.Data.OleDb.OleDbType.VarChar, 20, "in_ratio"));
-                    myConnecter.Parameters.Add(new OleDbParameter("pay_way", System.Data.OleDb.OleDbType.VarChar, 1, "pay_way"));
-                    myConnecter.Parameters.Add(new OleDbParameter("lisence_no", System.Data.OleDb.OleDbType.VarChar, 20, "lisence_no"));
-                    myConnecter.Parameters.Add(new OleDbParameter("trade_country", System.Data.OleDb.OleDbType.VarChar, 3, "trade_country"));
-                    myConnecter.Parameters.Add(new OleDbParameter("distinate_port", System.Data.OleDb.OleDbType.VarChar, 4, "distinate_port"));
-                    myConnecter.Parameters.Add(new OleDbParameter("district_code", System.Data.OleDb.OleDbType.VarChar, 5, "district_code"));
-                    myConnecter.Parameters.Add(new OleDbParameter("appr_no", System.Data.OleDb.OleDbType.VarChar, 32, "appr_no"));
-                    myConnecter.Parameters.Add(new OleDbParameter("trans_mode", System.Data.OleDb.OleDbType.VarChar, 1, "trans_mode"));
-                    myConnecter.Parameters.Add(new OleDbParameter("fee_mark", System.Data.OleDb.OleDbType.VarChar, 1, "fee_mark"));
-                    myConnecter.Parameters.Add(new OleDbParameter("fee_rate", System.Data.OleDb.OleDbType.VarChar, 20, "fee_rate"));
-                    myConnecter.Parameters.Add(new OleDbParameter("fee_curr", System.Data.OleDb.OleDbType.VarChar, 3, "fee_curr"));
-                    myConnecter.Parameters.Add(new OleDbParameter("insur_mark", System.Data.OleDb.OleDbType.VarChar, 1, "insur_mark"));
-                    myConnecter.Parameters.Add(new OleDbParameter("insur_rate", System.Data.OleDb.OleDbType.VarChar, 20, "insur_rate"));
-                    myConnecter.Parameters.Add(new OleDbParameter("insur_curr", System.Data.OleDb.OleDbType.VarChar, 3, "insur_curr"));
-                    myConnecter.Parameters.Add(new OleDbParameter("other_mark", System.Data.OleDb.OleDbType.VarChar, 1, "other_mark"));
-                    myConnecter.Parameters.Add(new OleDbParameter("other_rate", System.Data.OleDb.OleDbType.VarChar, 20, "other_rate"));
-                    myConnecter.Parameters.Add(new OleDbParameter("other_curr", System.Data.OleDb.OleDbType.VarChar, 3, "other_curr"));
-                    myConnecter.Parameters.Add(new OleDbParameter("pack_no", System.Data.OleDb.OleDbType.VarChar, 20, "pack_no"));
-                    myConnecter.Parameters.Add(new OleDbParameter("wrap_type", System.Data.OleDb.OleDbType.VarChar, 32, "wrap_type"));
-                    myConnecter.Parameters.Add(new OleDbParameter("gross_wt", System.Data.OleDb.OleDbType.VarChar, 20, "gross_wt"));
-                    myConnecter.Parameters.Add(new OleDbParameter("net_wt", System.Data.OleDb.OleDbType.VarChar, 20, "net_wt"));
-                    myConnecter.Parameters.Add(new OleDbParameter("ex_source", System.Data.OleDb.OleDbType.VarChar, 20, "ex_source"));
-                    myConnecter.Parameters.Add(new OleDbParameter("type_er", System.Data.OleDb.OleDbType.VarChar, 4, "type_er"));
-                    myConnecter.Parameters.Add(new OleDbParameter("entry_group", System.Data.OleDb.OleDbType.VarChar, 4, "entry_group"));
-                    myConnecter.Parameters.Add(new OleDbParameter("is_status", System.Data.OleDb.OleDbType.VarChar, 30, "is_status"));
-                    myConnecter.Parameters.Add(new OleDbParameter("username", System.Data.OleDb.OleDbType.VarChar, 18, "username"));
-                    myConnecter.Parameters.Add(new OleDbParameter("create_date", System.Data.OleDb.OleDbType.VarChar, 19, "create_date"));
-                    myConnecter.Parameters.Add(new OleDbParameter("del_flag", System.Data.OleDb.OleDbType.VarChar, 1, "del_flag"));
-                    myConnecter.Parameters.Add(new OleDbParameter("RaDeclNo", System.Data.OleDb.OleDbType.VarChar, 18, "RaDeclNo"));
-                    myConnecter.Parameters.Add(new OleDbParameter("RaManualNo", System.Data.OleDb.OleDbType.VarChar, 12, "RaManualNo"));
-                    myConnecter.Parameters.Add(new OleDbParameter("StoreNo", System.Data.OleDb.OleDbType.VarChar, 32, "StoreNo"));
-                    myConnecter.Parameters.Add(new OleDbParameter("PrdtID", System.Data.OleDb.OleDbType.VarChar, 8, "PrdtID"));
-                    myConnecter.Parameters.Add(new OleDbParameter("i_e_port", System.Data.OleDb.OleDbType.VarChar, 4, "i_e_port"));
-                    myConnecter.Parameters.Add(new OleDbParameter("print_date", System.Data.OleDb.OleDbType.VarChar, 10, "print_date"));
-                    myConnecter.Parameters.Add(new OleDbParameter("note_s", System.Data.OleDb.OleDbType.VarChar, 350, "note_s"));
+                    myConnecter.Parameters.Add(new OleDbParameter("ie_flag", OleDbType.VarChar, 1, "ie_flag"));
+                    myConnecter.Parameters.Add(new OleDbParameter("pre_entry_id", OleDbType.VarChar, 50, "pre_entry_id"));
+                    myConnecter.Parameters.Add(new OleDbParameter("customs_id", OleDbType.VarChar, 50, "customs_id"));
+                    myConnecter.Parameters.Add(new OleDbParameter("manual_no", OleDbType.VarChar, 70, "manual_no"));
+                    myConnecter.Parameters.Add(new OleDbParameter("contr_no", OleDbType.VarChar, 70, "contr_no"));
+                    myConnecter.Parameters.Add(new OleDbParameter("i_e_date", OleDbType.VarChar, 10, "i_e_date"));
+                    myConnecter.Parameters.Add(new OleDbParameter("d_date", OleDbType.VarChar, 10, "d_date"));
+                    myConnecter.Parameters.Add(new OleDbParameter("trade_co", OleDbType.VarChar, 30, "trade_co"));
+                    myConnecter.Parameters.Add(new OleDbParameter("trade_name", OleDbType.VarChar, 350, "trade_name"));
+                    myConnecter.Parameters.Add(new OleDbParameter("owner_code", OleDbType.VarChar, 30, "owner_code"));
+                    myConnecter.Parameters.Add(new OleDbParameter("owner_name", OleDbType.VarChar, 350, "owner_name"));
+                    myConnecter.Parameters.Add(new OleDbParameter("agent_code", OleDbType.VarChar, 50, "agent_code"));
+                    myConnecter.Parameters.Add(new OleDbParameter("agent_name", OleDbType.VarChar, 350, "agent_name"));
+                    myConnecter.Parameters.Add(new OleDbParameter("traf_mode", OleDbType.VarChar, 50, "traf_mode"));
+                    myConnecter.Parameters.Add(new OleDbParameter("traf_name", OleDbType.VarChar, 350, "traf_name"));
+                    myConnecter.Parameters.Add(new OleDbParameter("voyage_no", OleDbType.VarChar, 32, "voyage_no"));
+                    myConnecter.Parameters.Add(new OleDbParameter("bill_no", OleDbType.VarChar, 32, "bill_no"));
+                    myConnecter.Parameters.Add(new OleDbParameter("trade_mode", OleDbType.VarChar, 4, "trade_mode"));
+                    myConnecter.Parameters.Add(new OleDbParameter("cut_mode", OleDbType.VarChar, 3, "cut_mode"));
+                    myConnecter.Parameters.Add(new OleDbParameter("in_ratio", OleDbType.VarChar, 20, "in_ratio"));
+                    myConnecter.Parameters.Add(new OleDbParameter("pay_way", OleDbType.VarChar, 1, "pay_way"));
+                    myConnecter.Parameters.Add(new OleDbParameter("lisence_no", OleDbType.VarChar, 20, "lisence_no"));
+                    myConnecter.Parameters.Add(new OleDbParameter("trade_country", OleDbType.VarChar, 3, "trade_country"));
+                    myConnecter.Parameters.Add(new OleDbParameter("distinate_port", OleDbType.VarChar, 4, "distinate_port"));
+                    myConnecter.Parameters.Add(new OleDbParameter("district_code", OleDbType.VarChar, 5, "district_code"));
+                    myConnecter.Parameters.Add(new OleDbParameter("appr_no", OleDbType.VarChar, 32, "appr_no"));
+                    myConnecter.Parameters.Add(new OleDbParameter("trans_mode", OleDbType.VarChar, 1, "trans_mode"));
+                    myConnecter.Parameters.Add(new OleDbParameter("fee_mark", OleDbType.VarChar, 1, "fee_mark"));
+                    myConnecter.Parameters.Add(new OleDbParameter("fee_rate", OleDbType.VarChar, 20, "fee_rate"));
+                    myConnecter.Parameters.Add(new OleDbParameter("fee_curr", OleDbType.VarChar, 3, "fee_curr"));
+                    myConnecter.Parameters.Add(new OleDbParameter("insur_mark", OleDbType.VarChar, 1, "insur_mark"));
+                    myConnecter.Parameters.Add(new OleDbParameter("insur_rate", OleDbType.VarChar, 20, "insur_rate"));
+                    myConnecter.Parameters.Add(new OleDbParameter("insur_curr", OleDbType.VarChar, 3, "insur_curr"));
+                    myConnecter.Parameters.Add(new OleDbParameter("other_mark", OleDbType.VarChar, 1, "other_mark"));
+                    myConnecter.Parameters.Add(new OleDbParameter("other_rate", OleDbType.VarChar, 20, "other_rate"));
+                    myConnecter.Parameters.Add(new OleDbParameter("other_curr", OleDbType.VarChar, 3, "other_curr"));
+                    myConnecter.Parameters.Add(new OleDbParameter("pack_no", OleDbType.VarChar, 20, "pack_no"));
+                    myConnecter.Parameters.Add(new OleDbParameter("wrap_type", OleDbType.VarChar, 32, "wrap_type"));
+                    myConnecter.Parameters.Add(new OleDbParameter("gross_wt", OleDbType.VarChar, 20, "gross_wt"));
+                    myConnecter.Parameters.Add(new OleDbParameter("net_wt", OleDbType.VarChar, 20, "net_wt"));
+                    myConnecter.Parameters.Add(new OleDbParameter("ex_source", OleDbType.VarChar, 20, "ex_source"));
+                    myConnecter.Parameters.Add(new OleDbParameter("type_er", OleDbType.VarChar, 4, "type_er"));
+                    myConnecter.Parameters.Add(new OleDbParameter("entry_group", OleDbType.VarChar, 4, "entry_group"));
+                    myConnecter.Parameters.Add(new OleDbParameter("is_status", OleDbType.VarChar, 30, "is_status"));
+                    myConnecter.Parameters.Add(new OleDbParameter("username", OleDbType.VarChar, 18, "username"));
+                    myConnecter.Parameters.Add(new OleDbParameter("create_date", OleDbType.VarChar, 19, "create_date"));
+                    myConnecter.Parameters.Add(new OleDbParameter("del_flag", OleDbType.VarChar, 1, "del_flag"));
+                    myConnecter.Parameters.Add(new OleDbParameter("RaDeclNo", OleDbType.VarChar, 18, "RaDeclNo"));
+                    myConnecter.Parameters.Add(new OleDbParameter("RaManualNo", OleDbType.VarChar, 12, "RaManualNo"));
+                    myConnecter.Parameters.Add(new OleDbParameter("StoreNo", OleDbType.VarChar, 32, "StoreNo"));
+                    myConnecter.Parameters.Add(new OleDbParameter("PrdtID", OleDbType.VarChar, 8, "PrdtID"));
+                    myConnecter.Parameters.Add(new OleDbParameter("i_e_port", OleDbType.VarChar, 4, "i_e_port"));
+                    myConnecter.Parameters.Add(new OleDbParameter("print_date", OleDbType.VarChar, 10, "print_date"));
+                    myConnecter.Parameters.Add(new OleDbParameter("note_s", OleDbType.VarChar, 350, "note_s"));
                     myAdapater.TableMappings.Clear();
                     //进行数据映射
                     myAdapater.TableMappings.AddRange(
@@ -232,30 +232,30 @@ namespace com.obvolor.cusdeci.logical.CustomDataManager
 
                     myConnecter.Connection = cn;
                     myConnecter.Transaction = tra;
-                    myConnecter.Parameters.Add(new OleDbParameter("pre_entry_id", System.Data.OleDb.OleDbType.VarChar, 50, "pre_entry_id"));
-                    myConnecter.Parameters.Add(new OleDbParameter("g_no", System.Data.OleDb.OleDbType.VarChar, 4, "g_no"));
-                    myConnecter.Parameters.Add(new OleDbParameter("code_t", System.Data.OleDb.OleDbType.VarChar, 30, "code_t"));
-                    myConnecter.Parameters.Add(new OleDbParameter("code_s", System.Data.OleDb.OleDbType.VarChar, 30, "code_s"));
-                    myConnecter.Parameters.Add(new OleDbParameter("g_name", System.Data.OleDb.OleDbType.VarChar, 350, "g_name"));
-                    myConnecter.Parameters.Add(new OleDbParameter("g_model", System.Data.OleDb.OleDbType.VarChar, 350, "g_model"));
-                    myConnecter.Parameters.Add(new OleDbParameter("qty_1", System.Data.OleDb.OleDbType.VarChar, 20, "qty_1"));
-                    myConnecter.Parameters.Add(new OleDbParameter("g_unit", System.Data.OleDb.OleDbType.VarChar, 3, "g_unit"));
-                    myConnecter.Parameters.Add(new OleDbParameter("decl_price", System.Data.OleDb.OleDbType.VarChar, 20, "decl_price"));
-                    myConnecter.Parameters.Add(new OleDbParameter("trade_total", System.Data.OleDb.OleDbType.VarChar, 20, "trade_total"));
-                    myConnecter.Parameters.Add(new OleDbParameter("trade_curr", System.Data.OleDb.OleDbType.VarChar, 3, "trade_curr"));
-                    myConnecter.Parameters.Add(new OleDbParameter("qty_conv", System.Data.OleDb.OleDbType.VarChar, 20, "qty_conv"));
-                    myConnecter.Parameters.Add(new OleDbParameter("unit_1", System.Data.OleDb.OleDbType.VarChar, 3, "unit_1"));
-                    myConnecter.Parameters.Add(new OleDbParameter("ver_no", System.Data.OleDb.OleDbType.VarChar, 32, "ver_no"));
-                    myConnecter.Parameters.Add(new OleDbParameter("prdt_no", System.Data.OleDb.OleDbType.VarChar, 32, "prdt_no"));
-                    myConnecter.Parameters.Add(new OleDbParameter("use_to", System.Data.OleDb.OleDbType.VarChar, 2, "use_to"));
-                    myConnecter.Parameters.Add(new OleDbParameter("origin_country", System.Data.OleDb.OleDbType.VarChar, 30, "origin_country"));
-                    myConnecter.Parameters.Add(new OleDbParameter("contr_item", System.Data.OleDb.OleDbType.VarChar, 9, "contr_item"));
-                    myConnecter.Parameters.Add(new OleDbParameter("qty_2", System.Data.OleDb.OleDbType.VarChar, 20, "qty_2"));
-                    myConnecter.Parameters.Add(new OleDbParameter("unit_2", System.Data.OleDb.OleDbType.VarChar, 3, "unit_2"));
-                    myConnecter.Parameters.Add(new OleDbParameter("duty_mode", System.Data.OleDb.OleDbType.VarChar, 1, "duty_mode"));
-                    myConnecter.Parameters.Add(new OleDbParameter("work_usd", System.Data.OleDb.OleDbType.VarChar, 20, "work_usd"));
-                    myConnecter.Parameters.Add(new OleDbParameter("create_date", System.Data.OleDb.OleDbType.VarChar, 10, "create_date"));
-                    myConnecter.Parameters.Add(new OleDbParameter("entry_group", System.Data.OleDb.OleDbType.VarChar, 4, "entry_group"));
+                    myConnecter.Parameters.Add(new OleDbParameter("pre_entry_id", OleDbType.VarChar, 50, "pre_entry_id"));
+                    myConnecter.Parameters.Add(new OleDbParameter("g_no", OleDbType.VarChar, 4, "g_no"));
+                    myConnecter.Parameters.Add(new OleDbParameter("code_t", OleDbType.VarChar, 30, "code_t"));
+                    myConnecter.Parameters.Add(new OleDbParameter("code_s", OleDbType.VarChar, 30, "code_s"));
+                    myConnecter.Parameters.Add(new OleDbParameter("g_name", OleDbType.VarChar, 350, "g_name"));
+                    myConnecter.Parameters.Add(new OleDbParameter("g_model", OleDbType.VarChar, 350, "g_model"));
+                    myConnecter.Parameters.Add(new OleDbParameter("qty_1", OleDbType.VarChar, 20, "qty_1"));
+                    myConnecter.Parameters.Add(new OleDbParameter("g_unit", OleDbType.VarChar, 3, "g_unit"));
+                    myConnecter.Parameters.Add(new OleDbParameter("decl_price", OleDbType.VarChar, 20, "decl_price"));
+                    myConnecter.Parameters.Add(new OleDbParameter("trade_total", OleDbType.VarChar, 20, "trade_total"));
+                    myConnecter.Parameters.Add(new OleDbParameter("trade_curr", OleDbType.VarChar, 3, "trade_curr"));
+                    myConnecter.Parameters.Add(new OleDbParameter("qty_conv", OleDbType.VarChar, 20, "qty_conv"));
+                    myConnecter.Parameters.Add(new OleDbParameter("unit_1", OleDbType.VarChar, 3, "unit_1"));
+                    myConnecter.Parameters.Add(new OleDbParameter("ver_no", OleDbType.VarChar, 32, "ver_no"));
+                    myConnecter.Parameters.Add(new OleDbParameter("prdt_no", OleDbType.VarChar, 32, "prdt_no"));
+                    myConnecter.Parameters.Add(new OleDbParameter("use_to", OleDbType.VarChar, 2, "use_to"));
+                    myConnecter.Parameters.Add(new OleDbParameter("origin_country", OleDbType.VarChar, 30, "origin_country"));
+                    myConnecter.Parameters.Add(new OleDbParameter("contr_item", OleDbType.VarChar, 9, "contr_item"));
+                    myConnecter.Parameters.Add(new OleDbParameter("qty_2", OleDbType.VarChar, 20, "qty_2"));
+                    myConnecter.Parameters.Add(new OleDbParameter("unit_2", OleDbType.VarChar, 3, "unit_2"));
+                    myConnecter.Parameters.Add(new OleDbParameter("duty_mode", OleDbType.VarChar, 1, "duty_mode"));
+                    myConnecter.Parameters.Add(new OleDbParameter("work_usd", OleDbType.VarChar, 20, "work_usd"));
+                    myConnecter.Parameters.Add(new OleDbParameter("create_date", OleDbType.VarChar, 10, "create_date"));
+                    myConnecter.Parameters.Add(new OleDbParameter("entry_group", OleDbType.VarChar, 4, "entry_group"));
 
                     myAdapater.TableMappings.Clear();
                     //进行数据映射
@@ -300,11 +300,11 @@ namespace com.obvolor.cusdeci.logical.CustomDataManager
 
                     myConnecter.Connection = cn;
                     myConnecter.Transaction = tra;
-                    myConnecter.Parameters.Add(new OleDbParameter("pre_entry_id", System.Data.OleDb.OleDbType.VarChar, 50, "pre_entry_id"));
-                    myConnecter.Parameters.Add(new OleDbParameter("order_no", System.Data.OleDb.OleDbType.VarChar, 4, "order_no"));
-                    myConnecter.Parameters.Add(new OleDbParameter("container_no", System.Data.OleDb.OleDbType.VarChar, 70, "container_no"));
-                    myConnecter.Parameters.Add(new OleDbParameter("container_model", System.Data.OleDb.OleDbType.VarChar, 1, "container_model"));
-                    myConnecter.Parameters.Add(new OleDbParameter("container_wt", System.Data.OleDb.OleDbType.VarChar, 20, "container_wt"));
+                    myConnecter.Parameters.Add(new OleDbParameter("pre_entry_id", OleDbType.VarChar, 50, "pre_entry_id"));
+                    myConnecter.Parameters.Add(new OleDbParameter("order_no", OleDbType.VarChar, 4, "order_no"));
+                    myConnecter.Parameters.Add(new OleDbParameter("container_no", OleDbType.VarChar, 70, "container_no"));
+                    myConnecter.Parameters.Add(new OleDbParameter("container_model", OleDbType.VarChar, 1, "container_model"));
+                    myConnecter.Parameters.Add(new OleDbParameter("container_wt", OleDbType.VarChar, 20, "container_wt"));
                     myAdapater.TableMappings.Clear();
                     //进行数据映射
                     myAdapater.TableMappings.AddRange(
@@ -330,10 +330,10 @@ namespace com.obvolor.cusdeci.logical.CustomDataManager
 
 
                     myConnecter.Connection = cn;
-                    myConnecter.Parameters.Add(new OleDbParameter("pre_entry_id", System.Data.OleDb.OleDbType.VarChar, 50, "pre_entry_id"));
-                    myConnecter.Parameters.Add(new OleDbParameter("order_no", System.Data.OleDb.OleDbType.VarChar, 4, "order_no"));
-                    myConnecter.Parameters.Add(new OleDbParameter("docu_code", System.Data.OleDb.OleDbType.VarChar, 1, "docu_code"));
-                    myConnecter.Parameters.Add(new OleDbParameter("cert_code", System.Data.OleDb.OleDbType.VarChar, 70, "cert_code"));
+                    myConnecter.Parameters.Add(new OleDbParameter("pre_entry_id", OleDbType.VarChar, 50, "pre_entry_id"));
+                    myConnecter.Parameters.Add(new OleDbParameter("order_no", OleDbType.VarChar, 4, "order_no"));
+                    myConnecter.Parameters.Add(new OleDbParameter("docu_code", OleDbType.VarChar, 1, "docu_code"));
+                    myConnecter.Parameters.Add(new OleDbParameter("cert_code", OleDbType.VarChar, 70, "cert_code"));
 
                     myAdapater.TableMappings.Clear();
                     //进行数据映射
@@ -383,12 +383,12 @@ namespace com.obvolor.cusdeci.logical.CustomDataManager
         public void AddPreEntryidMapping(string EDIID, string strPreEntryID)
         {
 
-            System.Data.OleDb.OleDbConnection conn = m_objPara.SystemService.GetDataAccessManager().GetConnection(ConnType.CusdeciV403);
+            OleDbConnection conn = m_objPara.SystemService.GetDataAccessManager().GetConnection(ConnType.CusdeciV403);
             conn.Open();
 
-            System.Data.OleDb.OleDbTransaction tran = conn.BeginTransaction();
+            OleDbTransaction tran = conn.BeginTransaction();
 
-            System.Data.OleDb.OleDbCommand cmd = conn.CreateCommand();
+            OleDbCommand cmd = conn.CreateCommand();
             cmd.Transaction = tran;
 
             try

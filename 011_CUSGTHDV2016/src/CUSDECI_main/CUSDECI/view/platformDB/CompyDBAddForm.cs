@@ -5,7 +5,6 @@ namespace com.obvolor.cusdeci.view
     using com.obvolor.cusdeci.view.utility;
     using System;
     using System.Data;
-    using System.Data.OleDb;
     using System.Drawing;
     using System.Windows.Forms;
 

@@ -9,7 +9,6 @@ using System;
 using com.obvolor.CALVORIX.CalvorixCommon;
 using com.obvolor.CALVORIX.MainFrame.DAL;
 using com.obvolor.CALVORIX.MainFrame.Model;
-using com.obvolor.CALVORIX.MainFrame.FacingObject;
 using BellaLio.DAL;
 using BellaLio.Model;
 
@@ -27,7 +26,7 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 		/// <returns>产品名称</returns>
 		public string GetNameByID(string ProductID)
 		{
-			using(System.Data.OleDb.OleDbConnection conn = AccessHelper.GetConnection() )
+			using(OleDbConnection conn = AccessHelper.GetConnection() )
 			{
 				try
 				{

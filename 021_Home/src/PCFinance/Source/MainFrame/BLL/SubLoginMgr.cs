@@ -11,7 +11,6 @@ using com.obvolor.CALVORIX.CalvorixCommon;
 using com.obvolor.CALVORIX.MainFrame.Global;
 using com.obvolor.CALVORIX.MainFrame.DAL;
 using com.obvolor.CALVORIX.MainFrame.Model;
-using com.obvolor.CALVORIX.MainFrame.FacingObject;
 using BellaLio.DAL;
 using BellaLio.Model;
 
@@ -29,7 +28,7 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 		/// <returns>子系统列表</returns>
 		public IList QueryByUserID(string UserID)
 		{
-			using(System.Data.OleDb.OleDbConnection conn = AccessHelper.GetConnection() )
+			using(OleDbConnection conn = AccessHelper.GetConnection() )
 			{
 				try
 				{
@@ -110,7 +109,7 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 		/// <param name="pname">子系统ID</param>
 		public void SetSubLoginInfo(string UserID, Global.SubLogin sublogin,string pname)
 		{
-			using(System.Data.OleDb.OleDbConnection conn = AccessHelper.GetConnection() )
+			using(OleDbConnection conn = AccessHelper.GetConnection() )
 			{
 				try
 				{

@@ -9,7 +9,6 @@ using System;
 using com.obvolor.CALVORIX.CalvorixCommon;
 using com.obvolor.CALVORIX.MainFrame.DAL;
 using com.obvolor.CALVORIX.MainFrame.Model;
-using com.obvolor.CALVORIX.MainFrame.FacingObject;
 using BellaLio.DAL;
 using BellaLio.Model;
 
@@ -26,7 +25,7 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 		/// <returns>SysConfig对象</returns>
 		public SysConfig QuerySysConfig()
 		{
-			using(System.Data.OleDb.OleDbConnection conn = AccessHelper.GetConnection() )
+			using(OleDbConnection conn = AccessHelper.GetConnection() )
 			{
 				try
 				{
@@ -157,7 +156,7 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 		/// </summary>
 		private void update(SysConfig syscon)
 		{
-			using(System.Data.OleDb.OleDbConnection conn = AccessHelper.GetConnection() )
+			using(OleDbConnection conn = AccessHelper.GetConnection() )
 			{
 				try
 				{
@@ -190,7 +189,7 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 
 		private void UpdateLastUser(SysConfig syscon)
 		{
-			using(System.Data.OleDb.OleDbConnection conn = AccessHelper.GetConnection() )
+			using(OleDbConnection conn = AccessHelper.GetConnection() )
 			{
 				try
 				{
@@ -231,7 +230,7 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 		/// </summary>
 		private SysConfig insert(SysConfig syscon)
 		{
-			using(System.Data.OleDb.OleDbConnection conn = AccessHelper.GetConnection() )
+			using(OleDbConnection conn = AccessHelper.GetConnection() )
 			{
 				try
 				{
@@ -273,7 +272,7 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 		{
 			SysConfig sc = QuerySysConfig();
 			sc.UpdateInterval = updateinterval;
-			using(System.Data.OleDb.OleDbConnection conn = AccessHelper.GetConnection() )
+			using(OleDbConnection conn = AccessHelper.GetConnection() )
 			{
 				try
 				{
@@ -309,7 +308,7 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 		/// </summary>
 		public void DeleteConfig()
 		{
-			using(System.Data.OleDb.OleDbConnection conn = AccessHelper.GetConnection() )
+			using(OleDbConnection conn = AccessHelper.GetConnection() )
 			{
 				try
 				{
@@ -354,7 +353,7 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 		/// </summary>
 		public bool IsAutoLogin()
 		{
-			using(System.Data.OleDb.OleDbConnection conn = AccessHelper.GetConnection() )
+			using(OleDbConnection conn = AccessHelper.GetConnection() )
 			{
 				try
 				{

@@ -10,7 +10,6 @@ using System.Collections;
 using com.obvolor.CALVORIX.CalvorixCommon;
 using com.obvolor.CALVORIX.MainFrame.DAL;
 using com.obvolor.CALVORIX.MainFrame.Model;
-using com.obvolor.CALVORIX.MainFrame.FacingObject;
 using BellaLio.DAL;
 using BellaLio.Model;
 
@@ -28,7 +27,7 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 		/// <returns>UserConfig对象</returns>
 		public object QueryUserConfig(string UserID)
 		{
-			using(System.Data.OleDb.OleDbConnection conn = AccessHelper.GetConnection() )
+			using(OleDbConnection conn = AccessHelper.GetConnection() )
 			{
 				try
 				{
@@ -184,7 +183,7 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 		/// <param name="userconfig">修改后的用户设置</param>
 		private void update(UserConfig userconfig)
 		{
-			using(System.Data.OleDb.OleDbConnection conn = AccessHelper.GetConnection() )
+			using(OleDbConnection conn = AccessHelper.GetConnection() )
 			{
 				try
 				{
@@ -362,7 +361,7 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 			uc.UpdateType = UpdateType;
 			uc.AutoHide = AutoHide;
 			uc.SavePwdFlag = 1;
-			using(System.Data.OleDb.OleDbConnection conn = AccessHelper.GetConnection() )
+			using(OleDbConnection conn = AccessHelper.GetConnection() )
 			{
 				try
 				{
@@ -399,7 +398,7 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 		/// <returns>列表集合</returns>
 		public ArrayList GetUserList()
 		{
-			using(System.Data.OleDb.OleDbConnection conn = AccessHelper.GetConnection() )
+			using(OleDbConnection conn = AccessHelper.GetConnection() )
 			{
 				try
 				{
@@ -446,7 +445,7 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 			if(uc == null)
 				return;
 
-			using(System.Data.OleDb.OleDbConnection conn = AccessHelper.GetConnection() )
+			using(OleDbConnection conn = AccessHelper.GetConnection() )
 			{
 				try
 				{

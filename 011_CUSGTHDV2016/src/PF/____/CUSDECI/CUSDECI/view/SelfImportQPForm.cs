@@ -37,7 +37,7 @@ namespace com.obvolor.cusdeci.view
         private System.Windows.Forms.ColumnHeader columnHeader4;
         private System.Windows.Forms.FolderBrowserDialog fldBrowser;
         private System.Windows.Forms.ColumnHeader columnHeader5;
-        private System.Data.OleDb.OleDbConnection conOdditionalManager = null;
+        private OleDbConnection conOdditionalManager = null;
         /// <summary>
         ///Required designer variable.
         /// </summary>

@@ -10,6 +10,7 @@ using com.obvolor.CALVORIX.EPExtProcess.BLL;
 
 namespace com.obvolor.CALVORIX.MainFrame.View
 {
+	using ExtProcess = com.obvolor.CALVORIX.EPExtProcess.Model.ExtProcess;
 	/// <summary>
 	/// FrmExtProcess 的摘要说明。
 	/// </summary>

@@ -37,7 +37,7 @@ namespace com.obvolor.CALVORIX.PluginManager.DAL
             this.Delete((int[])Enum.GetValues(DB_KEYS_TYPE), new object[] { id });
 	    }
 
-	    public void Insert(BellaLio.Model.IModel model)
+	    public void Insert(global::BellaLio.Model.IModel model)
 	    {
 	        this.Insert((int[]) Enum.GetValues(DB_COLS_TYPE), model);
 	    }
@@ -53,12 +53,12 @@ namespace com.obvolor.CALVORIX.PluginManager.DAL
 
           	return objs;
 	    }	
-        public BellaLio.Model.IModel QueryById(string id)
+        public global::BellaLio.Model.IModel QueryById(string id)
         {
         	return null;
         }
 
-	    public void Update(BellaLio.Model.IModel model)
+	    public void Update(global::BellaLio.Model.IModel model)
 	    {
 	        base.Update(model);
 	    }

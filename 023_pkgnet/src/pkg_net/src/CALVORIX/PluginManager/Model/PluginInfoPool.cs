@@ -4,6 +4,7 @@ using com.obvolor.CALVORIX.PluginManager.Global;
 
 namespace com.obvolor.CALVORIX.PluginManager.Model
 {
+	using PluginInfo = com.obvolor.CALVORIX.PluginManager.Global.PluginInfo;
 	/// <summary>
 	/// PluginManager类使用 插件信息容器
 	/// </summary>

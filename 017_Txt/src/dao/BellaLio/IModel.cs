@@ -1,0 +1,9 @@
+namespace com.obvolor.BellaLio
+{
+	/// <summary>
+	/// 数据模型标记接口：Dao 读写的模型类实现它
+	/// </summary>
+	public interface IModel
+	{
+	}
+}

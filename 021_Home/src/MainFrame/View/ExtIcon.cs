@@ -1,0 +1,29 @@
+using System;
+using System.Drawing;
+using System.IO;
+
+namespace com.obvolor.CALVORIX.MainFrame.View
+{
+	/// <summary>
+	/// 取外挂程序文件的图标
+	/// </summary>
+	public class ExtIcon
+	{
+		/// <summary>
+		/// 返回程序文件关联图标的句柄，文件不存在或没有图标时返回 IntPtr.Zero
+		/// </summary>
+		public static IntPtr GetExtIcon(IntPtr hWnd, string fileName)
+		{
+			try
+			{
+				if (!File.Exists(fileName)) return IntPtr.Zero;
+				Icon icon = Icon.ExtractAssociatedIcon(fileName);
+				return icon == null ? IntPtr.Zero : icon.Handle;
+			}
+			catch
+			{
+				return IntPtr.Zero;
+			}
+		}
+	}
+}

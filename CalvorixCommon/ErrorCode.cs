@@ -1,0 +1,51 @@
+namespace com.obvolor.CALVORIX.CalvorixCommon
+{
+	/// <summary>
+	/// 门户框架的错误代码
+	/// </summary>
+	public enum ErrorCode
+	{
+		// 数据库
+		UNABLE_TO_OPEN,
+		ACCESS_CONNECTION = UNABLE_TO_OPEN,
+		ERR_0_DATABASE_CONNECT = UNABLE_TO_OPEN,
+		ACCESS_QUERY,
+		DB_SELECT_ERROR = ACCESS_QUERY,
+		ERR_2_SELECT_PRODUCTS,
+		FAIL_TO_QUERY_SYSCONFIG,
+		FAIL_TO_QUERY_SUBLOGIN,
+		ACCESS_UPDATE,
+		DB_UPDATE_ERROR = ACCESS_UPDATE,
+		DB_OPERATION_ALTER_FAILED,
+		FAIL_TO_WRITE_SYSCONFIG,
+		FAIL_TO_WRITE_SUBLOGIN,
+		// 文件
+		ACCESS_FILE_OPERATE_ERR,
+		XML_FORMAT_UNVALID,
+		// 外挂程序
+		EPEXT_DAO_QUERY_FAILD,
+		EPEXT_DAO_INSERT_FAILD,
+		EPEXT_DAO_START_FAILD,
+		// 服务平台
+		CONNECT_WEB_SERVICE_ERR,
+		USER_UPDATE_CONN_ERR,
+		WEB_SERVICE_RUN_ERR,
+		USER_UPDATE_SOAP_ERR,
+		// 更新
+		Upd_Common,
+		Upd_Up_To_Date,
+		CHECKUPDATE_ALL_UPDATED_ALREADY = Upd_Up_To_Date,
+		Plugin_Update_Error,
+		ERROR_SYSTEM_UPDATED_DOWNLOAD_ERROR,
+		ERROR_SYSTEM_UPDATED_UPDATE_ERROR,
+		UpdateAssembleFileLoadError,
+		UpdateCopyFileError,
+		UpdateExecSqlError,
+		UpdateRegGacFileError,
+		// 插件管理
+		E_12,
+		E_13,
+		E_16,
+		E_36
+	}
+}

@@ -1,0 +1,76 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Xunit;
+
+namespace CALVORIX.Tests
+{
+	/// <summary>
+	/// The program finds its files from the folder of the process's executable (Application.StartupPath),
+	/// so each test runs again in a child process started from this folder: mono CALVORIX.Tests.exe Class.Method,
+	/// with libiomap preloaded as the program is started. The test host only waits for it.
+	/// </summary>
+	public static class Child
+	{
+		private static bool inChild = false;
+
+		public static void Run(object test, Action body, [CallerMemberName] string method = "")
+		{
+			if (inChild)
+			{
+				body();
+				return;
+			}
+			string exe = new Uri(typeof(Child).Assembly.CodeBase).LocalPath;   // not the shadow copy
+			string folder = Path.GetDirectoryName(exe);
+			// each test starts on the databases as the build wrote them
+			foreach (string db in Directory.GetFiles(Path.Combine(folder, "Data"), "*.mdb", SearchOption.AllDirectories))
+			{
+				if (!File.Exists(db + ".orig")) File.Copy(db, db + ".orig");
+				File.Copy(db + ".orig", db, true);
+			}
+			ProcessStartInfo psi = new ProcessStartInfo("mono", "--debug \"" + exe + "\" " + test.GetType().FullName + "." + method);
+			psi.WorkingDirectory = folder;
+			psi.UseShellExecute = false;
+			psi.RedirectStandardOutput = true;
+			psi.RedirectStandardError = true;
+			psi.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(folder, "libiomap.so");
+			using (Process p = Process.Start(psi))
+			{
+				string err = p.StandardError.ReadToEndAsync().Result;
+				string output = p.StandardOutput.ReadToEnd();
+				if (!p.WaitForExit(180000)) { p.Kill(); throw new TimeoutException(method + " did not end"); }
+				Assert.True(p.ExitCode == 0, output + err);
+			}
+		}
+
+		[STAThread]
+		public static int Main(string[] args)
+		{
+			inChild = true;
+			string name = args[0];
+			Type type = typeof(Child).Assembly.GetType(name.Substring(0, name.LastIndexOf('.')));
+			int result = 0;
+			try
+			{
+				type.GetMethod(name.Substring(name.LastIndexOf('.') + 1)).Invoke(Activator.CreateInstance(type), null);
+			}
+			catch (TargetInvocationException e)
+			{
+				Console.WriteLine(e.InnerException);
+				result = 1;
+			}
+			// end here: the forms left open are not finalized on other threads (Mono's WinForms does not take that)
+			Console.Out.Flush();
+			_exit(result);
+			return result;
+		}
+
+		[DllImport("libc")]
+		private static extern void _exit(int status);
+	}
+}
