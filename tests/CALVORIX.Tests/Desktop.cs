@@ -19,6 +19,13 @@ namespace CALVORIX.Tests
 		public DialogResult Answer = DialogResult.OK;
 		private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 		private readonly HashSet<Form> activated = new HashSet<Form>();
+		private readonly List<KeyValuePair<Type, Action<Form>>> onShow = new List<KeyValuePair<Type, Action<Form>>>();
+
+		/// <summary>what the user does in a form of type T when it shows (a dialog runs its own loop)</summary>
+		public void OnShow<T>(Action<T> act) where T : Form
+		{
+			onShow.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => act((T)f)));
+		}
 
 		public Desktop()
 		{
@@ -40,6 +47,8 @@ namespace CALVORIX.Tests
 				else if (f.Visible && activated.Add(f))
 				{
 					typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { EventArgs.Empty });
+					foreach (KeyValuePair<Type, Action<Form>> act in onShow)
+						if (act.Key.IsInstanceOfType(f)) act.Value(f);
 				}
 			}
 		}
@@ -65,6 +74,12 @@ namespace CALVORIX.Tests
 				Application.DoEvents();
 				Thread.Sleep(20);
 			}
+		}
+
+		/// <summary>a field of a form that is not a control (a menu item, a list), by its name</summary>
+		public static T Field<T>(object o, string name)
+		{
+			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
 		}
 
 		/// <summary>a control of a form by its name, as the designer named it</summary>

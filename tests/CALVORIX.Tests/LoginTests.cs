@@ -10,7 +10,7 @@ namespace CALVORIX.Tests
 {
 	public class LoginTests
 	{
-		private static void AddUser(string id, string pwd)
+		internal static void AddUser(string id, string pwd)
 		{
 			using (OleDbConnection con = BellaLio.DAL.AccessHelper.GetConnection())
 			{
@@ -23,7 +23,7 @@ namespace CALVORIX.Tests
 			}
 		}
 
-		private static LoginForm LogIn(Desktop desktop, string user, string pwd)
+		internal static LoginForm LogIn(Desktop desktop, string user, string pwd)
 		{
 			LoginForm login = new LoginForm(new Form());
 			login.Show();
