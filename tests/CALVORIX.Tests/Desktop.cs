@@ -48,7 +48,11 @@ namespace CALVORIX.Tests
 				{
 					typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { EventArgs.Empty });
 					foreach (KeyValuePair<Type, Action<Form>> act in onShow)
-						if (act.Key.IsInstanceOfType(f)) act.Value(f);
+						if (act.Key.IsInstanceOfType(f))
+						{
+							Action<Form> a = act.Value;
+							f.BeginInvoke((MethodInvoker)delegate { a(f); });   // from the form's own loop, not inside this tick
+						}
 				}
 			}
 		}
