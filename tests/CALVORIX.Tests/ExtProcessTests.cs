@@ -14,12 +14,6 @@ namespace CALVORIX.Tests
 	/// <summary>The user's external programs: the console's "外挂程序设置" dialog and the "外挂系统" side-bar buttons.</summary>
 	public class ExtProcessTests
 	{
-		/// <summary>what the user does in a dialog once it shows; posted, so that the dialogs it opens run as the user sees them</summary>
-		private static void When<T>(Desktop desktop, Action<T> act) where T : Form
-		{
-			desktop.OnShow<T>(f => f.BeginInvoke(new Action(() => act(f))));
-		}
-
 		/// <summary>the console's "外挂程序设置" button; returns when the dialog is closed</summary>
 		private static void OpenExtProcessForm(MainFrameForm main)
 		{
@@ -76,8 +70,8 @@ namespace CALVORIX.Tests
 				Desktop desktop = new Desktop();
 				MainFrameForm main = MainWindowTests.OpenMainFrame(desktop);
 				string[] listed = null;
-				When<ExtProcessAddForm>(desktop, f => { Fill(f, "脚本", "/bin/sh", "-c true"); Click(f, "btn_OK"); });
-				When<ExtProcessForm>(desktop, f => { Click(f, "btn_Add"); listed = Listed(f); Click(f, "btn_Cancel"); });
+				desktop.OnShow<ExtProcessAddForm>(f => { Fill(f, "脚本", "/bin/sh", "-c true"); Click(f, "btn_OK"); });
+				desktop.OnShow<ExtProcessForm>(f => { Click(f, "btn_Add"); listed = Listed(f); Click(f, "btn_Cancel"); });
 				OpenExtProcessForm(main);
 				Assert.Equal(new[] { "脚本|/bin/sh|-c true" }, listed);
 				Assert.Equal(new[] { "zhang|脚本|/bin/sh|-c true|0" }, Rows());
@@ -97,8 +91,8 @@ namespace CALVORIX.Tests
 				new ExtProcessMgr().InsertExtProcess("脚本", "/bin/sh", "-c true", "zhang", 0);
 				MainFrameForm main = MainWindowTests.OpenMainFrame(desktop);
 				string[] listed = null;
-				When<ExtProcessModifyForm>(desktop, f => { Fill(f, "新脚本", "/bin/bash", "-c false"); Click(f, "btn_OK"); });
-				When<ExtProcessForm>(desktop, f => { Select(f, 0); Click(f, "btn_Modify"); listed = Listed(f); Click(f, "btn_Cancel"); });
+				desktop.OnShow<ExtProcessModifyForm>(f => { Fill(f, "新脚本", "/bin/bash", "-c false"); Click(f, "btn_OK"); });
+				desktop.OnShow<ExtProcessForm>(f => { Select(f, 0); Click(f, "btn_Modify"); listed = Listed(f); Click(f, "btn_Cancel"); });
 				OpenExtProcessForm(main);
 				Assert.Equal(new[] { "新脚本|/bin/bash|-c false" }, listed);
 				Assert.Equal(new[] { "zhang|新脚本|/bin/bash|-c false|0" }, Rows());
@@ -116,7 +110,7 @@ namespace CALVORIX.Tests
 				MainFrameForm main = MainWindowTests.OpenMainFrame(desktop);
 				Assert.Single(SideBar(main));   // registered at login
 				string[] listed = null;
-				When<ExtProcessForm>(desktop, f => { Select(f, 0); Click(f, "btn_Delete"); listed = Listed(f); Click(f, "btn_Cancel"); });
+				desktop.OnShow<ExtProcessForm>(f => { Select(f, 0); Click(f, "btn_Delete"); listed = Listed(f); Click(f, "btn_Cancel"); });
 				OpenExtProcessForm(main);
 				Assert.Equal(new[] { "确定删除所选定的外挂设置？" }, desktop.Messages);
 				Assert.Empty(listed);
@@ -133,8 +127,8 @@ namespace CALVORIX.Tests
 				Desktop desktop = new Desktop();
 				MainFrameForm main = MainWindowTests.OpenMainFrame(desktop);
 				string[] listed = null;
-				When<ExtProcessAddForm>(desktop, f => { Fill(f, "网银", "/bin/sh", "pw123"); Click(f, "btn_Conseal"); Click(f, "btn_OK"); });
-				When<ExtProcessForm>(desktop, f => { if (listed == null) Click(f, "btn_Add"); listed = Listed(f); Click(f, "btn_Cancel"); });
+				desktop.OnShow<ExtProcessAddForm>(f => { Fill(f, "网银", "/bin/sh", "pw123"); Click(f, "btn_Conseal"); Click(f, "btn_OK"); });
+				desktop.OnShow<ExtProcessForm>(f => { if (listed == null) Click(f, "btn_Add"); listed = Listed(f); Click(f, "btn_Cancel"); });
 				OpenExtProcessForm(main);
 				Assert.Equal(new[] { "网银|/bin/sh|*****" }, listed);
 				Assert.Equal(new[] { "zhang|网银|/bin/sh|pw123|1" }, Rows());
@@ -171,8 +165,8 @@ namespace CALVORIX.Tests
 				Desktop desktop = new Desktop();
 				MainFrameForm main = MainWindowTests.OpenMainFrame(desktop);
 				string[] listed = null;
-				When<ExtProcessAddForm>(desktop, f => { Fill(f, "", "/bin/sh", ""); Click(f, "btn_OK"); Click(f, "btn_Cancel"); });
-				When<ExtProcessForm>(desktop, f => { Click(f, "btn_Add"); listed = Listed(f); Click(f, "btn_Cancel"); });
+				desktop.OnShow<ExtProcessAddForm>(f => { Fill(f, "", "/bin/sh", ""); Click(f, "btn_OK"); Click(f, "btn_Cancel"); });
+				desktop.OnShow<ExtProcessForm>(f => { Click(f, "btn_Add"); listed = Listed(f); Click(f, "btn_Cancel"); });
 				OpenExtProcessForm(main);
 				Assert.Equal(new[] { "请输入的显示名称和启动命令！" }, desktop.Messages);
 				Assert.Empty(listed);
