@@ -35,9 +35,9 @@ namespace com.obvolor.cusdeci.utility
 		{
 			return m_DataTransManager;
 		}
-		public ILog GetLogHandler()
+		public log4net.ILog GetLogHandler()
 		{
-			return LogFactory.logMain as ILog;
+			return LogFactory.logMain as log4net.ILog;
 		}
 		public IDataCryptographyMgr GetDataCrytographyManager()
 		{

@@ -1,7 +1,5 @@
 using com.obvolor.cusdeci.FormatConvert.Model;
 using com.obvolor.BellaLio;
-using com.obvolor.cusdeci.PreData;
-using com.obvolor.cusdeci.FormatConvert.Interface;
 using com.obvolor.BellaLio.Txt;
 
 namespace com.obvolor.cusdeci.FormatConvert.DAL
@@ -17,6 +15,20 @@ namespace com.obvolor.cusdeci.FormatConvert.DAL
         /// 报文结尾数据库表名
         /// </summary>
         protected static string templateName = " ";
+
+        /// <summary>
+        /// 数据库列（报文结尾只有结束标识，没有字段）
+        /// </summary>
+        public enum DB_COLS
+        {
+        }
+
+        /// <summary>
+        /// 数据库主键
+        /// </summary>
+        public enum DB_KEYS
+        {
+        }
 
         #region 构造函数
         /// <summary>数据库连接</summary>

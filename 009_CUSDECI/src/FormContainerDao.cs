@@ -1,8 +1,6 @@
 using System.Collections;
 using com.obvolor.cusdeci.FormatConvert.Model;
 using com.obvolor.BellaLio;
-using com.obvolor.cusdeci.PreData;
-using com.obvolor.cusdeci.FormatConvert.Interface;
 using com.obvolor.BellaLio.Txt;
 
 namespace com.obvolor.cusdeci.FormatConvert.DAL

@@ -6,7 +6,6 @@ using com.obvolor.cusdeci.common.log;
 using System.Data.OleDb;
 using com.obvolor.cusdeci.common;
 using System.Security.Cryptography;
-using com.obvolor.cusdeci.common.resourcemanager;
 
 namespace com.obvolor.cusdeci.logical.CustomDataManager
 {

@@ -1,17 +1,9 @@
 using System;
 using System.Data.OleDb;
 using System.Data;
-using com.obvolor.cusdeci.common.contract;
 using com.obvolor.cusdeci.common.interfacedefination;
 using com.obvolor.cusdeci.common.datatype;
 using com.obvolor.cusdeci.common.log;
-using com.obvolor.cusdeci.common.parameter;
-using com.obvolor.cusdeci.common.parameter.code;
-using com.obvolor.cusdeci.common.parameter.code.template;
-using com.obvolor.cusdeci.common.print;
-using com.obvolor.cusdeci.common.reportdatatype;
-using com.obvolor.cusdeci.common.util;
-using CUSDECICheckin;
 
 namespace com.obvolor.cusdeci.logical.CustomDataManager
 {

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Xml;
 using com.obvolor.cusdeci.common.log;
 using com.obvolor.cusdeci.common.datatype;
-using com.obvolor.cusdeci.common.utility;
 using com.obvolor.cusdeci.common.interfacedefination;
 using com.obvolor.cusdeci.ParameterManager.Service;
 using com.obvolor.eportca;

@@ -3,7 +3,6 @@ using System.IO;
 using System.Reflection;
 using com.obvolor.cusdeci.common.interfacedefination;
 using com.obvolor.cusdeci.common.config;
-using com.obvolor.cusdeci.common.exceptiontype ;
 using com.obvolor.cusdeci.common.datatype;
 
 namespace com.obvolor.cusdeci.utility.key

@@ -30,7 +30,7 @@ namespace com.obvolor.eportca
         }
 
         //串的解析
-        public  Result AchieveCALink(string[] LinkString)
+        public  Result AchieveCALink(params string[] LinkString)
         {
             string[] strCmd ;
 

@@ -9,7 +9,7 @@ namespace com.obvolor.eportca.interfacedefination
 		Result Init();
 
 		//串的解析并处理
-		Result AchieveCALink(string[] LinkString);
+		Result AchieveCALink(params string[] LinkString);
 
 		//资源释放	
 		Result release();

@@ -7,8 +7,6 @@ using com.obvolor.cusdeci.common;
 using com.obvolor.cusdeci.common.datatype;
 using com.obvolor.cusdeci.common.interfacedefination;
 using com.obvolor.cusdeci.common.log;
-using com.obvolor.cusdeci.encryption;
-using com.obvolor.cusdeci.externalservice;
 
 namespace com.obvolor.cusdeci.logical.CustomDataManager
 {

@@ -5,7 +5,6 @@ using System.Data.Common;
 using com.obvolor.cusdeci.common.interfacedefination;
 using com.obvolor.cusdeci.common.log;
 using System.Data.OleDb;
-using com.obvolor.cusedci.FormatConvert;
 
 namespace com.obvolor.cusdeci.logical.CustomDataManager
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data.OleDb;
 using System.Data;
 using com.obvolor.cusdeci.common.interfacedefination;
-using com.obvolor.cusdeci.common.lang;
 using com.obvolor.cusdeci.common.log;
 
 

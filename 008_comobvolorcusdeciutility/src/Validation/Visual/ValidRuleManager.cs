@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Reflection;
 
-using com.obvolor.cusdeci.common.exceptiontype;
 using com.obvolor.cusdeci.common.interfacedefination;
 using	com.obvolor.cusdeci.common.config;
 

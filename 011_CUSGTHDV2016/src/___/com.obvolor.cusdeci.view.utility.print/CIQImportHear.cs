@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using com.obvolor.cusdeci.common.interfacedefination;
 using com.obvolor.cusdeci.view.utility.print;
-using Obvolor.CUSDECI.Common;
 
 namespace com.obvolor.cusdeci.view.utility.print
 {

@@ -8,12 +8,11 @@ using System.Windows.Forms;
 using com.obvolor.cusdeci.logical;
 using com.obvolor.cusdeci.common;
 using com.obvolor.cusdeci.common.interfacedefination;
-using com.obvolor.cusdeci.datachangemethod;
-using com.obvolor.cusdeci.utilities;
-using com.obvolor.cusdeci.control;
 using com.obvolor.cusdeci.view.utility;
 using com.obvolor.eportca;
-using com.obvolor.cusdeci.DCAProxyService;
+//DCAProxyService 即参数管理（ParameterManager）中的代理
+using com.obvolor.cusdeci.ParameterManager.Service;
+using DCAProxyService = com.obvolor.cusdeci.ParameterManager.Service;
 
 namespace com.obvolor.cusdeci.view
 {

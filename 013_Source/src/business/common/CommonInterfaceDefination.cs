@@ -85,7 +85,7 @@ namespace com.obvolor.cusdeci.common.interfacedefination
         IValidationManager GetValidationManager();
         IlocalSettingManager GetLocalSettingManager();
         IDataTransManager GetDataTransManager();
-        ILog GetLogHandler();
+        log4net.ILog GetLogHandler();
         IDataCryptographyMgr GetDataCrytographyManager();
         IDataImportExportManager GetImportExportManager();
         IKeyManager GetKeyManager();
@@ -143,6 +143,9 @@ namespace com.obvolor.cusdeci.common.interfacedefination
         Self = 1,
         Proxy = 2,
         Both = 3,
+        //SystemParameter.ProxySelf 只区分是否自理：N 否（设置值0、2），Y 是（设置值1、3）
+        N = None,
+        Y = Self,
     }
 
 }

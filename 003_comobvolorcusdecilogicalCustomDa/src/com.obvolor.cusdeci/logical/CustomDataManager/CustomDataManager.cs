@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using com.obvolor.cusdeci.common.interfacedefination;
 using com.obvolor.cusdeci.common.log;
 using System.Data.OleDb;
-using Obvolor.CUSDECI.Common;
 namespace com.obvolor.cusdeci.logical.CustomDataManager
 {
     public partial class CustomDataManager : ICustomDataManager, IBackupManager, ICUSDECIUnit

@@ -5,8 +5,6 @@ using System.Data.OleDb;
 using com.obvolor.cusdeci.common.interfacedefination;
 using com.obvolor.cusdeci.common.datatype;
 using com.obvolor.cusdeci.common.log;
-using Obvolor.CUSDECI.Common;
-using com.obvolor.cusdeci.inflibwrapper;
 
 namespace com.obvolor.cusdeci.logical.CustomDataManager
 {

@@ -4,5 +4,12 @@ namespace com.obvolor.cusdeci.FormatConvert.Model
 
     public class EndRow : IModel
     {
+        public enum COLS
+        {
+        }
+
+        public enum KEYS
+        {
+        }
     }
 }

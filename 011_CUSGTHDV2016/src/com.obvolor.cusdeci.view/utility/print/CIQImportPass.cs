@@ -1,15 +1,11 @@
 using System;
 using System.Collections;
-using com.obvolor.CustomsDeclaration.Xml;
 using System.Xml;
 using System.Drawing;
 using System.Drawing.Printing;
-using com.obvolor.cusdeci.util;
-using com.obvolor.cusdeci.common.domain;
 using System.Windows.Forms;
 using com.obvolor.cusdeci.common.interfacedefination;
 using com.obvolor.cusdeci.view.utility;
-using com.obvolor.cusdeci.view.utility.test;
 
 
 namespace com.obvolor.cusdeci.view.utility.print

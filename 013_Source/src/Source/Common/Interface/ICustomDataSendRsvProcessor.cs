@@ -8,7 +8,7 @@ namespace com.obvolor.cusdeci.common.interfacedefination
 	/// </summary>
     public delegate void EventCustomDataSendRsvMessage(string Message, string Type);
 
-    public delegate void GetSign(string String2Sign, ref string Sign);
+    public delegate void GetSign(string String2Sign, out string Sign);
 
     public interface ICustomDataSendRsvProcessor : ICUSDECIUnit
 	{

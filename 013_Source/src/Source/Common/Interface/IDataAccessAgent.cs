@@ -13,6 +13,22 @@ namespace com.obvolor.cusdeci.common.interfacedefination
 	public enum ConnType{AccessPara=0,AccessBackup=1,AccessWork=3,
                         SqlPara=4,SqlBackup=5,SqlWork=6,
                         AccessCompany=7,
+                        //DataAccessManager.GetConnection 按名称取连接：ParaDB、BackUpDB、WorkingDB、WorkingAndParaDB（公司库）,
+                        //StaticDB、StaticBackUp、StaticTable（配置项AccessBackup）
+                        ParaDB=AccessPara,BackUpDB=AccessBackup,WorkingDB=AccessWork,WorkingAndParaDB=AccessCompany,
+                        StaticDB=8,StaticBackUp=9,StaticTable=10,
+                        //各模块使用的名称，同一数据库取同一值
+                        //工作库：报关单、回执、映射、附加属性（Odditional）、用户权限
+                        Custom=AccessWork,DataBase=AccessWork,Work=AccessWork,Working=AccessWork,workingdatabase=AccessWork,
+                        WorkingSheetConn=AccessWork,SECOND=AccessWork,WIP_DECL=AccessWork,DeclLocalProcess=AccessWork,
+                        CusdeciV403=AccessWork,SELFDATADBCONNECTION=AccessWork,TransConn=AccessWork,
+                        ConnForExternalExchange=AccessWork,OddiConfig=AccessWork,Main=AccessWork,RoleManage=AccessWork,Local=AccessWork,
+                        //备份库
+                        BackupDataBase=AccessBackup,BackupSheetConn=AccessBackup,
+                        //参数库：参数表、手册、企业性质
+                        DB_CONNECT_PATH=AccessPara,MnlCustoms=AccessPara,CTF=AccessPara,DEFAULT=AccessPara,
+                        //公司库
+                        GCC_MAIN_CLNP_DB=AccessCompany,SYS_USR_DATASOURCE=AccessCompany,
 	}
 
 	/// <summary>

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
-using Obvolor.CUSDECI.Common.Interface;
 using com.obvolor.cusdeci.common.interfacedefination;
 using com.obvolor.cusdeci.common.log;
-using com.obvolor.cusedci.helperutil.helpUtilInterface;
 
 namespace com.obvolor.cusdeci.logical.CustomDataManager
 {

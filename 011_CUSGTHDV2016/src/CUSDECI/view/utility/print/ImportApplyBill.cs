@@ -4,8 +4,6 @@ using System.Drawing.Printing;
 using System.Xml;
 using System.Windows.Forms;
 using System.Collections;
-using com.obvolor.commontool.data;
-using com.obvolor.cusdeci.common.parameter;
 using com.obvolor.cusdeci.common.interfacedefination;
 
 

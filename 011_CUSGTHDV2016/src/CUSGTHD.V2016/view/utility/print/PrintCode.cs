@@ -2,7 +2,6 @@ using System;
 using System.Drawing.Printing;
 using System.Drawing;
 using System.Windows.Forms;
-using com.obvolor.qpauth.forqpkey;
 
 namespace com.obvolor.cusdeci.view.utility.print
 {

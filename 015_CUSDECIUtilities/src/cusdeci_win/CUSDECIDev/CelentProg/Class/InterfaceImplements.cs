@@ -9,7 +9,6 @@ namespace com.obvolor.cusdeci.utility.validation.rule
 
 	using com.obvolor.cusdeci.common.interfacedefination;
 	using com.obvolor.cusdeci.common.log;
-	using com.obvolor.cusdeci.common.dataentity;
 	
 	/// <summary>
 	/// 表头本地检测的实现

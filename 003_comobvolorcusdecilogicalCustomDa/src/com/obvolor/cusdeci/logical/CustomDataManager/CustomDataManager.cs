@@ -5,7 +5,6 @@ using System.Data.OleDb;
 using com.obvolor.cusdeci.common.datatype;
 using com.obvolor.cusdeci.common.interfacedefination;
 using com.obvolor.cusdeci.common.log;
-using com.obvolor.cusdeci.logical.systemservice;
 
 
 

@@ -4,11 +4,8 @@ using System.Data;
 using System.IO;
 using System.Text;
 using System.Xml;
-using Bond.DataAccess;
 using com.obvolor.cusdeci.common.datatype;
-using com.obvolor.cusdeci.common.healper;
 using com.obvolor.cusdeci.common.interfacedefination;
-using com.obvolor.cusdeci.logical.ParameterManager;
 
 
 namespace com.obvolor.cusdeci.logical.CustomDataManager

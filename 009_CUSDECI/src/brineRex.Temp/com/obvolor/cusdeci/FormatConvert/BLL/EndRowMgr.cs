@@ -1,9 +1,5 @@
 using com.obvolor.cusdeci.FormatConvert.DAL;
 using com.obvolor.cusdeci.FormatConvert.Model;
-using com.obvolor.cusdeci.common.exceptiondefination;
-using com.obvolor.cusdeci.common.type;
-using com.obvolor.cusdeci.TemplateCache;
-using com.obvolor.cusdeci.PreData;
 using com.obvolor.BellaLio.Txt;
 
 namespace com.obvolor.cusdeci.FormatConvert.BLL

@@ -3,10 +3,6 @@ using com.obvolor.cusdeci.FormatConvert.DAL;
 using com.obvolor.cusdeci.FormatConvert.Model;
 using System.Collections;
 using System.Xml;
-using com.obvolor.cusdeci.common.exceptiondefination;
-using com.obvolor.cusdeci.common.type;
-using com.obvolor.cusdeci.TemplateCache;
-using com.obvolor.cusdeci.PreData;
 using com.obvolor.BellaLio.Txt;
 using com.obvolor.BellaLio;
 

@@ -4,7 +4,6 @@ using System.Drawing.Printing;
 using System.Xml;
 using System.Windows.Forms;
 
-using Obvolor.CUSDECI.Common;
 using com.obvolor.cusdeci.common.interfacedefination;
 using com.obvolor.cusdeci.view;
 using System.Collections;
@@ -1101,16 +1100,16 @@ namespace com.obvolor.cusdeci.view.utility.print
 				string[] intNum_p=new string[cert_code.Length];
 				for (int i=0;i<cert_code.Length;i++)
 				{
-					GetXml ElementGet=new GetXml(CertMarkListNodeList[i]);
-					intNum_p[i]=ElementGet.getnodestring("order_no");
+					GetXml ElementGet1=new GetXml(CertMarkListNodeList[i]);
+					intNum_p[i]=ElementGet1.getnodestring("order_no");
 					htTmp.Add(int.Parse(intNum_p[i]),i);
 				}
 				for(int j=0;j<cert_code.Length;j+=1)
 				{
 					int n=(int)htTmp[j];
-					GetXml ElementGet=new GetXml(CertMarkListNodeList[n]);
-					this.cert_code[j]=ElementGet.getnodestring("cert_code");
-					this.docu_code[j]=ElementGet.getnodestring("docu_code");
+					GetXml ElementGet2=new GetXml(CertMarkListNodeList[n]);
+					this.cert_code[j]=ElementGet2.getnodestring("cert_code");
+					this.docu_code[j]=ElementGet2.getnodestring("docu_code");
 				}
 			}
 			catch{}
