@@ -3,6 +3,7 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using com.obvolor.CALVORIX.CalvorixCommon;
+using com.obvolor.CALVORIX.MainFrame.BLL;
 using com.obvolor.CALVORIX.MainFrame.View;
 
 namespace com.obvolor.CALVORIX
@@ -29,7 +30,15 @@ namespace com.obvolor.CALVORIX
 			LoginForm login = new LoginForm(startForm);
 			startForm.AddOwnedForm(login);
 			login.Show();
-			Application.Run(startForm);
+			if (new SysConfigMgr().IsAutoLogin())
+			{
+				login.ReloadForm();                 // 上次登录的用户、口令和“自动登录”
+				login.AcceptButton.PerformClick();  // 设置了自动登录：直接登录
+			}
+			// Mono 的定时器要等消息循环的主窗体载入后才走，而隐藏的启动窗体从不载入：
+			// 消息循环不设主窗体，启动窗体关闭(随登录窗体)时结束
+			startForm.Disposed += delegate { Application.ExitThread(); };
+			Application.Run();
 		}
 
 		/// <summary>

@@ -41,10 +41,10 @@ namespace CALVORIX.Tests
 			psi.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(folder, "libiomap.so");
 			using (Process p = Process.Start(psi))
 			{
-				string err = p.StandardError.ReadToEndAsync().Result;
-				string output = p.StandardOutput.ReadToEnd();
+				var err = p.StandardError.ReadToEndAsync();
+				var output = p.StandardOutput.ReadToEndAsync();   // read while waiting, so that the time limit holds
 				if (!p.WaitForExit(180000)) { p.Kill(); throw new TimeoutException(method + " did not end"); }
-				Assert.True(p.ExitCode == 0, output + err);
+				Assert.True(p.ExitCode == 0, output.Result + err.Result);
 			}
 		}
 
@@ -55,6 +55,13 @@ namespace CALVORIX.Tests
 			string name = args[0];
 			Type type = typeof(Child).Assembly.GetType(name.Substring(0, name.LastIndexOf('.')));
 			int result = 0;
+			// a failure in a message loop (as in what a test does in a dialog) ends the test, not in an error dialog
+			Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e)
+			{
+				Console.WriteLine(e.Exception);
+				Console.Out.Flush();
+				_exit(1);
+			};
 			try
 			{
 				type.GetMethod(name.Substring(name.LastIndexOf('.') + 1)).Invoke(Activator.CreateInstance(type), null);

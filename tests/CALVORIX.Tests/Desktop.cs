@@ -19,6 +19,7 @@ namespace CALVORIX.Tests
 		public DialogResult Answer = DialogResult.OK;
 		private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 		private readonly HashSet<Form> activated = new HashSet<Form>();
+		private readonly Dictionary<Type, Delegate> acts = new Dictionary<Type, Delegate>();
 
 		public Desktop()
 		{
@@ -40,6 +41,17 @@ namespace CALVORIX.Tests
 				else if (f.Visible && activated.Add(f))
 				{
 					typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { EventArgs.Empty });
+					Delegate act;
+					if (acts.TryGetValue(f.GetType(), out act))
+					{
+						acts.Remove(f.GetType());
+						// out of the timer's tick, so that it ticks on in a dialog the act opens
+						f.BeginInvoke((MethodInvoker)delegate
+						{
+							try { act.DynamicInvoke(f); }
+							catch (TargetInvocationException e) { Application.OnThreadException(e.InnerException); }   // Mono's BeginInvoke keeps it
+						});
+					}
 				}
 			}
 		}
@@ -55,6 +67,30 @@ namespace CALVORIX.Tests
 			return null;
 		}
 
+		/// <summary>what the user does in the next form of type T that shows: a dialog runs its own
+		/// message loop, so the test acts in it from there</summary>
+		public void When<T>(Action<T> act) where T : Form
+		{
+			acts[typeof(T)] = act;
+		}
+
+		/// <summary>run a start that runs its own message loop (Application.Run) until the condition holds</summary>
+		public void Start(Action main, Func<bool> done, int seconds = 60)
+		{
+			Stopwatch sw = Stopwatch.StartNew();
+			System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+			t.Interval = 100;
+			t.Tick += delegate
+			{
+				if (!done() && sw.Elapsed.TotalSeconds < seconds) return;
+				t.Stop();
+				// end that loop only (Application.ExitThread would close the forms first)
+				typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostQuitMessage", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, new object[] { 0 });
+			};
+			t.Start();
+			main();
+		}
+
 		/// <summary>let the forms run until the condition holds</summary>
 		public void Until(Func<bool> done, int seconds = 30)
 		{
@@ -65,6 +101,18 @@ namespace CALVORIX.Tests
 				Application.DoEvents();
 				Thread.Sleep(20);
 			}
+		}
+
+		/// <summary>a button by its text (buttons made in code have no name)</summary>
+		public static Button Button(Control parent, string text)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				if (c is Button && c.Text == text) return (Button)c;
+				Button b = c.HasChildren ? Button(c, text) : null;
+				if (b != null) return b;
+			}
+			throw new ArgumentException(text + " not on " + parent.Name);
 		}
 
 		/// <summary>a control of a form by its name, as the designer named it</summary>

@@ -10,7 +10,7 @@ namespace CALVORIX.Tests
 {
 	public class LoginTests
 	{
-		private static void AddUser(string id, string pwd)
+		internal static void AddUser(string id, string pwd)
 		{
 			using (OleDbConnection con = BellaLio.DAL.AccessHelper.GetConnection())
 			{
@@ -23,14 +23,23 @@ namespace CALVORIX.Tests
 			}
 		}
 
-		private static LoginForm LogIn(Desktop desktop, string user, string pwd)
+		internal static LoginForm LogIn(Desktop desktop, string user, string pwd, bool remember = false, bool autoLogin = false)
 		{
 			LoginForm login = new LoginForm(new Form());
 			login.Show();
 			Desktop.Control<ComboBox>(login, "txt_UserName").Text = user;
 			Desktop.Control<TextBox>(login, "txt_PassWord").Text = pwd;
+			Desktop.Control<CheckBox>(login, "chk_IsMaintain").Checked = remember;
+			Desktop.Control<CheckBox>(login, "chk_AutoLogin").Checked = autoLogin;
 			Desktop.Control<Button>(login, "btn_OK").PerformClick();
 			return login;
+		}
+
+		/// <summary>the main window that a login opened, once loaded (its Load ends by opening the console in it)</summary>
+		internal static MainFrameForm MainFrame(Desktop desktop, LoginForm login)
+		{
+			desktop.Until(() => login.OwnedForms.Length > 0 && login.OwnedForms[0].MdiChildren.Length > 0);
+			return (MainFrameForm)login.OwnedForms[0];
 		}
 
 		[Fact]

@@ -168,6 +168,15 @@ namespace com.obvolor.CALVORIX.EPUserInfo.BLL
 					prd.ProductName = info.prdName;
 					prd.Category = info.prdCategory;
 					prdDao.Insert(Enum.GetValues(typeof(ProductDao.COLS)), prd);
+					// 每个产品一行子系统登录设置(MainFrame 的 SubLoginMgr 只修改已有的行)，已有的设置保留
+					OleDbCommand cmd = new OleDbCommand("select count(*) from [SubLogin] where ProductID = ? and UserID = ?", con, trans);
+					cmd.Parameters.Add(new OleDbParameter(null, info.prdId));
+					cmd.Parameters.Add(new OleDbParameter(null, r.userId));
+					if (Convert.ToInt32(cmd.ExecuteScalar()) == 0)
+					{
+						cmd.CommandText = "insert into [SubLogin] (ProductID, LoginName, LoginPassword, UserID) values (?, '', '', ?)";
+						cmd.ExecuteNonQuery();
+					}
 				}
 			}, ErrorCode.ACCESS_UPDATE, "写本地用户资料失败");
 		}

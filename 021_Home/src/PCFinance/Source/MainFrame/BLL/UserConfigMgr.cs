@@ -161,6 +161,8 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 				else
 				{
 					InsertUserConfig(com.obvolor.CALVORIX.MainFrame.Global.LoginInfo.UserID,0,"","","",0,1);
+					if(!IsSave)
+						SetSaveFlag(IsSave);   // 新插入的用户配置默认保存密码，用户未选“记住”时改回
 				}
 			}
 			catch(CalvorixException e)
