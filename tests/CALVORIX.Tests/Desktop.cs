@@ -19,13 +19,7 @@ namespace CALVORIX.Tests
 		public DialogResult Answer = DialogResult.OK;
 		private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 		private readonly HashSet<Form> activated = new HashSet<Form>();
-		private readonly List<KeyValuePair<Type, Action<Form>>> onShow = new List<KeyValuePair<Type, Action<Form>>>();
-
-		/// <summary>what the user does in a form of type T when it shows (a dialog runs its own loop)</summary>
-		public void OnShow<T>(Action<T> act) where T : Form
-		{
-			onShow.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => act((T)f)));
-		}
+		private readonly List<KeyValuePair<Type, Action<Form>>> acts = new List<KeyValuePair<Type, Action<Form>>>();
 
 		public Desktop()
 		{
@@ -47,12 +41,17 @@ namespace CALVORIX.Tests
 				else if (f.Visible && activated.Add(f))
 				{
 					typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { EventArgs.Empty });
-					foreach (KeyValuePair<Type, Action<Form>> act in onShow)
-						if (act.Key.IsInstanceOfType(f))
+					KeyValuePair<Type, Action<Form>> act = acts.Find(a => a.Key.IsInstanceOfType(f));
+					if (act.Key != null)
+					{
+						acts.Remove(act);
+						// out of the timer's tick, so that it ticks on in a dialog the act opens
+						f.BeginInvoke((MethodInvoker)delegate
 						{
-							Action<Form> a = act.Value;
-							f.BeginInvoke((MethodInvoker)delegate { a(f); });   // from the form's own loop, not inside this tick
-						}
+							try { act.Value(f); }
+							catch (Exception e) { Application.OnThreadException(e); }   // Mono's BeginInvoke keeps it
+						});
+					}
 				}
 			}
 		}
@@ -66,6 +65,30 @@ namespace CALVORIX.Tests
 		{
 			foreach (Form f in FormsOpen()) if (f is T) return (T)f;
 			return null;
+		}
+
+		/// <summary>what the user does in the next form of type T that shows: a dialog runs its own
+		/// message loop, so the test acts in it from there</summary>
+		public void OnShow<T>(Action<T> act) where T : Form
+		{
+			acts.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => act((T)f)));
+		}
+
+		/// <summary>run a start that runs its own message loop (Application.Run) until the condition holds</summary>
+		public void Start(Action main, Func<bool> done, int seconds = 60)
+		{
+			Stopwatch sw = Stopwatch.StartNew();
+			System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+			t.Interval = 100;
+			t.Tick += delegate
+			{
+				if (!done() && sw.Elapsed.TotalSeconds < seconds) return;
+				t.Stop();
+				// end that loop only (Application.ExitThread would close the forms first)
+				typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostQuitMessage", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, new object[] { 0 });
+			};
+			t.Start();
+			main();
 		}
 
 		/// <summary>let the forms run until the condition holds</summary>
@@ -84,6 +107,18 @@ namespace CALVORIX.Tests
 		public static T Field<T>(object o, string name)
 		{
 			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+		}
+
+		/// <summary>a button by its text (buttons made in code have no name)</summary>
+		public static Button Button(Control parent, string text)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				if (c is Button && c.Text == text) return (Button)c;
+				Button b = c.HasChildren ? Button(c, text) : null;
+				if (b != null) return b;
+			}
+			throw new ArgumentException(text + " not on " + parent.Name);
 		}
 
 		/// <summary>a control of a form by its name, as the designer named it</summary>

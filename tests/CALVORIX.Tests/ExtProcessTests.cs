@@ -128,11 +128,11 @@ namespace CALVORIX.Tests
 				MainFrameForm main = MainWindowTests.OpenMainFrame(desktop);
 				string[] listed = null;
 				desktop.OnShow<ExtProcessAddForm>(f => { Fill(f, "网银", "/bin/sh", "pw123"); Click(f, "btn_Conseal"); Click(f, "btn_OK"); });
-				desktop.OnShow<ExtProcessForm>(f => { if (listed == null) Click(f, "btn_Add"); listed = Listed(f); Click(f, "btn_Cancel"); });
+				desktop.OnShow<ExtProcessForm>(f => { Click(f, "btn_Add"); listed = Listed(f); Click(f, "btn_Cancel"); });
 				OpenExtProcessForm(main);
 				Assert.Equal(new[] { "网银|/bin/sh|*****" }, listed);
 				Assert.Equal(new[] { "zhang|网银|/bin/sh|pw123|1" }, Rows());
-				listed = new string[0];
+				desktop.OnShow<ExtProcessForm>(f => { listed = Listed(f); Click(f, "btn_Cancel"); });
 				OpenExtProcessForm(main);   // as the dialog loads it again
 				Assert.Equal(new[] { "网银|/bin/sh|*****" }, listed);
 			});
