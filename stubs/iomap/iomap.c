@@ -3,7 +3,8 @@
  * Loaded with LD_PRELOAD into the mono process, it lets the program's Windows-style
  * paths reach the files: '\' becomes '/', and a path that does not exist as written
  * is looked up again letter-case-insensitively, one folder at a time, as Windows would.
- * It wraps the libc file calls that Mono, libgdiplus and SQLite make.
+ * It wraps the libc file calls that Mono, libgdiplus and SQLite make, and dlopen, by which
+ * Mono loads the native library a DllImport names from its assembly's folder.
  */
 #define _GNU_SOURCE
 #include <dirent.h>
@@ -170,3 +171,11 @@ char *realpath(const char *p, char *out)
 WRAP2(rename)
 WRAP2(link)
 WRAP2(symlink)
+
+/* a library given by path (not a bare name, which the loader looks for in the system's folders) */
+void *dlopen(const char *p, int flags)
+{
+	REAL(void *, dlopen, (const char *, int));
+	char b[PATH_MAX];
+	return real_dlopen(p && strchr(p, '/') ? fix(p, b) : p, flags);
+}

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -27,11 +28,17 @@ namespace CALVORIX.Tests
 			}
 			string exe = new Uri(typeof(Child).Assembly.CodeBase).LocalPath;   // not the shadow copy
 			string folder = Path.GetDirectoryName(exe);
-			// each test starts on the databases as the build wrote them
-			foreach (string db in Directory.GetFiles(Path.Combine(folder, "Data"), "*.mdb", SearchOption.AllDirectories))
+			// each test starts on the databases and plug-in settings as the build wrote them
+			foreach (string db in Directory.GetFiles(folder, "*.mdb", SearchOption.AllDirectories))
 			{
 				if (!File.Exists(db + ".orig")) File.Copy(db, db + ".orig");
 				File.Copy(db + ".orig", db, true);
+			}
+			foreach (string conf in Directory.GetDirectories(Path.Combine(folder, "Plugin"), "Conf", SearchOption.AllDirectories))
+			{
+				if (!Directory.Exists(conf + ".orig")) Copy(conf, conf + ".orig");
+				Directory.Delete(conf, true);
+				Copy(conf + ".orig", conf);
 			}
 			ProcessStartInfo psi = new ProcessStartInfo("mono", "--debug \"" + exe + "\" " + test.GetType().FullName + "." + method);
 			psi.WorkingDirectory = folder;
@@ -48,10 +55,26 @@ namespace CALVORIX.Tests
 			}
 		}
 
+		private static void Copy(string from, string to)
+		{
+			Directory.CreateDirectory(to);
+			foreach (string f in Directory.GetFiles(from)) File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
+		}
+
 		[STAThread]
 		public static int Main(string[] args)
 		{
 			inChild = true;
+			// as the program's start (CALVORIX/Program.cs) sets it
+			com.obvolor.CALVORIX.CalvorixCommon.GlobalVariables.startupPath = Application.StartupPath;
+			// a plug-in's assembly that a test names is the one the program loads from Plugin/<ID>/ (or Tool/)
+			AppDomain.CurrentDomain.AssemblyResolve += delegate (object sender, ResolveEventArgs e)
+			{
+				string dll = new AssemblyName(e.Name).Name + ".dll";
+				foreach (string dir in Directory.GetDirectories(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Plugin")).Concat(new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Tool") }))
+					if (File.Exists(Path.Combine(dir, dll))) return Assembly.LoadFrom(Path.Combine(dir, dll));
+				return null;
+			};
 			string name = args[0];
 			Type type = typeof(Child).Assembly.GetType(name.Substring(0, name.LastIndexOf('.')));
 			int result = 0;

@@ -81,7 +81,8 @@ namespace com.obvolor.cusdeci.utility.key
 		}
 		private IKeyProcessor LoadIKeyProcessor(string strPath)
 		{
-			Assembly assembly = Assembly.LoadFrom(strPath );
+			//Mono：以 \ 拼接的路径载入后，DllImport 的库（Mw_eKey_Usr）不在其目录中查找
+			Assembly assembly = Assembly.LoadFrom(strPath.Replace('\\', Path.DirectorySeparatorChar) );
 			Type[] types=assembly.GetTypes();
 			Type typeFound=null;
 			bool haveFound=false;

@@ -627,7 +627,8 @@ namespace com.obvolor.CALVORIX.PluginManager
             {
                 return null;
             }
-            Assembly ass = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + @"\Plugin\" + pinfo.PPath + @"\" + pinfo.PPath + ".dll");
+            //Mono：以 \ 拼接的路径载入后，插件所依赖的程序集不在其目录中查找，故用 Path.Combine
+            Assembly ass = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Plugin", pinfo.PPath, pinfo.PPath + ".dll"));
 
             Type[] types = ass.GetTypes();
             Type typeOfPlugin = null;

@@ -1369,7 +1369,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
                 }
                 pnl_Toolbar.Height = 36;
                 pnl_Toolbar.Controls.Add(tbr_TempToolBar);
-                tbr_TempToolBar.Dock = DockStyle.Fill;
+                tbr_TempToolBar.Dock = DockStyle.Top;	//Mono：ToolBar 以 Fill 停靠于高度不同的面板时无休止地重排，界面不再绘制
             }
             catch (Exception ex)
             {

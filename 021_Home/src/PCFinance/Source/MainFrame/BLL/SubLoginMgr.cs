@@ -96,7 +96,7 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 			}
 			else
 			{ 
-				Global.SubLogin pro = new Global.SubLogin(null,null,null);
+				Global.SubLogin pro = new Global.SubLogin(null,"","");	//无子系统登录信息：空用户名口令（调用者取门户帐号）
 				return pro;
 			}
 		}

@@ -1,0 +1,558 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+
+using com.obvolor.CALVORIX;
+using com.obvolor.CALVORIX.PlugInterface;
+using com.obvolor.CALVORIX.PluginBase;
+using com.obvolor.CALVORIX.CommonTool.SingleOnline;
+using com.obvolor.cusdeci.common.datatype;
+using com.obvolor.cusdeci.common.interfacedefination;
+using com.obvolor.cusdeci.logical;
+using com.obvolor.eportca;
+using com.obvolor.eportca.interfacedefination;
+
+namespace com.obvolor.cusdeci.view
+{
+	/// <summary>
+	/// CUSDECI 报关单录入插件的入口：统一门户中的 MDI 插件窗体（产品号 CUSDECI）。
+	/// 作为各界面与业务模块的初始化参数（IInitParameter）：初始化时创建报关单证的服务 SysControler，
+	/// SubLogin 显示本插件的登录窗口，菜单打开本插件的各界面。
+	/// </summary>
+	public class CUSDECI : MDIPluginBase, IInitParameter
+	{
+		private System.ComponentModel.IContainer components;
+		private System.Windows.Forms.MainMenu mainMenu1;
+		private System.Windows.Forms.MenuItem mnu_System;
+		private System.Windows.Forms.MenuItem submnu_UserAdmin;
+		private System.Windows.Forms.MenuItem submnu_UserReg;
+		private System.Windows.Forms.MenuItem submnu_UsbKeyReg;
+		private System.Windows.Forms.MenuItem submnu_RegOpt;
+		private System.Windows.Forms.MenuItem menuItem1;
+		private System.Windows.Forms.MenuItem submnu_Exit;
+		private System.Windows.Forms.MenuItem mnu_Data;
+		private System.Windows.Forms.MenuItem submnu_SelfImportQP;
+		private System.Windows.Forms.MenuItem submnu_ProxyImportQP;
+		private System.Windows.Forms.MenuItem menuItem2;
+		private System.Windows.Forms.MenuItem submnu_CompanyAdd;
+		private System.Windows.Forms.Timer m_SysTimer;
+
+		#region 初始化参数的成员变量
+		private IMainHandler m_objCALVORIXService = null;
+		private ISysControlHanlder m_objSystemService = null;
+		private IEPortCA m_objEPortCA = new EPortCA();
+		private EPSingleOnline m_objEPSO = new EPSingleOnline();
+		private string m_strStartPath = "";
+		private string m_strCompNo = "";
+		private string m_strICCode = "";
+		private string m_strICCardPassWord = "";
+		private string m_strLocalSettingString = "";
+		private string m_strAccessableUserList = "";
+		private string m_strDeclNo = "";
+		private ArrayList m_arrCustomsList = new ArrayList();
+		private CheckTime m_objCheckTime = new CheckTime();
+		/// <summary>
+		/// 是否已经登录过（再次登录为重新登录）
+		/// </summary>
+		private bool m_bLogined = false;
+		#endregion
+
+		public CUSDECI()
+		{
+			InitializeComponent();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				if (components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose(disposing);
+		}
+
+		#region Windows 窗体设计器生成的代码
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.mainMenu1 = new System.Windows.Forms.MainMenu();
+			this.mnu_System = new System.Windows.Forms.MenuItem();
+			this.submnu_UserAdmin = new System.Windows.Forms.MenuItem();
+			this.submnu_UserReg = new System.Windows.Forms.MenuItem();
+			this.submnu_UsbKeyReg = new System.Windows.Forms.MenuItem();
+			this.submnu_RegOpt = new System.Windows.Forms.MenuItem();
+			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.submnu_Exit = new System.Windows.Forms.MenuItem();
+			this.mnu_Data = new System.Windows.Forms.MenuItem();
+			this.submnu_SelfImportQP = new System.Windows.Forms.MenuItem();
+			this.submnu_ProxyImportQP = new System.Windows.Forms.MenuItem();
+			this.menuItem2 = new System.Windows.Forms.MenuItem();
+			this.submnu_CompanyAdd = new System.Windows.Forms.MenuItem();
+			this.m_SysTimer = new System.Windows.Forms.Timer(this.components);
+			// 
+			// mainMenu1
+			// 
+			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.mnu_System,
+			this.mnu_Data});
+			// 
+			// mnu_System
+			// 
+			this.mnu_System.Index = 0;
+			this.mnu_System.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.submnu_UserAdmin,
+			this.submnu_UserReg,
+			this.submnu_UsbKeyReg,
+			this.submnu_RegOpt,
+			this.menuItem1,
+			this.submnu_Exit});
+			this.mnu_System.Text = "系统(&S)";
+			// 
+			// submnu_UserAdmin
+			// 
+			this.submnu_UserAdmin.Index = 0;
+			this.submnu_UserAdmin.Text = "用户权限管理...";
+			this.submnu_UserAdmin.Click += new System.EventHandler(this.submnu_UserAdmin_Click);
+			// 
+			// submnu_UserReg
+			// 
+			this.submnu_UserReg.Index = 1;
+			this.submnu_UserReg.Text = "用户注册...";
+			this.submnu_UserReg.Click += new System.EventHandler(this.submnu_UserReg_Click);
+			// 
+			// submnu_UsbKeyReg
+			// 
+			this.submnu_UsbKeyReg.Index = 2;
+			this.submnu_UsbKeyReg.Text = "UsbKey帐号注册...";
+			this.submnu_UsbKeyReg.Click += new System.EventHandler(this.submnu_UsbKeyReg_Click);
+			// 
+			// submnu_RegOpt
+			// 
+			this.submnu_RegOpt.Index = 3;
+			this.submnu_RegOpt.Text = "注册参数...";
+			this.submnu_RegOpt.Click += new System.EventHandler(this.submnu_RegOpt_Click);
+			// 
+			// menuItem1
+			// 
+			this.menuItem1.Index = 4;
+			this.menuItem1.Text = "-";
+			// 
+			// submnu_Exit
+			// 
+			this.submnu_Exit.Index = 5;
+			this.submnu_Exit.Text = "关闭报关单录入";
+			this.submnu_Exit.Click += new System.EventHandler(this.submnu_Exit_Click);
+			// 
+			// mnu_Data
+			// 
+			this.mnu_Data.Index = 1;
+			this.mnu_Data.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.submnu_SelfImportQP,
+			this.submnu_ProxyImportQP,
+			this.menuItem2,
+			this.submnu_CompanyAdd});
+			this.mnu_Data.Text = "数据(&D)";
+			// 
+			// submnu_SelfImportQP
+			// 
+			this.submnu_SelfImportQP.Index = 0;
+			this.submnu_SelfImportQP.Text = "自理报关数据导入...";
+			this.submnu_SelfImportQP.Click += new System.EventHandler(this.submnu_SelfImportQP_Click);
+			// 
+			// submnu_ProxyImportQP
+			// 
+			this.submnu_ProxyImportQP.Index = 1;
+			this.submnu_ProxyImportQP.Text = "报关单简表下载...";
+			this.submnu_ProxyImportQP.Click += new System.EventHandler(this.submnu_ProxyImportQP_Click);
+			// 
+			// menuItem2
+			// 
+			this.menuItem2.Index = 2;
+			this.menuItem2.Text = "-";
+			// 
+			// submnu_CompanyAdd
+			// 
+			this.submnu_CompanyAdd.Index = 3;
+			this.submnu_CompanyAdd.Text = "添加公司库...";
+			this.submnu_CompanyAdd.Click += new System.EventHandler(this.submnu_CompanyAdd_Click);
+			// 
+			// m_SysTimer
+			// 
+			this.m_SysTimer.Interval = 60000;
+			this.m_SysTimer.Tick += new System.EventHandler(this.m_SysTimer_Tick);
+			// 
+			// CUSDECI
+			// 
+			this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
+			this.ClientSize = new System.Drawing.Size(792, 473);
+			this.Menu = this.mainMenu1;
+			this.Name = "CUSDECI";
+			this.Text = "报关单录入";
+			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+		}
+		#endregion
+
+		#region 插件接口（IPlugin）
+		/// <summary>
+		/// 插件的产品信息：产品号 CUSDECI，各单元（UnitList）及其版本
+		/// </summary>
+		public override ProductInfo GetVersions()
+		{
+			ProductInfo objInfo = new ProductInfo();
+			objInfo.ID = "CUSDECI";
+			objInfo.Name = "报关单录入";
+			objInfo.Ver = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+
+			ArrayList arrUnits = new ArrayList();
+			string strDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+			new UnitList();
+			foreach (DictionaryEntry objUnit in UnitList.Name)
+			{
+				string strFile = objUnit.Value.ToString();
+				UnitInfo unInfo = new UnitInfo();
+				unInfo.Name = objUnit.Key.ToString();
+				if (!strFile.ToLower().EndsWith(".dll"))
+				{
+					//参数库等：值即版本号
+					if (strFile.Length == 0)
+					{
+						continue;
+					}
+					unInfo.Ver = strFile;
+				}
+				else
+				{
+					//Mono：子目录（如 ValidRule\）以本机的分隔符拼接
+					FileInfo fi = new FileInfo(Path.Combine(strDir, strFile.Replace('\\', Path.DirectorySeparatorChar)));
+					if (!fi.Exists)
+					{
+						continue;
+					}
+					unInfo.Ver = AssemblyName.GetAssemblyName(fi.FullName).Version.ToString();
+					unInfo.LUPDate = fi.LastWriteTime.ToShortDateString();
+				}
+				arrUnits.Add(unInfo);
+			}
+			objInfo.UnitList = arrUnits;
+			return objInfo;
+		}
+
+		public override PluginInfo GetPluginInfo()
+		{
+			PluginInfo objInfo = new PluginInfo();
+			objInfo.Name = "报关单录入";
+			objInfo.TypeName = PluginBaseType.ToString();
+			return objInfo;
+		}
+
+		/// <summary>
+		/// 保存混合体接口，初始化插件目录和报关单证的服务
+		/// </summary>
+		public override void Initialize(IMainHandler imhandler)
+		{
+			m_objCALVORIXService = imhandler;
+			m_strStartPath = imhandler.GetCALVORIXUserInfo().GetPlugInSysPath(ID);
+			m_strLocalSettingString = m_strStartPath + @"Conf\LocalSetting";
+
+			m_objSystemService = new SysControler();
+			m_objSystemService.Init(this);
+			utility.utility.Init(this);
+		}
+
+		/// <summary>
+		/// 子系统登录：显示本插件的登录窗口
+		/// </summary>
+		/// <returns>登录成功为 1，取消为 0</returns>
+		public override int SubLogin(string logName, string Password)
+		{
+			using (LoginForm objLogin = new LoginForm())
+			{
+				objLogin.Init(this);
+				objLogin.Relog = m_bLogined;
+				if (objLogin.ShowDialog() != DialogResult.OK)
+				{
+					return 0;
+				}
+			}
+			m_bLogined = true;
+			return 1;
+		}
+
+		/// <summary>
+		/// 状态栏显示当前报关用户
+		/// </summary>
+		public override StatusBarPanel GetStatusControl()
+		{
+			StatusBarPanel objPanel = new StatusBarPanel();
+			if (m_bLogined)
+			{
+				objPanel.Text = "报关用户: " + m_objSystemService.CurrentUser;
+			}
+			return objPanel;
+		}
+		#endregion
+
+		#region 初始化参数属性（IInitParameter）
+		public string compNo
+		{
+			get { return m_strCompNo; }
+			set { m_strCompNo = value; }
+		}
+
+		public string ICCode
+		{
+			get { return m_strICCode; }
+			set { m_strICCode = value; }
+		}
+
+		public string ICCardPassWord
+		{
+			get { return m_strICCardPassWord; }
+			set { m_strICCardPassWord = value; }
+		}
+
+		public ISysControlHanlder SystemService
+		{
+			get { return m_objSystemService; }
+			set { m_objSystemService = value; }
+		}
+
+		public string LocalSettingString
+		{
+			get { return m_strLocalSettingString; }
+			set { m_strLocalSettingString = value; }
+		}
+
+		public string AccessableUserList
+		{
+			get { return m_strAccessableUserList; }
+			set { m_strAccessableUserList = value; }
+		}
+
+		/// <summary>
+		/// 插件目录，以 \ 结尾
+		/// </summary>
+		public string StartPath
+		{
+			get { return m_strStartPath; }
+			set { m_strStartPath = value; }
+		}
+
+		public IMainHandler CALVORIXService
+		{
+			get { return m_objCALVORIXService; }
+		}
+
+		public System.Windows.Forms.Timer SysTimer
+		{
+			get { return m_SysTimer; }
+		}
+
+		public EPSingleOnline EPSO
+		{
+			get { return m_objEPSO; }
+		}
+
+		public IEPortCA EPortCAService
+		{
+			get { return m_objEPortCA; }
+		}
+
+		public string DeclNo
+		{
+			get { return m_strDeclNo; }
+			set { m_strDeclNo = value; }
+		}
+
+		public ArrayList CustomsList
+		{
+			get { return m_arrCustomsList; }
+			set { m_arrCustomsList = value; }
+		}
+
+		public CheckTime GetCt
+		{
+			get { return m_objCheckTime; }
+			set { m_objCheckTime = value; }
+		}
+		#endregion
+
+		#region 初始化参数方法（IInitParameter）
+		/// <summary>
+		/// 是否本机用户：工作库用户表（userinfo）中有该用户
+		/// </summary>
+		public bool CheckIsLocalUser(string UserName)
+		{
+			try
+			{
+				DataSet ds = m_objSystemService.GetBusinessHandler().GetUserManager().GetUserManage().GetAllUserInfo();
+				foreach (DataRow objRow in ds.Tables["userinfo"].Rows)
+				{
+					if (objRow["User_Name"].ToString() == UserName)
+					{
+						return true;
+					}
+				}
+			}
+			catch
+			{
+			}
+			return false;
+		}
+
+		//预录界面（报关单录入窗口 NewListForm）与报关单打印由后续加入，以下方法暂不显示内容
+		public void ShowCustomdataDetail(string strID)
+		{
+		}
+
+		public void ShowCustomdataResult(string strID, string Channel, string Date)
+		{
+		}
+
+		public void PrintCustomData(string strID)
+		{
+		}
+
+		public void PrintCusDatas(string[] strIDs)
+		{
+		}
+
+		public void PrintCustomResult(string strID, string Channel, string Date)
+		{
+		}
+
+		public void PrintCusResults(string[] strIDs)
+		{
+		}
+
+		/// <summary>
+		/// 关闭报关单录入主窗体
+		/// </summary>
+		public void CloseMain(string ID)
+		{
+			this.Close();
+		}
+		#endregion
+
+		#region 菜单
+		private void submnu_UserAdmin_Click(object sender, System.EventArgs e)
+		{
+			using (UserAdmiForm objForm = new UserAdmiForm())
+			{
+				objForm.Init(this);
+				objForm.ShowDialog(this);
+			}
+		}
+
+		private void submnu_UserReg_Click(object sender, System.EventArgs e)
+		{
+			using (UserRegForm objForm = new UserRegForm())
+			{
+				objForm.Init(this);
+				objForm.ShowDialog(this);
+			}
+		}
+
+		/// <summary>
+		/// 读取 UsbKey 中的用户，为其注册帐号
+		/// </summary>
+		private void submnu_UsbKeyReg_Click(object sender, System.EventArgs e)
+		{
+			UserInfo objUser = null;
+			using (UsbKeyForm objKeyForm = new UsbKeyForm())
+			{
+				objKeyForm.Init(this);
+				if (objKeyForm.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+				objUser = objKeyForm.UserInfo;
+			}
+			using (UserRegEx objForm = new UserRegEx())
+			{
+				objForm.Init(this, objUser);
+				objForm.ShowDialog(this);
+			}
+		}
+
+		private void submnu_RegOpt_Click(object sender, System.EventArgs e)
+		{
+			using (RegOptForm objForm = new RegOptForm())
+			{
+				objForm.Init(this);
+				objForm.ShowDialog(this);
+			}
+		}
+
+		private void submnu_Exit_Click(object sender, System.EventArgs e)
+		{
+			CloseMain(ID);
+		}
+
+		private void submnu_SelfImportQP_Click(object sender, System.EventArgs e)
+		{
+			using (SelfImportQPForm objForm = new SelfImportQPForm())
+			{
+				objForm.Init(this);
+				objForm.ShowDialog(this);
+			}
+		}
+
+		private void submnu_ProxyImportQP_Click(object sender, System.EventArgs e)
+		{
+			using (ProxyImportQPForm objForm = new ProxyImportQPForm())
+			{
+				objForm.Init(this);
+				objForm.ShowDialog(this);
+			}
+		}
+
+		/// <summary>
+		/// 添加公司库：确定后写入公司库
+		/// </summary>
+		private void submnu_CompanyAdd_Click(object sender, System.EventArgs e)
+		{
+			using (CompyDBAddForm objForm = new CompyDBAddForm(this))
+			{
+				if (objForm.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+				try
+				{
+					m_objSystemService.GetBusinessHandler().GetParameterManager().AddCompany(objForm.Trade_Co, objForm.Full_Co, objForm.Taxy_Rg_No);
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show("公司库添加出错" + ex.Message);
+				}
+			}
+		}
+		#endregion
+
+		/// <summary>
+		/// 单点登录（正式版）：定时刷新本用户的登录记录
+		/// </summary>
+		private void m_SysTimer_Tick(object sender, System.EventArgs e)
+		{
+			try
+			{
+				string strKey = m_objCALVORIXService.GetCALVORIXUserInfo().UserID + "CUSDECI" + m_objSystemService.CurrentUser;
+				if (strKey.Length > 32)
+				{
+					strKey = strKey.Substring(0, 32);
+				}
+				m_objEPSO.Refesh(strKey, utility.utility.GetComputerID());
+			}
+			catch
+			{
+			}
+		}
+	}
+}
