@@ -23,7 +23,16 @@ namespace CalvorixServer
 		{
 			int port = args.Length > 0 ? int.Parse(args[0]) : 8480;
 			string folder = Path.GetFullPath(args.Length > 1 ? args[1] : "data");
-			Start(port, folder);
+			try
+			{
+				Start(port, folder);
+			}
+			catch (System.Net.Sockets.SocketException e)
+			{
+				// the start command starts the servers each time; one left running from before still serves
+				Console.WriteLine("port " + port + " is taken (" + e.Message + "); a stand-in server started earlier may still run there");
+				return;
+			}
 			Console.WriteLine("CALVORIX stand-in servers on http://127.0.0.1:" + port + "/calvorix/, data in " + folder);
 			Thread.Sleep(Timeout.Infinite);
 		}

@@ -51,6 +51,7 @@ namespace CALVORIX.Tests
 		[STAThread]
 		public static int Main(string[] args)
 		{
+			if (args.Length == 0) return 0;   // started by the program's own restart after an update (the entry assembly)
 			inChild = true;
 			string name = args[0];
 			Type type = typeof(Child).Assembly.GetType(name.Substring(0, name.LastIndexOf('.')));

@@ -18,6 +18,32 @@ namespace CALVORIX.Tests
 			return store;
 		}
 
+		/// <summary>a unit of a release, its file written into the server's files/</summary>
+		public static ReleaseUnit Unit(Store store, string name, string ver, int optType, string dir, string file, byte[] content)
+		{
+			File.WriteAllBytes(Path.Combine(Path.Combine(store.Folder, "files"), file), content);
+			ReleaseUnit u = new ReleaseUnit();
+			u.UnitName = name;
+			u.UnitVer = ver;
+			u.OptType = optType;
+			u.Dir = dir;
+			u.File = file;
+			return u;
+		}
+
+		/// <summary>a release of the product in updates.xml</summary>
+		public static void Offer(Store store, string prdId, string ver, params ReleaseUnit[] units)
+		{
+			Updates updates = store.Load<Updates>("updates.xml");
+			Release r = new Release();
+			r.PrdId = prdId;
+			r.PrdVer = ver;
+			r.PrdVerId = prdId + "-" + ver;
+			r.Units.AddRange(units);
+			updates.List.Add(r);
+			store.Save("updates.xml", updates);
+		}
+
 		public static Accounts OneAccount(string user, string pwd, bool registered, params string[] products)
 		{
 			Account a = new Account();

@@ -421,6 +421,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
                         return;
                     }
 				
+					LoginInfo.Password = txt_PSW1.Text;   // 本次登录后面访问服务平台(更新帐号、系统更新)用新口令
 					this.Cursor = Cursors.Default;
                     statusBarPanel1.ToolTipText = "更新成功！";
                     statusBarPanel1.Text = "更新成功！";

@@ -303,6 +303,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
 			{
 				form.CloseStyle = UserType.CloseSytle.UnReg;
 				form.Close();
+				this.Close();   // Mono: 有模式对话框时主窗口不关闭，先关对话框，由 UserUnRegForm 和主窗口接着关
 				//改变主窗口关闭样式
 			}
 			else

@@ -52,6 +52,13 @@ namespace com.obvolor.CALVORIX.MainFrame.View
 			mgr.OnEndUpdateProc += new EPUpdate.Events.EndUpdateProcEventHandler(mgr_OnEndUpdateProc);
 			btn_Close.Enabled = false;
 			stb_Info.Text = "正在连接服务平台";
+			// 上网方式为拨号时先拨号(与其它访问服务平台的窗口一样)，更新结束时挂断
+			if (!pluginmgr.IMHandlerMgr.BeginCALVORIXDial())
+			{
+				stb_Info.Text = "拨号时发生错误";
+				btn_Close.Enabled = true;
+				return;
+			}
 			mgr.Start(LoginInfo.UserID, Encryptor.Encrypt(LoginInfo.Password, "YOUR_DES_KEY"), new EPUserInfo.BLL.UserInfoMgr().GetComputerID());
 		}
 
@@ -131,6 +138,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
 
 		private void mgr_OnEndUpdateProc(CalvorixException calvorixEx)
 		{
+			pluginmgr.IMHandlerMgr.EndCALVORIXDial();
 			if (calvorixEx == null || calvorixEx.ErrorCode.Equals(ErrorCode.Upd_Up_To_Date))
 			{
 				try

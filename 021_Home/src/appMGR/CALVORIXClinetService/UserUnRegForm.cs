@@ -220,6 +220,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
 					{
 						UnRegInfoForm frmInfo = new UnRegInfoForm(this.txt_UserName.Text,this.txt_PassWord.Text,form);
 						frmInfo.ShowDialog();
+						if (form.CloseStyle == UserType.CloseSytle.UnReg) this.Close();   // 注销成功(见 UnRegInfoForm)
 						break;
 					}
 					case UserType.ValidateResult.WrongPSW: 

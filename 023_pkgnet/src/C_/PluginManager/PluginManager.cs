@@ -230,6 +230,8 @@ namespace com.obvolor.CALVORIX.PluginManager
             {
                 try
                 {
+                    // Mono/Linux: 程序集是映射运行的，覆盖写会改掉运行中的代码(进程崩溃)；先删除旧文件，新文件另占一处
+                    if (File.Exists(GlobalVariables.startupPath + "\\Plugin\\CALVORIX\\" + file + ".dll")) File.Delete(GlobalVariables.startupPath + "\\" + file + ".dll");
                     File.Copy(GlobalVariables.startupPath + "\\Plugin\\CALVORIX\\" + file + ".dll", GlobalVariables.startupPath + "\\" + file + ".dll", true);
                     File.Delete(GlobalVariables.startupPath + "\\Plugin\\CALVORIX\\" + file + ".dll");
                 }

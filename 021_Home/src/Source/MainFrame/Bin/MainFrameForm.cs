@@ -645,6 +645,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
                 CalvorixException logEx = new CalvorixException(ErrorCode.Plugin_Update_Error, ex.Message, LogFactory.logMain);
                 logEx.Log();
             }
+            if (this.IsDisposed) return;   // 门户框架已更新，程序已重新启动
             this.Cursor = Cursors.Default;
             this.ShowInTaskbar = true;
             this.WindowState = FormWindowState.Maximized;
@@ -709,6 +710,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
         {
             UserUnRegForm unReg = new UserUnRegForm(this);
             unReg.ShowDialog();
+            if (closeStyle == MainFrame.Constants.UserType.CloseSytle.UnReg) this.Close();   // 注销成功(见 UnRegInfoForm)
         }
         internal void submnu_UpdateAccount_Click(object sender, System.EventArgs e)
         {
@@ -1474,7 +1476,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
                 MessageBox.Show(this, "门户框架已经被更新，将被重新启动！");
                 GlobalVariables.m_mtxCheckOtherInstantce = new Mutex(false, "");
                 Process.Start(Assembly.GetEntryAssembly().Location);
-                Application.Exit();
+                Application.ExitThread();   // 见 autoupdate_OnEndUpdateProc
             }
         }
 
@@ -1626,24 +1628,6 @@ namespace com.obvolor.CALVORIX.MainFrame.View
                         prdTemp.UnitList.Add(unitProcess);
                     }
                     verCol.Add(prdTemp);
-
-                    EPUpdate.Model.PrdVersion mainPrdTemp = new EPUpdate.Model.PrdVersion();
-                    ProductInfo mainPi = pluginmgr.GetVerseionOfMainFrame();
-                    MainFrame.BLL.SysConfigMgr sysConfigMgr = new MainFrame.BLL.SysConfigMgr();
-                    mainPi.LUPTime = sysConfigMgr.GetLastUpdateDate().ToShortDateString();
-                    mainPrdTemp.PrdName = mainPi.Name;
-                    mainPrdTemp.UnitList = new ArrayList();
-                    mainPrdTemp.PrdId = mainPi.ID;
-                    mainPrdTemp.PrdVerNo = mainPi.Ver;
-                    foreach (object utemp in mainPi.UnitList)
-                    {
-                        UnitInfo unitTemp = (UnitInfo)utemp;
-                        EPUpdate.Model.Unit unitProcess = new EPUpdate.Model.Unit();
-                        unitProcess.UnitName = unitTemp.Name;
-                        unitProcess.VersionNo = unitTemp.Ver;
-                        mainPrdTemp.UnitList.Add(unitProcess);
-                    }
-                    verCol.Add(mainPrdTemp);
                 }
                 catch (CalvorixException calvorixEx)
                 {
@@ -1651,6 +1635,34 @@ namespace com.obvolor.CALVORIX.MainFrame.View
                     sab_pnl_Info.Text = "收集用户信息时发生错误:" + calvorixEx.Message;
                     return;
                 }
+            }
+
+            // 门户框架的版本在插件循环外收集一次(原在循环内：没有插件时不收集，有几个插件就重复几次)
+            try
+            {
+                EPUpdate.Model.PrdVersion mainPrdTemp = new EPUpdate.Model.PrdVersion();
+                ProductInfo mainPi = pluginmgr.GetVerseionOfMainFrame();
+                MainFrame.BLL.SysConfigMgr sysConfigMgr = new MainFrame.BLL.SysConfigMgr();
+                mainPi.LUPTime = sysConfigMgr.GetLastUpdateDate().ToShortDateString();
+                mainPrdTemp.PrdName = mainPi.Name;
+                mainPrdTemp.UnitList = new ArrayList();
+                mainPrdTemp.PrdId = mainPi.ID;
+                mainPrdTemp.PrdVerNo = mainPi.Ver;
+                foreach (object utemp in mainPi.UnitList)
+                {
+                    UnitInfo unitTemp = (UnitInfo)utemp;
+                    EPUpdate.Model.Unit unitProcess = new EPUpdate.Model.Unit();
+                    unitProcess.UnitName = unitTemp.Name;
+                    unitProcess.VersionNo = unitTemp.Ver;
+                    mainPrdTemp.UnitList.Add(unitProcess);
+                }
+                verCol.Add(mainPrdTemp);
+            }
+            catch (CalvorixException calvorixEx)
+            {
+                calvorixEx.Log();
+                sab_pnl_Info.Text = "收集用户信息时发生错误:" + calvorixEx.Message;
+                return;
             }
 
             GlobalVariables.isEndCollectVersion = true;
@@ -1687,6 +1699,12 @@ namespace com.obvolor.CALVORIX.MainFrame.View
         /// </summary>
         private void autoupdate_OnEndUpdateProc(CalvorixException calvorixEx)
         {
+            // Mono: 更新线程上关闭窗体(Application.Exit)会与界面线程死锁，转到界面线程执行
+            if (InvokeRequired)
+            {
+                if (!IsDisposed) Invoke(new EPUpdate.Events.EndUpdateProcEventHandler(autoupdate_OnEndUpdateProc), calvorixEx);
+                return;
+            }
             if (rasClient1.Connected)
             {
                 rasClient1.HangUp();
@@ -1709,7 +1727,9 @@ namespace com.obvolor.CALVORIX.MainFrame.View
                     GlobalVariables.m_mtxCheckOtherInstantce = new Mutex(false, "");
                     Process.Start(Assembly.GetEntryAssembly().Location);
                     Cls();
-                    Application.Exit();
+                    // .NET 2.0 起 Application.Exit 会引发各窗体的 Closing(1.1 不引发)：主窗口要问是否退出，控制台取消关闭只隐藏，
+                    // 退出就被取消，旧实例留下。ExitThread 像 1.1 的 Exit 那样不经 Closing 关闭窗体、结束消息循环
+                    Application.ExitThread();
                 }
                 finished = 4;
                 UpdateEnded += new LoadedEventHandler(MainFrameForm_UpdateEnded);
