@@ -64,6 +64,7 @@ namespace CALVORIX.Tests
 		[STAThread]
 		public static int Main(string[] args)
 		{
+			if (args.Length == 0) return 0;   // started by the program's own restart after an update (the entry assembly)
 			inChild = true;
 			// as the program's start (CALVORIX/Program.cs) sets it
 			com.obvolor.CALVORIX.CalvorixCommon.GlobalVariables.startupPath = Application.StartupPath;

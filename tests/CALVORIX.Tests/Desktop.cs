@@ -41,8 +41,7 @@ namespace CALVORIX.Tests
 				else if (f.Visible && activated.Add(f))
 				{
 					typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { EventArgs.Empty });
-					KeyValuePair<Type, Action<Form>> act = acts.Find(a => a.Key.IsInstanceOfType(f));
-					if (act.Key != null)
+					foreach (KeyValuePair<Type, Action<Form>> act in acts.FindAll(a => a.Key.IsInstanceOfType(f)))
 					{
 						acts.Remove(act);
 						// out of the timer's tick, so that it ticks on in a dialog the act opens
@@ -67,8 +66,8 @@ namespace CALVORIX.Tests
 			return null;
 		}
 
-		/// <summary>what the user does in the next form of type T that shows: a dialog runs its own
-		/// message loop, so the test acts in it from there</summary>
+		/// <summary>what the user does in the next form of type T that shows (every act given for it, in turn):
+		/// a dialog runs its own message loop, so the test acts in it from there</summary>
 		public void OnShow<T>(Action<T> act) where T : Form
 		{
 			acts.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => act((T)f)));
