@@ -1,10 +1,14 @@
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Windows.Forms;
 using CalvorixServer;
+using com.obvolor.CALVORIX.CalvorixCommon;
 
 namespace CALVORIX.Tests
 {
-	/// <summary>The stand-in servers on the port of the tests' config, with data the test writes.</summary>
+	/// <summary>The stand-in servers on a free port, which the program's GetIp is pointed at, with data the test writes.</summary>
 	public static class Servers
 	{
 		public static readonly string Data = Path.Combine(Application.StartupPath, "ServerData");
@@ -14,7 +18,13 @@ namespace CALVORIX.Tests
 			if (Directory.Exists(Data)) Directory.Delete(Data, true);
 			Store store = new Store(Data);
 			store.Save("accounts.xml", accounts);
-			Program.Start(18480, Data);
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			Program.Start(port, Data);
+			// the setting CalvorixServer, as if it named this port (tests of several checkouts run side by side)
+			typeof(GetIp).GetField("servers", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new string[] { "127.0.0.1:" + port });
 			return store;
 		}
 
