@@ -154,7 +154,8 @@ namespace com.obvolor.cusdeci.logical.CustomDataManager
 
         private ICustomDataSendRsvProcessor LoadProcessor(string strPath)
         {
-            Assembly helloLib = Assembly.LoadFrom(strPath);
+            //Mono：以 \ 拼接的路径载入后，DllImport 的库（wininet）不在其目录中查找
+            Assembly helloLib = Assembly.LoadFrom(strPath.Replace('\\', Path.DirectorySeparatorChar));
 
             Type[] interfaceArray = helloLib.GetTypes();
 

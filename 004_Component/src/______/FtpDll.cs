@@ -88,7 +88,7 @@ namespace com.obvolor.cusdeci.logical.ftp
 		private uint intErrorValue;
 		private string strErrorText;
 
-		private FileData myFileData;
+		private FileData myFileData = new FileData();   //FtpFindFirstFile 填写的缓冲区，须先创建（原为 null）
 
 		private string m_strUser;
 		private string m_strHost;

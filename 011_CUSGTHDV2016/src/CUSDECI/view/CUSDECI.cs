@@ -38,6 +38,7 @@ namespace com.obvolor.cusdeci.view
 		private System.Windows.Forms.MenuItem submnu_ProxyImportQP;
 		private System.Windows.Forms.MenuItem menuItem2;
 		private System.Windows.Forms.MenuItem submnu_CompanyAdd;
+		private System.Windows.Forms.MenuItem submnu_DispatchData;
 		private System.Windows.Forms.Timer m_SysTimer;
 
 		#region 初始化参数的成员变量
@@ -94,6 +95,7 @@ namespace com.obvolor.cusdeci.view
 			this.submnu_ProxyImportQP = new System.Windows.Forms.MenuItem();
 			this.menuItem2 = new System.Windows.Forms.MenuItem();
 			this.submnu_CompanyAdd = new System.Windows.Forms.MenuItem();
+			this.submnu_DispatchData = new System.Windows.Forms.MenuItem();
 			this.m_SysTimer = new System.Windows.Forms.Timer(this.components);
 			// 
 			// mainMenu1
@@ -156,7 +158,8 @@ namespace com.obvolor.cusdeci.view
 			this.submnu_SelfImportQP,
 			this.submnu_ProxyImportQP,
 			this.menuItem2,
-			this.submnu_CompanyAdd});
+			this.submnu_CompanyAdd,
+			this.submnu_DispatchData});
 			this.mnu_Data.Text = "数据(&D)";
 			// 
 			// submnu_SelfImportQP
@@ -181,6 +184,12 @@ namespace com.obvolor.cusdeci.view
 			this.submnu_CompanyAdd.Index = 3;
 			this.submnu_CompanyAdd.Text = "添加公司库...";
 			this.submnu_CompanyAdd.Click += new System.EventHandler(this.submnu_CompanyAdd_Click);
+			// 
+			// submnu_DispatchData
+			// 
+			this.submnu_DispatchData.Index = 4;
+			this.submnu_DispatchData.Text = "数据收发...";
+			this.submnu_DispatchData.Click += new System.EventHandler(this.submnu_DispatchData_Click);
 			// 
 			// m_SysTimer
 			// 
@@ -532,6 +541,18 @@ namespace com.obvolor.cusdeci.view
 				{
 					MessageBox.Show("公司库添加出错" + ex.Message);
 				}
+			}
+		}
+
+		/// <summary>
+		/// 数据收发：发送报关单、接收海关回执
+		/// </summary>
+		private void submnu_DispatchData_Click(object sender, System.EventArgs e)
+		{
+			using (DispatchDataForm objForm = new DispatchDataForm())
+			{
+				objForm.Init(this);
+				objForm.ShowDialog(this);
 			}
 		}
 		#endregion

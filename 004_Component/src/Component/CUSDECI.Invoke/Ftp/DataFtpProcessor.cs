@@ -347,6 +347,9 @@ namespace com.obvolor.cusdeci.logical.ftp
 		{
 			try
 			{
+				//Mono：\ 不是路径分隔符，先换成本机的分隔符再比较
+				strFolder=strFolder.Replace('\\',Path.DirectorySeparatorChar);
+				strFileName=strFileName.Replace('\\',Path.DirectorySeparatorChar);
 				string strRoot=Path.GetFullPath(strFolder);
 				if(!strRoot.EndsWith(Path.DirectorySeparatorChar.ToString()))
 					strRoot+=Path.DirectorySeparatorChar;
