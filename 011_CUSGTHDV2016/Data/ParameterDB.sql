@@ -127,3 +127,71 @@ CREATE TABLE qty_1_range (
   qty_1_range VARCHAR(255) COLLATE NOCASE,
   tips VARCHAR(255) COLLATE NOCASE,
   refuse VARCHAR(1) COLLATE NOCASE);
+
+-- 参数代码表（015 校验规则经 006 Parameter.GetParameter 查询：字段及其中文名取自 tableinfo，按其次序为结果的列）。
+-- 各表由参数下载写入；这里只有录入一份合法的进口报关单所需的几行。企业（COMPANY）在公司库 company 表中。
+INSERT INTO tableinfo (entablename, chtablename, encolmnname, chcolmnname) VALUES
+  ('CUSTOMS', '关区代码表', 'CUSTOMS_CO', '关区代码'), ('CUSTOMS', '关区代码表', 'CUSTOMS_NA', '关区名称'),
+  ('COMPANY', '企业档案', 'TRADE_CO', '企业代码'), ('COMPANY', '企业档案', 'FULL_CO', '企业名称'),
+  ('COMPANY', '企业档案', 'CO_OWNER', '企业性质'), ('COMPANY', '企业档案', 'TAXY_RG_NO', '税务登记号'),
+  ('TRANSF', '运输方式代码表', 'TRAF_CODE', '运输方式代码'), ('TRANSF', '运输方式代码表', 'TRAF_SPEC', '运输方式名称'),
+  ('TRADE', '监管方式代码表', 'TRADE_MODE', '监管方式代码'), ('TRADE', '监管方式代码表', 'ABBR_TRADE', '监管方式简称'),
+  ('LEVYTYPE', '征免性质代码表', 'CUT_MODE', '征免性质代码'), ('LEVYTYPE', '征免性质代码表', 'ABBR_CUT', '征免性质简称'),
+  ('COUNTRY', '国别代码表', 'COUNTRY_CO', '国别代码'), ('COUNTRY', '国别代码表', 'COUNTRY_NA', '国别名称'),
+  ('PORT', '港口代码表', 'PORT_CODE', '港口代码'), ('PORT', '港口代码表', 'PORT_C_COD', '港口名称'),
+  ('DISTRICT', '国内地区代码表', 'DISTRICT_C', '地区代码'), ('DISTRICT', '国内地区代码表', 'DISTRICT_N', '地区名称'),
+  ('DISTRICT', '国内地区代码表', 'DISTRICT_T', '地区类型'),
+  ('TRANSAC', '成交方式代码表', 'TRANS_MODE', '成交方式代码'), ('TRANSAC', '成交方式代码表', 'TRANS_SPEC', '成交方式名称'),
+  ('WRAP_TYPE', '包装种类代码表', 'WRAP_CODE', '包装种类代码'), ('WRAP_TYPE', '包装种类代码表', 'WRAP_NAME', '包装种类名称'),
+  ('CURR', '币制代码表', 'CURR_CODE', '币制代码'), ('CURR', '币制代码表', 'CURR_SYMB', '币制符号'),
+  ('CURR', '币制代码表', 'CURR_NAME', '币制名称'),
+  ('UNIT', '计量单位代码表', 'UNIT_CODE', '计量单位代码'), ('UNIT', '计量单位代码表', 'UNIT_NAME', '计量单位名称'),
+  ('COMPLEX', '商品编码表', 'CODE_T', '商品编号'), ('COMPLEX', '商品编码表', 'CODE_S', '附加编号'),
+  ('COMPLEX', '商品编码表', 'CONTROL_MA', '监管条件'), ('COMPLEX', '商品编码表', 'G_NAME', '商品名称'),
+  ('COMPLEX', '商品编码表', 'UNIT_1', '法定单位'), ('COMPLEX', '商品编码表', 'UNIT_2', '第二单位'),
+  ('LEVYMODE', '征免方式代码表', 'DUTY_MODE', '征免方式代码'), ('LEVYMODE', '征免方式代码表', 'DUTY_SPEC', '征免方式名称'),
+  ('USE_TO', '用途代码表', 'USE_TO_COD', '用途代码'), ('USE_TO', '用途代码表', 'USE_TO_NAM', '用途名称'),
+  ('TRADE_MO', '监管方式许可证表', 'TRADE_MODE', '监管方式'), ('TRADE_MO', '监管方式许可证表', 'CONTROL_E', '出口许可证'),
+  ('TRADE_MO', '监管方式许可证表', 'CONTROL_I', '进口许可证'), ('TRADE_MO', '监管方式许可证表', 'DISTRICT_T', '地区类型'),
+  ('condition_check_string', '逻辑校验条件表', 'id', '序号'), ('condition_check_string', '逻辑校验条件表', 'string_no', '条件序号'),
+  ('condition_check_string', '逻辑校验条件表', 'check_id', '校验编号'), ('condition_check_string', '逻辑校验条件表', 'string_type', '条件类型'),
+  ('condition_check_string', '逻辑校验条件表', 'check_string', '条件'),
+  ('condition_check', '逻辑校验表', 'ID', '校验编号'), ('condition_check', '逻辑校验表', 'NOTE', '说明');
+
+CREATE TABLE CUSTOMS (CUSTOMS_CO VARCHAR(4) COLLATE NOCASE, CUSTOMS_NA VARCHAR(255) COLLATE NOCASE);
+INSERT INTO CUSTOMS VALUES ('2201', '浦江海关');
+CREATE TABLE TRANSF (TRAF_CODE VARCHAR(1) COLLATE NOCASE, TRAF_SPEC VARCHAR(255) COLLATE NOCASE);
+INSERT INTO TRANSF VALUES ('2', '水路运输');
+CREATE TABLE TRADE (TRADE_MODE VARCHAR(4) COLLATE NOCASE, ABBR_TRADE VARCHAR(255) COLLATE NOCASE);
+INSERT INTO TRADE VALUES ('0110', '一般贸易');
+CREATE TABLE LEVYTYPE (CUT_MODE VARCHAR(3) COLLATE NOCASE, ABBR_CUT VARCHAR(255) COLLATE NOCASE);
+INSERT INTO LEVYTYPE VALUES ('101', '一般征税');
+CREATE TABLE COUNTRY (COUNTRY_CO VARCHAR(3) COLLATE NOCASE, COUNTRY_NA VARCHAR(255) COLLATE NOCASE);
+INSERT INTO COUNTRY VALUES ('502', '美国');
+CREATE TABLE PORT (PORT_CODE VARCHAR(4) COLLATE NOCASE, PORT_C_COD VARCHAR(255) COLLATE NOCASE);
+INSERT INTO PORT VALUES ('3006', '洛杉矶');
+CREATE TABLE DISTRICT (DISTRICT_C VARCHAR(5) COLLATE NOCASE, DISTRICT_N VARCHAR(255) COLLATE NOCASE, DISTRICT_T VARCHAR(1) COLLATE NOCASE);
+INSERT INTO DISTRICT VALUES ('31019', '上海其他', '0');
+CREATE TABLE TRANSAC (TRANS_MODE VARCHAR(1) COLLATE NOCASE, TRANS_SPEC VARCHAR(255) COLLATE NOCASE);
+INSERT INTO TRANSAC VALUES ('1', 'CIF');
+CREATE TABLE WRAP_TYPE (WRAP_CODE VARCHAR(1) COLLATE NOCASE, WRAP_NAME VARCHAR(255) COLLATE NOCASE);
+INSERT INTO WRAP_TYPE VALUES ('2', '纸箱');
+CREATE TABLE CURR (CURR_CODE VARCHAR(3) COLLATE NOCASE, CURR_SYMB VARCHAR(3) COLLATE NOCASE, CURR_NAME VARCHAR(255) COLLATE NOCASE);
+INSERT INTO CURR VALUES ('502', 'USD', '美元');
+CREATE TABLE UNIT (UNIT_CODE VARCHAR(3) COLLATE NOCASE, UNIT_NAME VARCHAR(255) COLLATE NOCASE);
+INSERT INTO UNIT VALUES ('007', '个'), ('035', '千克');
+CREATE TABLE COMPLEX (CODE_T VARCHAR(8) COLLATE NOCASE, CODE_S VARCHAR(2) COLLATE NOCASE, CONTROL_MA VARCHAR(20) COLLATE NOCASE,
+  G_NAME VARCHAR(255) COLLATE NOCASE, UNIT_1 VARCHAR(3) COLLATE NOCASE, UNIT_2 VARCHAR(3) COLLATE NOCASE);
+INSERT INTO COMPLEX VALUES ('84713000', '', '', '便携式数字式自动数据处理设备', '007', ''),
+  ('85176299', '', '', '其他数据接收、转换及发送设备', '007', '');
+CREATE TABLE LEVYMODE (DUTY_MODE VARCHAR(1) COLLATE NOCASE, DUTY_SPEC VARCHAR(255) COLLATE NOCASE);
+INSERT INTO LEVYMODE VALUES ('1', '照章征税');
+CREATE TABLE USE_TO (USE_TO_COD VARCHAR(2) COLLATE NOCASE, USE_TO_NAM VARCHAR(255) COLLATE NOCASE);
+INSERT INTO USE_TO VALUES ('01', '外贸自营内销');
+-- 许可证（CheckLicense）：监管方式没有许可证要求时为“不需要许可证”
+CREATE TABLE TRADE_MO (TRADE_MODE VARCHAR(4) COLLATE NOCASE, CONTROL_E VARCHAR(20) COLLATE NOCASE,
+  CONTROL_I VARCHAR(20) COLLATE NOCASE, DISTRICT_T VARCHAR(1) COLLATE NOCASE);
+-- 逻辑校验（CheckLogical）：每条校验为四行条件
+CREATE TABLE condition_check_string (id INTEGER, string_no INTEGER, check_id VARCHAR(4) COLLATE NOCASE,
+  string_type VARCHAR(10) COLLATE NOCASE, check_string VARCHAR(255) COLLATE NOCASE);
+CREATE TABLE condition_check (ID VARCHAR(4) COLLATE NOCASE, NOTE VARCHAR(255) COLLATE NOCASE);

@@ -50,7 +50,7 @@ namespace CALVORIX.Tests
 
 		/// <summary>logs the host in, clicks CUSDECI's side-bar button; in its login window the local user wang/pass1 is
 		/// registered, then the user and password are given</summary>
-		private static MainFrameForm ClickCusdeci(Desktop desktop, string user, string pwd)
+		internal static MainFrameForm ClickCusdeci(Desktop desktop, string user, string pwd)
 		{
 			AddProduct("zhang");
 			MainFrameForm main = MainWindowTests.OpenMainFrame(desktop);

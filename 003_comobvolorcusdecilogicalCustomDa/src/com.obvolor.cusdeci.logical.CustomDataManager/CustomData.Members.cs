@@ -148,6 +148,8 @@ namespace com.obvolor.cusdeci.logical.CustomDataManager {
 
         private void InitClass() {
             this.DataSetName = "CustomData";
+            //DataRowXml 去掉 GetXml 中的这个命名空间
+            this.Namespace = "http://www.tempuri.org/CustomData.xsd";
             this.Prefix = "";
             this.EnforceConstraints = true;
             this.tableCO_TYPE = new CO_TYPEDataTable();

@@ -38,6 +38,11 @@ namespace com.obvolor.cusdeci.view
 		private System.Windows.Forms.MenuItem submnu_ProxyImportQP;
 		private System.Windows.Forms.MenuItem menuItem2;
 		private System.Windows.Forms.MenuItem submnu_CompanyAdd;
+		private System.Windows.Forms.MenuItem mnu_Declare;
+		private System.Windows.Forms.MenuItem submnu_ImportDecl;
+		private System.Windows.Forms.MenuItem submnu_ExportDecl;
+		private System.Windows.Forms.MenuItem submnu_InList;
+		private System.Windows.Forms.MenuItem submnu_OutList;
 		private System.Windows.Forms.Timer m_SysTimer;
 
 		#region 初始化参数的成员变量
@@ -52,6 +57,7 @@ namespace com.obvolor.cusdeci.view
 		private string m_strLocalSettingString = "";
 		private string m_strAccessableUserList = "";
 		private string m_strDeclNo = "";
+		private string m_strDType = "";
 		private ArrayList m_arrCustomsList = new ArrayList();
 		private CheckTime m_objCheckTime = new CheckTime();
 		/// <summary>
@@ -94,13 +100,19 @@ namespace com.obvolor.cusdeci.view
 			this.submnu_ProxyImportQP = new System.Windows.Forms.MenuItem();
 			this.menuItem2 = new System.Windows.Forms.MenuItem();
 			this.submnu_CompanyAdd = new System.Windows.Forms.MenuItem();
+			this.mnu_Declare = new System.Windows.Forms.MenuItem();
+			this.submnu_ImportDecl = new System.Windows.Forms.MenuItem();
+			this.submnu_ExportDecl = new System.Windows.Forms.MenuItem();
+			this.submnu_InList = new System.Windows.Forms.MenuItem();
+			this.submnu_OutList = new System.Windows.Forms.MenuItem();
 			this.m_SysTimer = new System.Windows.Forms.Timer(this.components);
 			// 
 			// mainMenu1
 			// 
 			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 			this.mnu_System,
-			this.mnu_Data});
+			this.mnu_Data,
+			this.mnu_Declare});
 			// 
 			// mnu_System
 			// 
@@ -181,6 +193,28 @@ namespace com.obvolor.cusdeci.view
 			this.submnu_CompanyAdd.Index = 3;
 			this.submnu_CompanyAdd.Text = "添加公司库...";
 			this.submnu_CompanyAdd.Click += new System.EventHandler(this.submnu_CompanyAdd_Click);
+			// 
+			// mnu_Declare：录入报关单、备案清单（NewListForm）
+			// 
+			this.mnu_Declare.Index = 2;
+			this.mnu_Declare.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.submnu_ImportDecl,
+			this.submnu_ExportDecl,
+			this.submnu_InList,
+			this.submnu_OutList});
+			this.mnu_Declare.Text = "报关单(&B)";
+			this.submnu_ImportDecl.Index = 0;
+			this.submnu_ImportDecl.Text = "进口报关单...";
+			this.submnu_ImportDecl.Click += new System.EventHandler(this.submnu_ImportDecl_Click);
+			this.submnu_ExportDecl.Index = 1;
+			this.submnu_ExportDecl.Text = "出口报关单...";
+			this.submnu_ExportDecl.Click += new System.EventHandler(this.submnu_ExportDecl_Click);
+			this.submnu_InList.Index = 2;
+			this.submnu_InList.Text = "进境备案清单...";
+			this.submnu_InList.Click += new System.EventHandler(this.submnu_InList_Click);
+			this.submnu_OutList.Index = 3;
+			this.submnu_OutList.Text = "出境备案清单...";
+			this.submnu_OutList.Click += new System.EventHandler(this.submnu_OutList_Click);
 			// 
 			// m_SysTimer
 			// 
@@ -376,6 +410,14 @@ namespace com.obvolor.cusdeci.view
 			set { m_arrCustomsList = value; }
 		}
 
+		/// <summary>
+		/// 正在录入的单证类型（如“进口-报关单”），NewListForm 以此取本地缺省设置与进出口标志
+		/// </summary>
+		public string DType
+		{
+			get { return m_strDType; }
+		}
+
 		public CheckTime GetCt
 		{
 			get { return m_objCheckTime; }
@@ -533,6 +575,39 @@ namespace com.obvolor.cusdeci.view
 					MessageBox.Show("公司库添加出错" + ex.Message);
 				}
 			}
+		}
+
+		/// <summary>
+		/// 录入单证：list 为进口、出口、进境、出境，type 为报关单或备案清单
+		/// </summary>
+		private void OpenNewList(string list, string type)
+		{
+			m_strDType = list + "-" + type;
+			using (NewListForm objForm = new NewListForm(list, this))
+			{
+				objForm.Init(this);
+				objForm.ShowDialog(this);
+			}
+		}
+
+		private void submnu_ImportDecl_Click(object sender, System.EventArgs e)
+		{
+			OpenNewList("进口", "报关单");
+		}
+
+		private void submnu_ExportDecl_Click(object sender, System.EventArgs e)
+		{
+			OpenNewList("出口", "报关单");
+		}
+
+		private void submnu_InList_Click(object sender, System.EventArgs e)
+		{
+			OpenNewList("进境", "备案清单");
+		}
+
+		private void submnu_OutList_Click(object sender, System.EventArgs e)
+		{
+			OpenNewList("出境", "备案清单");
 		}
 		#endregion
 

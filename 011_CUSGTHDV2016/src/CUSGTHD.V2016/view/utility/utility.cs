@@ -77,6 +77,61 @@ namespace com.obvolor.cusdeci.view.utility
 		}
 
 		/// <summary>
+		/// 单证类型（CUSDECI.DType 去掉“-”，如“进口报关单”）对应的进出口标志 ie_flag
+		/// </summary>
+		public static string GetFlagID(string Type)
+		{
+			switch (Type)
+			{
+				case "出口报关单":
+					return "0";
+				case "进口报关单":
+					return "1";
+				case "出境备案清单":
+					return "2";
+				case "进境备案清单":
+					return "3";
+				default:
+					return "";
+			}
+		}
+
+		/// <summary>
+		/// 进出口标志 ie_flag 对应的单证类型（4~7 为转关的同类单证）
+		/// </summary>
+		public static string GetFlag(string IEFlag)
+		{
+			switch (IEFlag)
+			{
+				case "0":
+				case "4":
+					return "出口报关单";
+				case "1":
+				case "5":
+					return "进口报关单";
+				case "2":
+				case "6":
+					return "出境备案清单";
+				case "3":
+				case "7":
+					return "进境备案清单";
+				default:
+					return "";
+			}
+		}
+
+		/// <summary>
+		/// 单证是否可以打印：已保存（有状态）的单证可以打印
+		/// </summary>
+		/// <param name="Status">单证状态 is_status</param>
+		/// <param name="IEFlag">进出口标志</param>
+		/// <returns>0 不可打印，1 可以打印</returns>
+		public static int CanPrint(string Status, string IEFlag)
+		{
+			return Status.Trim().Length > 0 && GetFlag(IEFlag).Length > 0 ? 1 : 0;
+		}
+
+		/// <summary>
 		/// 使用最近一次成功登录的配置：Conf\LastSetting 下保存的配置文件复制回 Conf 目录
 		/// </summary>
 		public static void LoadLastSetting()

@@ -169,6 +169,11 @@ namespace com.obvolor.cusdeci.view
 			// Windows 窗体设计器支持所必需的
 			//
 			InitializeComponent();
+			//Mono：高 21 的按钮不显示文字
+			foreach (Control c in this.panel1.Controls)
+			{
+				if (c is Button) c.Height = 23;
+			}
 
             this.mainform = mform;
             switch (list)
