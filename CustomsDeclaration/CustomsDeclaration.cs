@@ -549,39 +549,51 @@ namespace com.obvolor.cusdeci.Controls.CustomsDeclaration
 		public void SetXML(XmlDocument xmlDoc)
 		{
 			ClearList();
+			XmlElement root = xmlDoc.DocumentElement;
+			bool bConvert = root != null && root.GetAttribute("Option") == "Convert";
 			XmlNode head = xmlDoc.SelectSingleNode("//TableHead");
 			if (head != null)
 			{
 				foreach (XmlNode node in head.ChildNodes)
 				{
+					string strValue = Value(node, bConvert);
 					if (node.Name == "ie_flag")
 					{
-						if (node.InnerText.Trim().Length > 0)
+						if (strValue.Length > 0)
 						{
-							m_strIEFlag = node.InnerText.Trim();
+							m_strIEFlag = strValue;
 						}
 					}
 					else if (m_htText.ContainsKey(node.Name))
 					{
-						((TextBox)m_htText[node.Name]).Text = node.InnerText.Trim();
+						((TextBox)m_htText[node.Name]).Text = strValue;
 					}
 					else if (Array.IndexOf(HiddenFields, node.Name) >= 0)
 					{
-						m_htHidden[node.Name] = node.InnerText.Trim();
+						m_htHidden[node.Name] = strValue;
 					}
 				}
 			}
 			XmlNode pre = xmlDoc.SelectSingleNode("//PreEntryID");
-			if (pre != null && pre.InnerText.Trim().Length > 0)
+			if (pre != null && Value(pre, bConvert).Length > 0)
 			{
-				((TextBox)m_htText["pre_entry_id"]).Text = pre.InnerText.Trim();
+				((TextBox)m_htText["pre_entry_id"]).Text = Value(pre, bConvert);
 			}
-			FillGrid(dg_List, ListFields, xmlDoc.SelectNodes("//TableLists/TableList"));
-			FillGrid(dg_Container, ContainerFields, xmlDoc.SelectNodes("//ContainerLists/ContainerList"));
-			FillGrid(dg_Cert, CertFields, xmlDoc.SelectNodes("//CertMarkLists/CertMarkList"));
+			FillGrid(dg_List, ListFields, xmlDoc.SelectNodes("//TableLists/TableList"), bConvert);
+			FillGrid(dg_Container, ContainerFields, xmlDoc.SelectNodes("//ContainerLists/ContainerList"), bConvert);
+			FillGrid(dg_Cert, CertFields, xmlDoc.SelectNodes("//CertMarkLists/CertMarkList"), bConvert);
 		}
 
-		private static void FillGrid(DataGridView dg, string[,] Fields, XmlNodeList Nodes)
+		/// <summary>
+		/// 报文中的值（Option 为 Convert 时经 XmlConvert 编码）
+		/// </summary>
+		private static string Value(XmlNode Node, bool Convert)
+		{
+			string strValue = Node.InnerText.Trim();
+			return Convert ? XmlConvert.DecodeName(strValue) : strValue;
+		}
+
+		private static void FillGrid(DataGridView dg, string[,] Fields, XmlNodeList Nodes, bool Convert)
 		{
 			foreach (XmlNode node in Nodes)
 			{
@@ -589,7 +601,7 @@ namespace com.obvolor.cusdeci.Controls.CustomsDeclaration
 				for (int i = 0; i < values.Length; i++)
 				{
 					XmlNode child = node.SelectSingleNode(Fields[i, 0]);
-					values[i] = child == null ? "" : child.InnerText.Trim();
+					values[i] = child == null ? "" : Value(child, Convert);
 				}
 				dg.Rows.Add(values);
 			}
@@ -849,7 +861,7 @@ namespace com.obvolor.cusdeci.Controls.CustomsDeclaration
 					{
 						for (m_iListRow = 0; m_iListRow < dg_List.Rows.Count; m_iListRow++)
 						{
-							if (!dg_List.Rows[m_iListRow].IsNewRow)
+							if (!dg_List.Rows[m_iListRow].IsNewRow && !IsEmptyRow(dg_List.Rows[m_iListRow]))
 							{
 								Check(rule, res, ListFields, strID, "表体-" + (m_iListRow + 1));
 							}

@@ -20,7 +20,8 @@ namespace com.obvolor.cusdeci.utility.localSetting
 		{
 			string strDLLPath = Assembly.GetEntryAssembly().Location;
 
-			int intPos = strDLLPath.LastIndexOf(@"\");
+			//Mono：路径以 / 分隔
+			int intPos = strDLLPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 			string strConfigDir = @"PlugIn\CUSDECI\Conf\" ;
 			if (intPos!=-1)
 			{
