@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using com.obvolor.cusdeci.Controls.CustomsDeclaration;
+using com.obvolor.cusdeci.common.config;
 using com.obvolor.cusdeci.common.interfacedefination;
 using com.obvolor.cusdeci.view;
 using Xunit;
@@ -198,21 +199,25 @@ namespace CALVORIX.Tests
 		}
 
 		[Fact]
-		public void AnElectronicBookDeclarationKeepsItsListNumber()
+		public void SavingKeepsTheListAndDeclarantNumbersOfAnElectronicBookDeclaration()
 		{
 			Child.Run(this, delegate
 			{
 				Desktop desktop = new Desktop();
 				CUSDECI cusdeci = Decl.Cusdeci(desktop);
+				CConfig config = new CConfig(cusdeci.StartPath + "Conf\\SystemParameterConfig");   // KSDPro 2: the declarant number is asked too
+				config.Open();
+				config.SetProperty("KSDPro", "2");
+				config.Close();
 				Decl.Open(desktop, cusdeci, "submnu_ImportDecl", f =>
 				{
 					Decl.Enter(f, Decl.PreEntry, Decl.Laptop);
 					Decl.Field(f, "manual_no").Text = "E22010000001";
-					Decl.Input(desktop, "QD2024001");
+					Decl.Input(desktop, "QD2024001", "2201980001");
 					Decl.Save(desktop, f);
 				});
-				Assert.Equal("清单暂存号", Decl.Asked);
-				Assert.Equal(new[] { "QPEBook|" + Decl.PreEntry + "|1", "SeqNo|" + Decl.PreEntry + "|QD2024001" },
+				Assert.Equal(new[] { "清单暂存号", "报关员号" }, Decl.Asked);
+				Assert.Equal(new[] { "DeclNo|" + Decl.PreEntry + "|2201980001", "QPEBook|" + Decl.PreEntry + "|1", "SeqNo|" + Decl.PreEntry + "|QD2024001" },
 					Decl.Rows(cusdeci, "select * from Odditional order by PropertyType"));
 			});
 		}
@@ -340,16 +345,17 @@ namespace CALVORIX.Tests
 			return rows;
 		}
 
-		/// <summary>the title of the last input box</summary>
-		internal static string Asked;
+		/// <summary>the titles of the input boxes shown</summary>
+		internal static List<string> Asked = new List<string>();
 
-		/// <summary>what the user types in the next input box, then 确定</summary>
-		internal static void Input(Desktop desktop, string text)
+		/// <summary>what the user types in the next input boxes, each then 确定</summary>
+		internal static void Input(Desktop desktop, params string[] texts)
 		{
 			desktop.OnShow<InputBox>(b =>
 			{
-				Asked = b.Text;
-				Desktop.Control<TextBox>(b, "txt_Input").Text = text;
+				Asked.Add(b.Text);
+				if (texts.Length > 1) Input(desktop, texts.Skip(1).ToArray());
+				Desktop.Control<TextBox>(b, "txt_Input").Text = texts[0];
 				Desktop.Control<Button>(b, "btn_OK").PerformClick();
 			});
 		}
