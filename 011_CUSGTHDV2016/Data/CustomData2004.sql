@@ -29,7 +29,7 @@ CREATE TABLE group_user (
   ObjectID INTEGER PRIMARY KEY AUTOINCREMENT,
   group_name VARCHAR(100) COLLATE NOCASE,
   user_name VARCHAR(50) COLLATE NOCASE,
-  data_limit INTEGER DEFAULT 0);
+  data_limit BIT DEFAULT 0);
 
 -- 报关单：表头、表体、集装箱、随附单证（003 CustomDataManager，各列为其 INSERT/UPDATE 与 CustomData 数据集的列）
 CREATE TABLE Form_Head (

@@ -15,6 +15,7 @@ namespace CalvorixServer
 			SoapHost host = new SoapHost("http://127.0.0.1:" + port + "/", Path.Combine(folder, "files"));
 			host.Add("WsRegMgr", new WsRegMgr(store));
 			host.Add("WsUpdateMgr", new WsUpdateMgr(store));
+			host.Add("UserOnLineService", new UserOnLineService(store));
 			host.Start();
 			return host;
 		}

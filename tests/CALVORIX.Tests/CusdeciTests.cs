@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -32,7 +33,7 @@ namespace CALVORIX.Tests
 		}
 
 		/// <summary>a local CUSDECI user, written as UserRegForm writes a registered one: its row in userinfo and its CfsUser in UsersInfo</summary>
-		private static void AddCusdeciUser(Form login, string user, string pwd)
+		internal static void AddCusdeciUser(Form login, string user, string pwd)
 		{
 			IInitParameter para = Desktop.Field<IInitParameter>(login, "m_objPara");
 			Assert.True(para.SystemService.GetBusinessHandler().GetUserManager().GetUserManage().UserAdd(user, "", "A001", 1, "2030-12-31", "", "全部", pwd));
@@ -48,26 +49,46 @@ namespace CALVORIX.Tests
 			options.UsersInfo = users;
 		}
 
+		/// <summary>in CUSDECI's login window: the user, password and IC card password given, 登录 clicked (取消 when refused)</summary>
+		internal static void LogIn(Form f, string user, string pwd, string icPwd = "")
+		{
+			Desktop.Control<TextBox>(f, "tbc_UserName").Text = user;
+			Desktop.Control<TextBox>(f, "tbc_Password").Text = pwd;
+			Desktop.Control<TextBox>(f, "tbc_ICPassword").Text = icPwd;
+			Desktop.Control<Button>(f, "btn_Login").PerformClick();
+			if (f.DialogResult == DialogResult.None) Desktop.Control<Button>(f, "btn_Cancel").PerformClick();   // refused
+		}
+
 		/// <summary>logs the host in, clicks CUSDECI's side-bar button; in its login window the local user wang/pass1 is
 		/// registered, then the user and password are given</summary>
-		private static MainFrameForm ClickCusdeci(Desktop desktop, string user, string pwd)
+		internal static MainFrameForm ClickCusdeci(Desktop desktop, string user, string pwd)
+		{
+			return ClickCusdeci(desktop, f =>
+			{
+				AddCusdeciUser(f, "wang", "pass1");
+				LogIn(f, user, pwd);
+			});
+		}
+
+		/// <summary>logs the host in, clicks CUSDECI's side-bar button; act is what the user does in its login window
+		/// (the helpers name no plug-in type: the test host, which finds the tests, does not load the plug-in)</summary>
+		internal static MainFrameForm ClickCusdeci(Desktop desktop, Action<Form> act)
 		{
 			AddProduct("zhang");
 			MainFrameForm main = MainWindowTests.OpenMainFrame(desktop);
-			desktop.OnShow<CusdeciLoginForm>(f =>
-			{
-				AddCusdeciUser(f, "wang", "pass1");
-				Desktop.Control<TextBox>(f, "tbc_UserName").Text = user;
-				Desktop.Control<TextBox>(f, "tbc_Password").Text = pwd;
-				Desktop.Control<Button>(f, "btn_Login").PerformClick();
-				if (f.DialogResult == DialogResult.None) Desktop.Control<Button>(f, "btn_Cancel").PerformClick();   // refused
-			});
+			desktop.OnShow<CusdeciLoginForm>(f => act(f));
+			ClickSideBar(main);
+			return main;
+		}
+
+		/// <summary>CUSDECI's button on the host's side bar</summary>
+		internal static void ClickSideBar(MainFrameForm main)
+		{
 			OutlookBar bar = Desktop.Control<OutlookBar>(main, "outlookBar_SubSys");
 			OutlookBarButton button = bar.Categories.Cast<OutlookBarCategory>().Single(c => c.Text == "报关业务").Buttons.Cast<OutlookBarButton>().Single();
 			Assert.Equal("报关单录入", button.Text);
 			typeof(OutlookBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
 				.Invoke(bar, new object[] { new OutlookBarButtonClickEventArgs(button) });
-			return main;
 		}
 
 		private static string[] Tabs(MainFrameForm main)

@@ -25,6 +25,9 @@ namespace CALVORIX.Tests
 			Program.Start(port, Data);
 			// the setting CalvorixServer, as if it named this port (tests of several checkouts run side by side)
 			typeof(GetIp).GetField("servers", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new string[] { "127.0.0.1:" + port });
+			// and CUSDECI's setting cfsRequestUrl (its UserOnLineService)
+			string conf = Path.Combine(Application.StartupPath, "Plugin/CUSDECI/Conf/SystemParameterConfig");
+			File.WriteAllText(conf, File.ReadAllText(conf).Replace("127.0.0.1:8480/", "127.0.0.1:" + port + "/"));
 			return store;
 		}
 

@@ -281,6 +281,8 @@ namespace com.obvolor.cusdeci.view
 				}
 			}
 			m_bLogined = true;
+			//登录用户的角色权限（FunctionData），各界面据此判断功能是否可用
+			m_objSystemService.GetBusinessHandler().GetFunctionAccessManager().GetUserRoleRight(m_objSystemService.CurrentUser);
 			return 1;
 		}
 
