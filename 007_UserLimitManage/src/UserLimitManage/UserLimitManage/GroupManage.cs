@@ -111,6 +111,12 @@ namespace com.obvolor.cusdeci.UserLimitManage
 		/// <returns>布尔值</returns>
 		public bool Judge_GroupName(string Group_Name)
 		{
+			//组名称加密保存（UserAdmiForm），以加密后的名称查找
+			IDataCryptography dataCryptographyManager = m_objPara.SystemService.GetUtilityHandler().GetDataCrytographyManager().GetDefaultProcessor();
+			if (dataCryptographyManager != null)
+			{
+				Group_Name = dataCryptographyManager.SetString(Group_Name);
+			}
             OleDbConnection Conn = m_objPara.SystemService.GetDataAccessManager().GetConnection(ConnType.RoleManage);
 			Conn.Open();
 			DataSet ds=new DataSet();

@@ -1375,7 +1375,6 @@ namespace com.obvolor.cusdeci.view
 			if(dr==DialogResult.Yes)
 			{
                 IGroupManage group = m_objUserRoleManage.GetGroupManage();
-                group.add(tbc_GroupID.Text, tbc_GroupName.Text, ds);
                 IDataCryptography processor = m_objPara.SystemService.GetUtilityHandler().GetDataCrytographyManager().GetDefaultProcessor();
 				if (processor == null) return;
 				for(int i=0; i<ds.Tables["GroupInfo"].Rows.Count;i++)
