@@ -16,6 +16,7 @@ namespace CalvorixServer
 			host.Add("WsRegMgr", new WsRegMgr(store));
 			host.Add("WsUpdateMgr", new WsUpdateMgr(store));
 			host.Add("ParaDownService", new ParaDownService(store));
+			host.Add("UserOnLineService", new UserOnLineService(store));
 			host.Start();
 			return host;
 		}
