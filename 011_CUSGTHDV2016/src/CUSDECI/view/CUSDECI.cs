@@ -458,7 +458,7 @@ namespace com.obvolor.cusdeci.view
 			return false;
 		}
 
-		//预录界面（报关单录入窗口 NewListForm）与报关单打印由后续加入，以下方法暂不显示内容
+		//报关单的打印（NewListForm 的“打印”调用 PrintCustomData）与按编号显示预录、回执没有实现：以下方法不做任何事
 		public void ShowCustomdataDetail(string strID)
 		{
 		}

@@ -7,7 +7,7 @@ namespace com.obvolor.cusdeci.view
 {
 	/// <summary>
 	/// DownloadManualForm 手册下载窗口（NewListForm 的“手册下载”打开它）：下载后 ManualID 为手册编号。
-	/// 手册的下载由后续加入；此处只有调用者使用的 Init 与 ManualID（未下载时为空）。
+	/// 手册的下载(经 ContractDownService)没有实现：此处只有调用者使用的 Init 与 ManualID(始终为空)。
 	/// </summary>
 	public class DownloadManualForm : System.Windows.Forms.Form
 	{
