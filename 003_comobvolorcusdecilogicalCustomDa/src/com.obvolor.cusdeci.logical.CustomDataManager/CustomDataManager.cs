@@ -1011,7 +1011,7 @@ namespace com.obvolor.cusdeci.logical.CustomDataManager
             Data.Merge(QueryWorking(Condition));
             Data.Merge(QueryBackup(Condition));
 
-            Data = DataEncryptor.DecryptData(Data);
+            // QueryWorking、QueryBackup 返回的已是解密的数据，不再解密
             return Data;
         }
 

@@ -39,6 +39,7 @@ namespace com.obvolor.cusdeci.view
 		private System.Windows.Forms.MenuItem menuItem2;
 		private System.Windows.Forms.MenuItem submnu_CompanyAdd;
 		private System.Windows.Forms.MenuItem submnu_DispatchData;
+		private System.Windows.Forms.MenuItem submnu_DataManage;
 		private System.Windows.Forms.MenuItem mnu_Declare;
 		private System.Windows.Forms.MenuItem submnu_ImportDecl;
 		private System.Windows.Forms.MenuItem submnu_ExportDecl;
@@ -102,6 +103,7 @@ namespace com.obvolor.cusdeci.view
 			this.menuItem2 = new System.Windows.Forms.MenuItem();
 			this.submnu_CompanyAdd = new System.Windows.Forms.MenuItem();
 			this.submnu_DispatchData = new System.Windows.Forms.MenuItem();
+			this.submnu_DataManage = new System.Windows.Forms.MenuItem();
 			this.mnu_Declare = new System.Windows.Forms.MenuItem();
 			this.submnu_ImportDecl = new System.Windows.Forms.MenuItem();
 			this.submnu_ExportDecl = new System.Windows.Forms.MenuItem();
@@ -171,7 +173,8 @@ namespace com.obvolor.cusdeci.view
 			this.submnu_ProxyImportQP,
 			this.menuItem2,
 			this.submnu_CompanyAdd,
-			this.submnu_DispatchData});
+			this.submnu_DispatchData,
+			this.submnu_DataManage});
 			this.mnu_Data.Text = "数据(&D)";
 			// 
 			// submnu_SelfImportQP
@@ -202,6 +205,10 @@ namespace com.obvolor.cusdeci.view
 			this.submnu_DispatchData.Index = 4;
 			this.submnu_DispatchData.Text = "数据收发...";
 			this.submnu_DispatchData.Click += new System.EventHandler(this.submnu_DispatchData_Click);
+			// submnu_DataManage：查询、删除、恢复、清除、备份与还原报关单（DataManageForm）
+			this.submnu_DataManage.Index = 5;
+			this.submnu_DataManage.Text = "数据管理...";
+			this.submnu_DataManage.Click += new System.EventHandler(this.submnu_DataManage_Click);
 			// mnu_Declare：录入报关单、备案清单（NewListForm）
 			// 
 			this.mnu_Declare.Index = 2;
@@ -593,6 +600,18 @@ namespace com.obvolor.cusdeci.view
 		private void submnu_DispatchData_Click(object sender, System.EventArgs e)
 		{
 			using (DispatchDataForm objForm = new DispatchDataForm())
+			{
+				objForm.Init(this);
+				objForm.ShowDialog(this);
+			}
+		}
+
+		/// <summary>
+		/// 数据管理：查询工作库、备份库的报关单，删除、恢复、清除、备份与还原
+		/// </summary>
+		private void submnu_DataManage_Click(object sender, System.EventArgs e)
+		{
+			using (DataManageForm objForm = new DataManageForm())
 			{
 				objForm.Init(this);
 				objForm.ShowDialog(this);
