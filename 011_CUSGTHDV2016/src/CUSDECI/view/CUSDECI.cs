@@ -39,6 +39,8 @@ namespace com.obvolor.cusdeci.view
 		private System.Windows.Forms.MenuItem menuItem2;
 		private System.Windows.Forms.MenuItem submnu_CompanyAdd;
 		private System.Windows.Forms.MenuItem submnu_DispatchData;
+		private System.Windows.Forms.MenuItem submnu_CompanyDB;
+		private System.Windows.Forms.MenuItem submnu_ParaTranslate;
 		private System.Windows.Forms.MenuItem mnu_Declare;
 		private System.Windows.Forms.MenuItem submnu_ImportDecl;
 		private System.Windows.Forms.MenuItem submnu_ExportDecl;
@@ -102,6 +104,8 @@ namespace com.obvolor.cusdeci.view
 			this.menuItem2 = new System.Windows.Forms.MenuItem();
 			this.submnu_CompanyAdd = new System.Windows.Forms.MenuItem();
 			this.submnu_DispatchData = new System.Windows.Forms.MenuItem();
+			this.submnu_CompanyDB = new System.Windows.Forms.MenuItem();
+			this.submnu_ParaTranslate = new System.Windows.Forms.MenuItem();
 			this.mnu_Declare = new System.Windows.Forms.MenuItem();
 			this.submnu_ImportDecl = new System.Windows.Forms.MenuItem();
 			this.submnu_ExportDecl = new System.Windows.Forms.MenuItem();
@@ -171,7 +175,9 @@ namespace com.obvolor.cusdeci.view
 			this.submnu_ProxyImportQP,
 			this.menuItem2,
 			this.submnu_CompanyAdd,
-			this.submnu_DispatchData});
+			this.submnu_DispatchData,
+			this.submnu_CompanyDB,
+			this.submnu_ParaTranslate});
 			this.mnu_Data.Text = "数据(&D)";
 			// 
 			// submnu_SelfImportQP
@@ -202,6 +208,12 @@ namespace com.obvolor.cusdeci.view
 			this.submnu_DispatchData.Index = 4;
 			this.submnu_DispatchData.Text = "数据收发...";
 			this.submnu_DispatchData.Click += new System.EventHandler(this.submnu_DispatchData_Click);
+			this.submnu_CompanyDB.Index = 5;
+			this.submnu_CompanyDB.Text = "公司库维护...";
+			this.submnu_CompanyDB.Click += new System.EventHandler(this.submnu_CompanyDB_Click);
+			this.submnu_ParaTranslate.Index = 6;
+			this.submnu_ParaTranslate.Text = "参数库转换...";
+			this.submnu_ParaTranslate.Click += new System.EventHandler(this.submnu_ParaTranslate_Click);
 			// mnu_Declare：录入报关单、备案清单（NewListForm）
 			// 
 			this.mnu_Declare.Index = 2;
@@ -583,6 +595,47 @@ namespace com.obvolor.cusdeci.view
 				catch (Exception ex)
 				{
 					MessageBox.Show("公司库添加出错" + ex.Message);
+				}
+			}
+		}
+
+		/// <summary>
+		/// 公司库维护：企业列表，添加、修改、删除、修改税号
+		/// </summary>
+		private void submnu_CompanyDB_Click(object sender, System.EventArgs e)
+		{
+			using (CompyDBForm objForm = new CompyDBForm(this))
+			{
+				objForm.ShowDialog(this);
+			}
+		}
+
+		/// <summary>
+		/// 参数库转换：把输入的参数库文件中的参数表复制到本系统的参数库（AccessToSql）
+		/// </summary>
+		private void submnu_ParaTranslate_Click(object sender, System.EventArgs e)
+		{
+			using (InputBox objBox = new InputBox("参数库转换", "参数库文件:", "", 255))
+			{
+				if (objBox.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+				if (!File.Exists(objBox.InputInfo))
+				{
+					MessageBox.Show("文件" + objBox.InputInfo + "不存在");
+					return;
+				}
+				try
+				{
+					utility.AccessToSql objTran = new utility.AccessToSql();
+					objTran.Init(this);
+					objTran.Translate(objBox.InputInfo);
+					MessageBox.Show("参数库转换完成");
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(ex.Message);
 				}
 			}
 		}
