@@ -211,6 +211,7 @@ namespace com.obvolor.cusdeci.view
             this.dg_Company.DataMember = "";
             this.dg_Company.Location = new Point(8, 0x24);
             this.dg_Company.Name = "dg_Company";
+            this.dg_Company.PreferredColumnWidth = 0x80;
             this.dg_Company.Size = new Size(0x1c0, 0xf0);
             this.dg_Company.TabIndex = 2;
             this.btn_Add.Location = new Point(8, 0x11c);
