@@ -81,7 +81,8 @@ namespace com.obvolor.CALVORIX.CommonTool.DataControl
 		protected override void OnDataSourceChanged(EventArgs e) 
 		{
 			base.OnDataSourceChanged(e);
-			this.SizeColumnsToContent(this,-1);
+			if (this.DataSource != null)	// Mono 在取得 BindingContext 时也以空数据源触发此事件
+				this.SizeColumnsToContent(this,-1);
 		}
 
 

@@ -41,7 +41,7 @@ namespace BellaLio.DAL
             foreach (SqlCriteria sqlCriteria in sqlCriterias)
             {
                 sb.Append(" " + sqlCriteria.CriteriaType + " "
-                        + sqlCriteria.Name + sqlCriteria.Operator + sqlCriteria.Value);
+                        + sqlCriteria.Name + sqlCriteria.Operator + sqlCriteria.GetValueString());
             }
             return sb.ToString();
         }

@@ -8,6 +8,25 @@ namespace com.obvolor.CALVORIX.CommonTool.SendRsv.Utility
 	/// </summary>
 	public class CommParaBase : ParaBase
 	{
+		public CommParaBase():base()
+		{
+		}
+
+		/// <summary>
+		/// 以文件名作为构造函数参数，参数存放于该配置文件。
+		/// </summary>
+		public CommParaBase(string strFileName):base(strFileName)
+		{
+		}
+
+		/// <summary>
+		/// 参数类名称，用于描述
+		/// </summary>
+		public virtual string TypeID
+		{
+			get{return "CommParaBase";}
+		}
+
 		/// <summary>
 		/// 指定通信器类
 		/// </summary>
@@ -22,6 +41,16 @@ namespace com.obvolor.CALVORIX.CommonTool.SendRsv.Utility
 	/// </summary>
 	public class CommDataParaBase : ParaBase
 	{
+		public CommDataParaBase():base()
+		{
+		}
+
+		/// <summary>
+		/// 以文件名作为构造函数参数，参数存放于该配置文件。
+		/// </summary>
+		public CommDataParaBase(string strFileName):base(strFileName)
+		{
+		}
 	}
 
 	/// <summary>
@@ -32,6 +61,24 @@ namespace com.obvolor.CALVORIX.CommonTool.SendRsv.Utility
 		public event EventOnSend OnSend;
 		public event EventOnRsv OnRsv;
 		public event EventOnSum OnSum;
+
+		/// <summary>通知发送了一个文件（子类在发送中调用）</summary>
+		protected void SendEvent(CommAdapterEventArg e)
+		{
+			if (OnSend != null) OnSend(e);
+		}
+
+		/// <summary>通知接收了一个文件（子类在接收中调用）</summary>
+		protected void RsvEvent(CommAdapterEventArg e)
+		{
+			if (OnRsv != null) OnRsv(e);
+		}
+
+		/// <summary>通知文件总数（子类在收发开始时调用）</summary>
+		protected void SumEvent(int Count)
+		{
+			if (OnSum != null) OnSum(Count);
+		}
 
 		/// <summary>初始化</summary>
 		public virtual void Init(com.obvolor.CALVORIX.CommonTool.InterfaceDef.IInitPara Para)

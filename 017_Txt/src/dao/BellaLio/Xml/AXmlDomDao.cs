@@ -26,7 +26,7 @@ namespace com.obvolor.BellaLio.Xml
 
         public void Insert(IModel model)
         {
-            Insert(dbCols, GetModelValsByDbCols(model, modelCols));
+            Insert(dbCols, GetModelValsByCols(model, modelCols));
         }
 
         public void Insert(IModel model, IList dbCols)
@@ -75,7 +75,7 @@ namespace com.obvolor.BellaLio.Xml
 
         public IModel QueryOne(IList whereCols, IList whereVals)
         {
-            IList l = Query(whereCols, whereCols, whereVals);
+            IList l = Query(Enum.GetValues(DB_COLS_TYPE), whereCols, whereVals);
             if (l.Count == 0)
                 return null;
             return (IModel)l[0];

@@ -219,7 +219,7 @@ namespace com.obvolor.BellaLio.Xml
 
         public IModel QueryOne(IList whereCols, IList whereVals)
         {
-            IList l = Query(whereCols, whereCols, whereVals);
+            IList l = Query(Enum.GetValues(DB_COLS_TYPE), whereCols, whereVals);
             if (l.Count == 0)
                 return null;
             return (IModel)l[0];

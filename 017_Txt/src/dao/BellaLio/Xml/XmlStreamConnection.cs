@@ -27,7 +27,7 @@ namespace com.obvolor.BellaLio.Xml
             {
                 if (xmlRoot == null || xmlRoot == "")
                 {
-                    xmlRoot = connectionString.Substring(connectionString.LastIndexOf(@"\") + 1);
+                    xmlRoot = connectionString.Substring(connectionString.LastIndexOfAny(new char[] { '\\', '/' }) + 1);  // Mono: 路径分隔符也可能是 /
                     xmlRoot = xmlRoot.Remove(xmlRoot.LastIndexOf(@"."), xmlRoot.Length - xmlRoot.LastIndexOf(@"."));
                 }
                 return xmlRoot;

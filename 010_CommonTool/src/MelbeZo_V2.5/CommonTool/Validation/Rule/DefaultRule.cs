@@ -99,7 +99,7 @@ namespace com.obvolor.CALVORIX.CommonTool.Validation.Rule
                     {
                         return;
                     }
-                    this.m_objICheckResult.AddError("3");
+                    this.m_objICheckResult.AddError("4");
                     return;
                 }
                 byte[] buffer = System.Text.Encoding.Default.GetBytes(strData);
@@ -116,7 +116,7 @@ namespace com.obvolor.CALVORIX.CommonTool.Validation.Rule
                     Regex reg = new Regex(this.m_strRegex);
                     if (!reg.IsMatch(strData))
                     {
-                        this.m_objICheckResult.AddError("4");
+                        this.m_objICheckResult.AddError("3");
                     }
                 }
 
