@@ -20,14 +20,6 @@ namespace com.obvolor.CALVORIX.CommonTool.SendRsv.Utility
 		}
 
 		/// <summary>
-		/// 参数类名称，用于描述
-		/// </summary>
-		public virtual string TypeID
-		{
-			get{return "CommParaBase";}
-		}
-
-		/// <summary>
 		/// 指定通信器类
 		/// </summary>
 		public virtual Type CommAdapter
