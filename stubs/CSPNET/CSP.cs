@@ -4,6 +4,10 @@
 // Its lines (plain text, key=value):
 //   Pwd=12345678         the card's password
 //   ICCode=8930000012345 the card's number
+//   UnitCode=310123456   the holder's unit (organisation) code, what CspGetUnitInfo reads as info 5
+//   Cert=CERT0001        the signing certificate's number, info 1
+// A signature is Sign(cert, data): Base64 of SHA-1 over "cert|data" (UTF-8), which a stand-in server recomputes
+// from the certificate number it is sent.
 // A call answers 0 when it succeeds, else non-zero with a message in Info.
 using System.Collections.Generic;
 using System.IO;
@@ -54,10 +58,27 @@ namespace CSPNET
         }
 
         public static int CSPSignDataNet(string SeqNo, string ToBeSigned, ref string SignedData, ref int SignedDataLen, ref string SignedDataRand)
-        { SignedDataRand = NoCardInfo; return Failed; }
+        {
+            Dictionary<string, string> card = Card();
+            if (card == null) { SignedDataRand = NoCardInfo; return Failed; }
+            SignedData = Sign(Value(card, "Cert"), ToBeSigned); SignedDataLen = SignedData.Length; SignedDataRand = ""; return Ok;
+        }
+
+        /// <summary>the card's signature of data with the certificate cert</summary>
+        public static string Sign(string cert, string data)
+        {
+            using (System.Security.Cryptography.SHA1 sha = System.Security.Cryptography.SHA1.Create())
+                return System.Convert.ToBase64String(sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(cert + "|" + data)));
+        }
 
         public static int CspGetUnitInfo(string SeqNo, int InfoType, ref string Info, ref string InfoUnit)
-        { InfoUnit = NoCardInfo; return Failed; }
+        {
+            Dictionary<string, string> card = Card();
+            if (card == null) { InfoUnit = NoCardInfo; return Failed; }
+            Info = Value(card, InfoType == 5 ? "UnitCode" : InfoType == 1 ? "Cert" : "");
+            if (Info == "") { InfoUnit = "卡中没有该信息"; return Failed; }
+            InfoUnit = ""; return Ok;
+        }
 
         public static int CSPGetICCodeNet(string SeqNo, ref string ICCode, ref string Info)
         {

@@ -17,6 +17,8 @@ namespace CalvorixServer
 			host.Add("WsUpdateMgr", new WsUpdateMgr(store));
 			host.Add("ParaDownService", new ParaDownService(store));
 			host.Add("UserOnLineService", new UserOnLineService(store));
+			host.Add("DCAProxyService", new DCAProxyService(store));
+			host.Add("ContractDownService", new ContractDownService(store));
 			host.Start();
 			return host;
 		}

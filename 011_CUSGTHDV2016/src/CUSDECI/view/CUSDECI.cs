@@ -39,6 +39,7 @@ namespace com.obvolor.cusdeci.view
 		private System.Windows.Forms.MenuItem menuItem2;
 		private System.Windows.Forms.MenuItem submnu_CompanyAdd;
 		private System.Windows.Forms.MenuItem submnu_DispatchData;
+		private System.Windows.Forms.MenuItem submnu_ManualDownload;
 		private System.Windows.Forms.MenuItem mnu_Declare;
 		private System.Windows.Forms.MenuItem submnu_ImportDecl;
 		private System.Windows.Forms.MenuItem submnu_ExportDecl;
@@ -202,6 +203,9 @@ namespace com.obvolor.cusdeci.view
 			this.submnu_DispatchData.Index = 4;
 			this.submnu_DispatchData.Text = "数据收发...";
 			this.submnu_DispatchData.Click += new System.EventHandler(this.submnu_DispatchData_Click);
+			// submnu_ManualDownload：手册下载（DownloadManualForm）
+			this.submnu_ManualDownload = new System.Windows.Forms.MenuItem("手册下载...", new System.EventHandler(this.submnu_ManualDownload_Click));
+			this.mnu_Data.MenuItems.Add(this.submnu_ManualDownload);
 			// mnu_Declare：录入报关单、备案清单（NewListForm）
 			// 
 			this.mnu_Declare.Index = 2;
@@ -593,6 +597,18 @@ namespace com.obvolor.cusdeci.view
 		private void submnu_DispatchData_Click(object sender, System.EventArgs e)
 		{
 			using (DispatchDataForm objForm = new DispatchDataForm())
+			{
+				objForm.Init(this);
+				objForm.ShowDialog(this);
+			}
+		}
+
+		/// <summary>
+		/// 手册下载：下载、查询、删除本地手册
+		/// </summary>
+		private void submnu_ManualDownload_Click(object sender, System.EventArgs e)
+		{
+			using (DownloadManualForm objForm = new DownloadManualForm())
 			{
 				objForm.Init(this);
 				objForm.ShowDialog(this);
