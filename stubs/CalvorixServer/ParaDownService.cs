@@ -22,7 +22,8 @@ namespace CalvorixServer
 		public string userName;
 		public string password;
 		public string sendDir;
-		public string downloadFlag;
+		/// <summary>the pattern of the handbook numbers downloaded through DCAProxyService (none: all through ContractDownService)</summary>
+		public string downloadFlag = "";
 		public string uploadType;
 		public string receiveDirAuth;
 		public string sendDirAuth;

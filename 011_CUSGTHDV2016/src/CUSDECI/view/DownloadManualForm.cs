@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using com.obvolor.cusdeci.common.datatype;
 using com.obvolor.cusdeci.common.interfacedefination;
-using com.obvolor.cusdeci.common.log;
 
 namespace com.obvolor.cusdeci.view
 {
@@ -158,7 +157,7 @@ namespace com.obvolor.cusdeci.view
 				ShowManual(strManualNo);
 				MessageBox.Show(this, "手册 " + strManualNo + " 下载成功！", "提醒您");
 			}
-			catch (CusdeciException ex)
+			catch (Exception ex)
 			{
 				MessageBox.Show(this, "手册下载失败：" + ex.Message, "提醒您");
 			}
