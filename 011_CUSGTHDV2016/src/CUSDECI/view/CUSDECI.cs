@@ -42,6 +42,7 @@ namespace com.obvolor.cusdeci.view
 		private System.Windows.Forms.MenuItem submnu_DataManage;
 		private System.Windows.Forms.MenuItem submnu_CompanyDB;
 		private System.Windows.Forms.MenuItem submnu_ParaTranslate;
+		private System.Windows.Forms.MenuItem submnu_ManualDownload;
 		private System.Windows.Forms.MenuItem mnu_Declare;
 		private System.Windows.Forms.MenuItem submnu_ImportDecl;
 		private System.Windows.Forms.MenuItem submnu_ExportDecl;
@@ -221,6 +222,9 @@ namespace com.obvolor.cusdeci.view
 			this.submnu_ParaTranslate.Index = 7;
 			this.submnu_ParaTranslate.Text = "参数库转换...";
 			this.submnu_ParaTranslate.Click += new System.EventHandler(this.submnu_ParaTranslate_Click);
+			// submnu_ManualDownload：手册下载（DownloadManualForm）
+			this.submnu_ManualDownload = new System.Windows.Forms.MenuItem("手册下载...", new System.EventHandler(this.submnu_ManualDownload_Click));
+			this.mnu_Data.MenuItems.Add(this.submnu_ManualDownload);
 			// mnu_Declare：录入报关单、备案清单（NewListForm）
 			// 
 			this.mnu_Declare.Index = 2;
@@ -665,6 +669,18 @@ namespace com.obvolor.cusdeci.view
 		private void submnu_DataManage_Click(object sender, System.EventArgs e)
 		{
 			using (DataManageForm objForm = new DataManageForm())
+			{
+				objForm.Init(this);
+				objForm.ShowDialog(this);
+			}
+		}
+
+		/// <summary>
+		/// 手册下载：下载、查询、删除本地手册
+		/// </summary>
+		private void submnu_ManualDownload_Click(object sender, System.EventArgs e)
+		{
+			using (DownloadManualForm objForm = new DownloadManualForm())
 			{
 				objForm.Init(this);
 				objForm.ShowDialog(this);
