@@ -172,10 +172,14 @@ WRAP2(rename)
 WRAP2(link)
 WRAP2(symlink)
 
-/* a library given by path (not a bare name, which the loader looks for in the system's folders) */
+void *gdiptext_dlopen(void *(*real_dlopen)(const char *, int), const char *p, int flags);
+
+/* a library given by path (not a bare name, which the loader looks for in the system's folders);
+ * libgdiplus through gdiptext.c */
 void *dlopen(const char *p, int flags)
 {
 	REAL(void *, dlopen, (const char *, int));
 	char b[PATH_MAX];
+	if (p && strstr(p, "libgdiplus.so")) return gdiptext_dlopen(real_dlopen, p, flags);
 	return real_dlopen(p && strchr(p, '/') ? fix(p, b) : p, flags);
 }

@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 
 using com.obvolor.CALVORIX;
 using com.obvolor.CALVORIX.PlugInterface;
@@ -12,6 +13,7 @@ using com.obvolor.CALVORIX.CommonTool.SingleOnline;
 using com.obvolor.cusdeci.common.datatype;
 using com.obvolor.cusdeci.common.interfacedefination;
 using com.obvolor.cusdeci.logical;
+using com.obvolor.cusdeci.view.utility.print;
 using com.obvolor.eportca;
 using com.obvolor.eportca.interfacedefination;
 
@@ -458,7 +460,7 @@ namespace com.obvolor.cusdeci.view
 			return false;
 		}
 
-		//报关单的打印（NewListForm 的“打印”调用 PrintCustomData）与按编号显示预录、回执没有实现：以下方法不做任何事
+		//按编号显示预录、回执及批量打印没有实现：ShowCustomdataDetail、ShowCustomdataResult、PrintCusDatas、PrintCusResults 不做任何事
 		public void ShowCustomdataDetail(string strID)
 		{
 		}
@@ -467,16 +469,203 @@ namespace com.obvolor.cusdeci.view
 		{
 		}
 
+		/// <summary>
+		/// 打印报关单（NewListForm 的“打印”）：按进出口标志打印出口报关单（ApplyBill）、进口报关单（ImportApplyBill）
+		/// 或出境、进境备案清单（Frontier），并记下打印日期
+		/// </summary>
+		/// <param name="strID">预录入编号</param>
 		public void PrintCustomData(string strID)
 		{
+			try
+			{
+				XmlDocument objXml = new XmlDocument();
+				objXml.LoadXml(m_objSystemService.GetBusinessHandler().GetCustomManager().GetCustomDataByPrentryID(strID));
+				string strType = utility.utility.GetFlag(objXml.DocumentElement.SelectSingleNode("TableHead/ie_flag").InnerText);
+				DocumentBase objDoc;
+				switch (strType)
+				{
+					case "出口报关单":
+						ApplyBill objApply = new ApplyBill(objXml, false);
+						objApply.init(this);
+						objDoc = objApply;
+						break;
+					case "进口报关单":
+						ImportApplyBill objImport = new ImportApplyBill(objXml, false);
+						objImport.init(this);
+						objDoc = objImport;
+						break;
+					case "出境备案清单":
+					case "进境备案清单":
+						Frontier objFrontier = new Frontier(objXml, false, strType == "进境备案清单");
+						objFrontier.init(this);
+						objDoc = objFrontier;
+						break;
+					default:
+						return;
+				}
+				objDoc.IfPrintAll = true;
+				PrintBill(objDoc);
+				m_objSystemService.GetBusinessHandler().GetCustomManager().PrintCustom(strID, DateTime.Now.ToString("yyyy-MM-dd"));
+			}
+			catch (com.obvolor.cusdeci.common.log.CusdeciException Ex)
+			{
+				MessageBox.Show("打印时发生错误: " + Ex.Message);
+				Ex.Log();
+			}
 		}
 
 		public void PrintCusDatas(string[] strIDs)
 		{
 		}
 
+		/// <summary>
+		/// 打印回执的通知书：退单（E、N、Y、Z、T）为不受理通知（NoAccept），入库（A、D、H、L、M、B）为进、出口审结通知书
+		/// （CIQImportHear、CIQExportHear），结关（W、C、I、F、G、R）为进、出口查验/放行通知书（CIQImportPass、CIQExportPass）
+		/// </summary>
+		/// <param name="strID">预录入编号</param>
+		/// <param name="Channel">回执通道</param>
+		/// <param name="Date">回执时间</param>
 		public void PrintCustomResult(string strID, string Channel, string Date)
 		{
+			try
+			{
+				ICustomDataManager objManager = m_objSystemService.GetBusinessHandler().GetCustomManager();
+				XmlDocument objXml = new XmlDocument();
+				objXml.LoadXml(objManager.GetCustomDataByPrentryID(strID));
+				XmlNode objHead = objXml.DocumentElement.SelectSingleNode("TableHead");
+				bool bImport = utility.utility.GetFlag(objHead.SelectSingleNode("ie_flag").InnerText).StartsWith("进");
+				DataRow objResult = null;
+				foreach (DataRow objRow in objManager.QueryWorkingResult(strID).Tables["Customs_Result"].Rows)
+				{
+					if (objRow["Channel"].ToString() == Channel && objRow["Notice_Date"].ToString() == Date)
+					{
+						objResult = objRow;
+					}
+				}
+				if (objResult == null)
+				{
+					return;
+				}
+				DocumentBase objDoc;
+				switch (Channel)
+				{
+					case "E":
+					case "N":
+					case "Y":
+					case "Z":
+					case "T":
+						NoAccept objNoAccept = new NoAccept(NoticeXml(objHead, objResult, true));
+						objNoAccept.init(this);
+						objDoc = objNoAccept;
+						break;
+					case "A":
+					case "D":
+					case "H":
+					case "L":
+					case "M":
+					case "B":
+						if (bImport)
+						{
+							CIQImportHear objImportHear = new CIQImportHear(NoticeXml(objHead, objResult, false));
+							objImportHear.init(this);
+							objDoc = objImportHear;
+						}
+						else
+						{
+							CIQExportHear objExportHear = new CIQExportHear(NoticeXml(objHead, objResult, false));
+							objExportHear.init(this);
+							objDoc = objExportHear;
+						}
+						break;
+					case "W":
+					case "C":
+					case "I":
+					case "F":
+					case "G":
+					case "R":
+						if (bImport)
+						{
+							CIQImportPass objImportPass = new CIQImportPass(objXml);
+							objImportPass.init(this);
+							objDoc = objImportPass;
+						}
+						else
+						{
+							CIQExportPass objExportPass = new CIQExportPass(objXml);
+							objExportPass.init(this);
+							objDoc = objExportPass;
+						}
+						break;
+					default:
+						return;
+				}
+				PrintBill(objDoc);
+			}
+			catch (com.obvolor.cusdeci.common.log.CusdeciException Ex)
+			{
+				MessageBox.Show("打印时发生错误: " + Ex.Message);
+				Ex.Log();
+			}
+		}
+
+		/// <summary>
+		/// 通知书的数据：申报单位、预录入编号、申报日期（Dyear…）、通知日期（Nyear…）、海关（预录入编号的关区）及回执备注；
+		/// 不受理通知的数据在 TableHead 下，审结通知书的在根下
+		/// </summary>
+		private XmlDocument NoticeXml(XmlNode Head, DataRow Result, bool InTableHead)
+		{
+			XmlDocument objXml = new XmlDocument();
+			XmlNode objNode = objXml.AppendChild(objXml.CreateElement("Notice"));
+			if (InTableHead)
+			{
+				objNode = objNode.AppendChild(objXml.CreateElement("TableHead"));
+			}
+			string strID = Head.SelectSingleNode("pre_entry_id").InnerText;
+			string strDDate = Result["D_Date"].ToString().PadRight(8);
+			string strNDate = Result["Notice_Date"].ToString().PadRight(8);
+			string strCustoms = "";
+			DataSet ds = m_objSystemService.GetBusinessHandler().GetParameterManager().Query("SELECT CUSTOMS_NA FROM CUSTOMS WHERE CUSTOMS_CO = '" + strID.Substring(0, Math.Min(4, strID.Length)).Replace("'", "''") + "'");
+			if (ds.Tables[0].Rows.Count > 0)
+			{
+				strCustoms = ds.Tables[0].Rows[0][0].ToString();
+			}
+			string[] arrFields = { "company", Head.SelectSingleNode("agent_name").InnerText, "pre_entry_id", strID,
+				"Dyear", strDDate.Substring(0, 4), "Dmonth", strDDate.Substring(4, 2), "Dday", strDDate.Substring(6, 2),
+				"Nyear", strNDate.Substring(0, 4), "Nmonth", strNDate.Substring(4, 2), "Nday", strNDate.Substring(6, 2),
+				"customs", strCustoms, "cusverify", strCustoms, "explain", Result["Note"].ToString() };
+			for (int i = 0; i < arrFields.Length; i += 2)
+			{
+				objNode.AppendChild(objXml.CreateElement(arrFields[i])).InnerText = arrFields[i + 1];
+			}
+			return objXml;
+		}
+
+		/// <summary>
+		/// 打印单据：系统参数 PrintPreview（默认）为打印预览，否则打印到默认打印机；
+		/// 在白纸上打印，连同单据的背景（表格、栏目名称及条形码）
+		/// </summary>
+		private void PrintBill(DocumentBase Doc)
+		{
+			Doc.PrintBackGround = true;
+			try
+			{
+				if (m_objSystemService.GetBusinessHandler().GetSystemOptionManager().PrintPreview)
+				{
+					using (PrintPreviewDialog objDialog = new PrintPreviewDialog())
+					{
+						objDialog.Document = Doc;
+						objDialog.ShowDialog(this);
+					}
+				}
+				else
+				{
+					Doc.Print();
+				}
+			}
+			catch (System.Drawing.Printing.InvalidPrinterException Ex)
+			{
+				MessageBox.Show("打印时发生错误: " + Ex.Message);
+			}
 		}
 
 		public void PrintCusResults(string[] strIDs)

@@ -31,6 +31,7 @@ namespace com.obvolor.cusdeci.view
 		private System.Windows.Forms.Button btn_Send;
 		private System.Windows.Forms.Button btn_Rsv;
 		private System.Windows.Forms.Button btn_Close;
+		private System.Windows.Forms.Button btn_Print;
 
 		public DispatchDataForm()
 		{
@@ -49,6 +50,7 @@ namespace com.obvolor.cusdeci.view
 			this.btn_Send = new System.Windows.Forms.Button();
 			this.btn_Rsv = new System.Windows.Forms.Button();
 			this.btn_Close = new System.Windows.Forms.Button();
+			this.btn_Print = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
 			// lvw_Data
@@ -129,6 +131,15 @@ namespace com.obvolor.cusdeci.view
 			this.btn_Close.TabIndex = 4;
 			this.btn_Close.Text = "关闭(&C)";
 			// 
+			// btn_Print
+			// 
+			this.btn_Print.Location = new System.Drawing.Point(262, 380);
+			this.btn_Print.Name = "btn_Print";
+			this.btn_Print.Size = new System.Drawing.Size(80, 24);
+			this.btn_Print.TabIndex = 5;
+			this.btn_Print.Text = "打印(&P)";
+			this.btn_Print.Click += new System.EventHandler(this.btn_Print_Click);
+			// 
 			// DispatchDataForm
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
@@ -139,6 +150,7 @@ namespace com.obvolor.cusdeci.view
 			this.Controls.Add(this.btn_Send);
 			this.Controls.Add(this.btn_Rsv);
 			this.Controls.Add(this.btn_Close);
+			this.Controls.Add(this.btn_Print);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
@@ -298,6 +310,23 @@ namespace com.obvolor.cusdeci.view
 				Ex.Log();
 			}
 			FillList();
+		}
+
+		/// <summary>
+		/// 打印按钮：打印选中报关单最近回执的通知书
+		/// </summary>
+		private void btn_Print_Click(object sender, System.EventArgs e)
+		{
+			m_objPara.SystemService.GetBusinessHandler().GetFunctionAccessManager().GetUserRoleRight(m_objPara.SystemService.CurrentUser);
+			if (!FunctionData.ReturnPrint)
+			{
+				MessageBox.Show("无此权限！");
+				return;
+			}
+			foreach (ListViewItem objItem in lvw_Data.CheckedItems)
+			{
+				m_objPara.PrintCustomResult(objItem.Text, objItem.SubItems[2].Text, objItem.SubItems[4].Text);
+			}
 		}
 
 		/// <summary>
