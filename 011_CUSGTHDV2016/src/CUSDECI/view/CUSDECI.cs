@@ -653,6 +653,7 @@ namespace com.obvolor.cusdeci.view
 				{
 					using (PrintPreviewDialog objDialog = new PrintPreviewDialog())
 					{
+						objDialog.Text = "打印预览";
 						objDialog.Document = Doc;
 						objDialog.ShowDialog(this);
 					}
