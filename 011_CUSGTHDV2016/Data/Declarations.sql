@@ -1,5 +1,6 @@
--- CUSDECI 备份库 Data/Backupdb.mdb（系统参数 GetBackupString）：备份的报关单与回执，表同工作库。
--- 原为 Access 库；这里由构建把本脚本写成 SQLite 库文件，经 stubs/OleDb 访问。文本列 COLLATE NOCASE。
+-- CUSDECI 报关单与回执的表：工作库 Data/CustomData2004.mdb（在 CustomData2004.sql 之前执行）与备份库 Data/Backupdb.mdb
+-- （系统参数 GetBackupString，只有这些表）共用。原为 Access 库；这里由构建把脚本写成 SQLite 库文件，经 stubs/OleDb
+-- 访问。文本列 COLLATE NOCASE。
 
 -- 报关单：表头、表体、集装箱、随附单证（003 CustomDataManager，各列为其 INSERT/UPDATE 与 CustomData 数据集的列）
 CREATE TABLE Form_Head (
