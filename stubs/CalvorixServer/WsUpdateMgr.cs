@@ -1,7 +1,8 @@
 // Stand-in server: the portal's update service WsUpdateMgr (/calvorix/WsUpdateMgr), with the methods
 // and parameter names of the client proxy com.obvolor.CALVORIX.EPUpdate.WebService.WsUpdateMgr.
-// checkUpdate answers, for each product the client asks about and the account may use, the units of
-// updates.xml newer than the client's; their files are served under /calvorix/files/.
+// checkUpdate answers, for each product the client asks about and the account may use, the releases of
+// updates.xml newer than the client's product version with their units newer than the client's; their files
+// are served under /calvorix/files/.
 using System;
 using System.Collections.Generic;
 using com.obvolor.CALVORIX.CalvorixCommon;
@@ -45,7 +46,7 @@ namespace CalvorixServer
 				}
 				foreach (Release release in updates.List)
 				{
-					if (release.PrdId != req.prdId) continue;
+					if (release.PrdId != req.prdId || new Version(req.prdVer ?? "0.0") >= new Version(release.PrdVer)) continue;
 					List<UnitInfo> units = new List<UnitInfo>();
 					foreach (ReleaseUnit u in release.Units)
 					{

@@ -39,7 +39,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
 		{
 			if (finished >= 0)
 			{
-				ShowStep(finished >= 4 ? 4 : finished, finished > 0);
+				ShowStep(finished >= 4 ? 5 : finished, finished > 0);
 				stb_Info.Text = finished == 4 ? "更新完成" : finished == 0 ? "连接服务平台失败" : "正在后台更新";
 				btn_Close.Enabled = true;
 				return;
@@ -158,7 +158,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
 			{
 				if (calvorixEx == null)
 				{
-					ShowStep(4, true);
+					ShowStep(5, true);
 					stb_Info.Text = "更新成功！要更新配置必须重新启动应用门户";
 				}
 				else
