@@ -129,7 +129,7 @@ CREATE TABLE qty_1_range (
   refuse VARCHAR(1) COLLATE NOCASE);
 
 -- 参数代码表（015 校验规则经 006 Parameter.GetParameter 查询：字段及其中文名取自 tableinfo，按其次序为结果的列）。
--- 各表由参数下载写入；这里只有录入一份合法的进口报关单所需的几行。企业（COMPANY）在公司库 company 表中。
+-- 各表由参数下载写入；这里只有录入合法的进出口报关单、备案清单所需的几行。企业（COMPANY）在公司库 company 表中。
 INSERT INTO tableinfo (entablename, chtablename, encolmnname, chcolmnname) VALUES
   ('CUSTOMS', '关区代码表', 'CUSTOMS_CO', '关区代码'), ('CUSTOMS', '关区代码表', 'CUSTOMS_NA', '关区名称'),
   ('COMPANY', '企业档案', 'TRADE_CO', '企业代码'), ('COMPANY', '企业档案', 'FULL_CO', '企业名称'),
@@ -156,7 +156,21 @@ INSERT INTO tableinfo (entablename, chtablename, encolmnname, chcolmnname) VALUE
   ('condition_check_string', '逻辑校验条件表', 'id', '序号'), ('condition_check_string', '逻辑校验条件表', 'string_no', '条件序号'),
   ('condition_check_string', '逻辑校验条件表', 'check_id', '校验编号'), ('condition_check_string', '逻辑校验条件表', 'string_type', '条件类型'),
   ('condition_check_string', '逻辑校验条件表', 'check_string', '条件'),
-  ('condition_check', '逻辑校验表', 'ID', '校验编号'), ('condition_check', '逻辑校验表', 'NOTE', '说明');
+  ('condition_check', '逻辑校验表', 'ID', '校验编号'), ('condition_check', '逻辑校验表', 'NOTE', '说明'),
+  ('LC_TYPE', '结汇方式代码表', 'PAY_WAY', '结汇方式代码'), ('LC_TYPE', '结汇方式代码表', 'NAME', '结汇方式名称'),
+  ('Fee_Mark', '运费标记代码表', 'CODE', '运费标记代码'), ('Fee_Mark', '运费标记代码表', 'NAME', '运费标记名称'),
+  ('Insur_Mark', '保费标记代码表', 'CODE', '保费标记代码'), ('Insur_Mark', '保费标记代码表', 'NAME', '保费标记名称'),
+  ('Other_Mark', '杂费标记代码表', 'CODE', '杂费标记代码'), ('Other_Mark', '杂费标记代码表', 'NAME', '杂费标记名称'),
+  ('LICENSED', '许可证代码表', 'DOCU_CODE', '许可证代码'), ('LICENSED', '许可证代码表', 'NAME', '许可证名称'),
+  ('QUATA', '配额商品表', 'COUNTRY_CO', '国别代码'), ('QUATA', '配额商品表', 'CODE_T', '商品编号'), ('QUATA', '配额商品表', 'CODE_S', '附加编号'),
+  ('SPECIALC', '特殊企业商品表', 'CODE_T', '商品编号'), ('SPECIALC', '特殊企业商品表', 'CODE_S', '附加编号'),
+  ('SPECIALC', '特殊企业商品表', 'TRADE_CO', '企业代码'),
+  ('AREA_PRE', '许可证前置表', 'ID', '序号'), ('AREA_PRE', '许可证前置表', 'NAME', '名称'),
+  ('AREA_PRE', '许可证前置表', 'DOCU_CODE', '许可证代码'), ('AREA_PRE', '许可证前置表', 'CONTROL_MA', '监管条件'),
+  ('AREA_PRE', '许可证前置表', 'CODE_S_B', '附加编号起'), ('AREA_PRE', '许可证前置表', 'CODE_S_E', '附加编号止'),
+  ('AREA_PRE', '许可证前置表', 'CODE_T_B', '商品编号起'), ('AREA_PRE', '许可证前置表', 'CODE_T_E', '商品编号止'),
+  ('AREA_PRE', '许可证前置表', 'MEMO1', '备用1'), ('AREA_PRE', '许可证前置表', 'MEMO2', '备用2'), ('AREA_PRE', '许可证前置表', 'MEMO3', '备用3'),
+  ('AREA_PRE', '许可证前置表', 'TRADE_MODE', '监管方式'), ('AREA_PRE', '许可证前置表', 'USE_TO', '用途');
 
 CREATE TABLE CUSTOMS (CUSTOMS_CO VARCHAR(4) COLLATE NOCASE, CUSTOMS_NA VARCHAR(255) COLLATE NOCASE);
 INSERT INTO CUSTOMS VALUES ('2201', '浦江海关');
@@ -195,17 +209,26 @@ CREATE TABLE TRADE_MO (TRADE_MODE VARCHAR(4) COLLATE NOCASE, CONTROL_E VARCHAR(2
 CREATE TABLE condition_check_string (id INTEGER, string_no INTEGER, check_id VARCHAR(4) COLLATE NOCASE,
   string_type VARCHAR(10) COLLATE NOCASE, check_string VARCHAR(255) COLLATE NOCASE);
 CREATE TABLE condition_check (ID VARCHAR(4) COLLATE NOCASE, NOTE VARCHAR(255) COLLATE NOCASE);
--- 参数库转换（011 AccessToSql.Translate）逐表复制的其余参数表：只建表，字段为代码中查询的字段，其余为代码、名称两列
-CREATE TABLE AREA_PRE (CODE VARCHAR(255) COLLATE NOCASE, NAME VARCHAR(255) COLLATE NOCASE);
+-- 参数库转换（011 AccessToSql.Translate）逐表复制的其余参数表：字段为代码中查询的字段，其余为代码、名称两列；校验规则查询的表有 tableinfo 及几行
+-- AREA_PRE：CheckLicense 按列序读（2 许可证代码、3 监管条件、4-7 附加编号与商品编号的起止、11 监管方式、12 用途）
+CREATE TABLE AREA_PRE (ID VARCHAR(255) COLLATE NOCASE, NAME VARCHAR(255) COLLATE NOCASE, DOCU_CODE VARCHAR(1) COLLATE NOCASE,
+  CONTROL_MA VARCHAR(1) COLLATE NOCASE, CODE_S_B VARCHAR(2) COLLATE NOCASE, CODE_S_E VARCHAR(2) COLLATE NOCASE,
+  CODE_T_B VARCHAR(8) COLLATE NOCASE, CODE_T_E VARCHAR(8) COLLATE NOCASE, MEMO1 VARCHAR(255) COLLATE NOCASE,
+  MEMO2 VARCHAR(255) COLLATE NOCASE, MEMO3 VARCHAR(255) COLLATE NOCASE, TRADE_MODE VARCHAR(4) COLLATE NOCASE, USE_TO VARCHAR(2) COLLATE NOCASE);
 CREATE TABLE CLASSIFY (CODE_T VARCHAR(8) COLLATE NOCASE, G_NAME VARCHAR(255) COLLATE NOCASE);
 CREATE TABLE CONTA_MODEL (CODE VARCHAR(255) COLLATE NOCASE, NAME VARCHAR(255) COLLATE NOCASE);
 CREATE TABLE EXCHSOUR (CODE VARCHAR(255) COLLATE NOCASE, NAME VARCHAR(255) COLLATE NOCASE);
 CREATE TABLE Fee_Mark (CODE VARCHAR(255) COLLATE NOCASE, NAME VARCHAR(255) COLLATE NOCASE);
+INSERT INTO Fee_Mark VALUES ('1', '率'), ('2', '单价'), ('3', '总价');
 CREATE TABLE Insur_Mark (CODE VARCHAR(255) COLLATE NOCASE, NAME VARCHAR(255) COLLATE NOCASE);
+INSERT INTO Insur_Mark VALUES ('1', '率'), ('3', '总价');
 CREATE TABLE LC_TYPE (PAY_WAY VARCHAR(255) COLLATE NOCASE, NAME VARCHAR(255) COLLATE NOCASE);
+INSERT INTO LC_TYPE VALUES ('1', '信汇');
 CREATE TABLE LICENSED (DOCU_CODE VARCHAR(255) COLLATE NOCASE, NAME VARCHAR(255) COLLATE NOCASE);
+INSERT INTO LICENSED VALUES ('1', '进口许可证'), ('4', '出口许可证');
 CREATE TABLE LICENSEN (CODE VARCHAR(255) COLLATE NOCASE, NAME VARCHAR(255) COLLATE NOCASE);
 CREATE TABLE Other_Mark (CODE VARCHAR(255) COLLATE NOCASE, NAME VARCHAR(255) COLLATE NOCASE);
+INSERT INTO Other_Mark VALUES ('1', '率'), ('3', '总价');
 CREATE TABLE PAY_MODE (CODE VARCHAR(255) COLLATE NOCASE, NAME VARCHAR(255) COLLATE NOCASE);
 CREATE TABLE QUATA (COUNTRY_CO VARCHAR(3) COLLATE NOCASE, CODE_T VARCHAR(8) COLLATE NOCASE, CODE_S VARCHAR(2) COLLATE NOCASE);
 CREATE TABLE SH_REPLYERROR (CODE VARCHAR(255) COLLATE NOCASE, NAME VARCHAR(255) COLLATE NOCASE);

@@ -110,7 +110,7 @@ namespace CALVORIX.Tests
 				{
 					con.Open();
 					new OleDbCommand("insert into CUSTOMS values ('2200', '上海海关')", con).ExecuteNonQuery();
-					new OleDbCommand("insert into LC_TYPE values ('1', '信用证')", con).ExecuteNonQuery();
+					new OleDbCommand("insert into LC_TYPE values ('6', '信用证')", con).ExecuteNonQuery();
 				}
 				desktop.OnShow<InputBox>(b =>
 				{
@@ -122,7 +122,7 @@ namespace CALVORIX.Tests
 				Assert.Equal("参数库转换完成", desktop.Messages.Last());
 				com.obvolor.cusdeci.common.interfacedefination.IParameterManager para = cusdeci.SystemService.GetBusinessHandler().GetParameterManager();
 				Assert.Equal("2200|上海海关;2201|浦江海关", Rows(para.Query("select * from CUSTOMS order by CUSTOMS_CO").Tables[0]));
-				Assert.Equal("1|信用证", Rows(para.Query("select * from LC_TYPE").Tables[0]));
+				Assert.Equal("1|信汇;6|信用证", Rows(para.Query("select * from LC_TYPE order by PAY_WAY").Tables[0]));
 				Assert.Equal("code_ts|qty_1_range|tips|refuse", Rows(para.Query("select encolmnname from tableinfo where entablename = 'qty_1_range' order by objectID").Tables[0]).Replace(";", "|"));
 			});
 		}

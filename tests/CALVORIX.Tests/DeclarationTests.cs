@@ -69,6 +69,30 @@ namespace CALVORIX.Tests
 		}
 
 		[Fact]
+		public void ExportDeclarationIsCheckedWithItsPayWayAndSaved()
+		{
+			Child.Run(this, delegate
+			{
+				Desktop desktop = new Desktop();
+				CUSDECI cusdeci = Decl.Cusdeci(desktop);
+				string[] unknown = null, check = null;
+				Decl.Open(desktop, cusdeci, "submnu_ExportDecl", f =>
+				{
+					Decl.Enter(f, "220120240511234567", Decl.Laptop, Decl.Router);   // 出口: 0, 51 (= 2201's 01)
+					Decl.Field(f, "pay_way").Text = "9";
+					unknown = Decl.Check(desktop, f);
+					Decl.Field(f, "pay_way").Text = "1";
+					check = Decl.Check(desktop, f);
+					Assert.Empty(Decl.Save(desktop, f));
+				});
+				Assert.Equal(new[] { "结汇方式|不存在的结汇方式代码！|表头" }, unknown);
+				Assert.Equal(new[] { "|校验通过|" }, check);
+				Assert.Equal(new[] { "220120240511234567|0|1|1" }, Decl.Rows(cusdeci, "select pre_entry_id, ie_flag, is_status, pay_way from Form_Head"));
+				Assert.Equal(new[] { "笔记本电脑", "路由器" }, Decl.Goods(cusdeci, "220120240511234567"));
+			});
+		}
+
+		[Fact]
 		public void CopyMakesANewDeclarationOfTheSameGoods()
 		{
 			Child.Run(this, delegate
