@@ -218,6 +218,7 @@ namespace CALVORIX.Tests
 		{
 			Child.Run(this, delegate
 			{
+				NetworkEdition();   // its first user's role 系统管理员 has all rights, 用户权限管理 too
 				Desktop desktop = new Desktop();
 				var main = CusdeciTests.ClickCusdeci(desktop, "wang", "pass1");
 				CUSDECI cusdeci = Desktop.Find<CUSDECI>();
@@ -255,6 +256,7 @@ namespace CALVORIX.Tests
 		{
 			Child.Run(this, delegate
 			{
+				NetworkEdition();   // its first user's role 系统管理员 has all rights, 用户权限管理 too
 				Desktop desktop = new Desktop();
 				CusdeciTests.ClickCusdeci(desktop, "wang", "pass1");
 				CUSDECI cusdeci = Desktop.Find<CUSDECI>();
@@ -265,6 +267,20 @@ namespace CALVORIX.Tests
 				});
 				Assert.Equal("角色名称重复，不能添加", desktop.Messages.Last());
 				Assert.Equal(new[] { "SystemAdministrator", "LR" }, Rows(cusdeci, "select Role_ID from role"));
+			});
+		}
+
+		[Fact]
+		public void MenusRefuseAUserWhoseRoleLacksTheirRights()
+		{
+			Child.Run(this, delegate
+			{
+				Desktop desktop = new Desktop();
+				CUSDECI cusdeci = Decl.Cusdeci(desktop, 31);   // 录入员: 制单's five functions
+				string[] menus = { "submnu_UserAdmin", "submnu_CompanyDB", "submnu_CompanyAdd", "submnu_ManualDownload" };
+				foreach (string menu in menus)
+					Desktop.Field<MenuItem>(cusdeci, menu).PerformClick();
+				Assert.Equal(menus.Select(m => "无此权限！"), desktop.Messages.Skip(1));   // (after the IC card question of the login)
 			});
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using System.CodeDom.Compiler;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.CSharp;
@@ -10,6 +11,7 @@ using com.obvolor.CALVORIX.CalvorixCommon;
 using com.obvolor.CALVORIX.MainFrame.BLL;
 using com.obvolor.CALVORIX.MainFrame.View;
 using Xunit;
+using CusdeciLoginForm = com.obvolor.cusdeci.view.LoginForm;
 
 namespace CALVORIX.Tests
 {
@@ -28,8 +30,8 @@ public class TestPlug : com.obvolor.CALVORIX.PluginBase.APlugIn
 	}
 }";
 
-		/// <summary>a user registered with the product TESTPLUG (the local database as registration writes it), and its plug-in</summary>
-		private static void Register(string user, string pwd)
+		/// <summary>a user registered with the product TESTPLUG or another (the local database as registration writes it), and TESTPLUG's plug-in</summary>
+		private static void Register(string user, string pwd, string id = "TESTPLUG", string name = "报关申报", string category = "报关")
 		{
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
 			Directory.CreateDirectory(Path.Combine(dir, "Plugin/TESTPLUG"));
@@ -38,9 +40,9 @@ public class TestPlug : com.obvolor.CALVORIX.PluginBase.APlugIn
 			Assert.Empty(new CSharpCodeProvider().CompileAssemblyFromSource(cp, Plugin).Errors);
 
 			UserPrdInfo prd = new UserPrdInfo();
-			prd.prdId = "TESTPLUG";
-			prd.prdName = "报关申报";
-			prd.prdCategory = "报关";
+			prd.prdId = id;
+			prd.prdName = name;
+			prd.prdCategory = category;
 			UserRegInfo r = new UserRegInfo();
 			r.userId = user;
 			r.corpName = "上海报关公司";
@@ -101,6 +103,39 @@ public class TestPlug : com.obvolor.CALVORIX.PluginBase.APlugIn
 					}
 				Assert.Equal("wang/sub-pw", AppDomain.CurrentDomain.GetData("SubLogin"));
 				Assert.Empty(desktop.Messages);
+			});
+		}
+
+		[Fact]
+		public void StoredCusdeciUserLogsInToCusdeci()
+		{
+			Child.Run(this, delegate
+			{
+				Desktop desktop = new Desktop();
+				string user = "wang";
+				bool shown = false;
+				Register("zhang", "secret1", "CUSDECI", "报关单录入", "报关业务");
+				MainFrameForm main = LoginTests.MainFrame(desktop, LoginTests.LogIn(desktop, "zhang", "secret1"));
+				// nothing stored: the portal account is no CUSDECI user, the login window shows (wang is registered there)
+				desktop.OnShow<CusdeciLoginForm>(f =>
+				{
+					CusdeciTests.AddCusdeciUser(f, user, "pass1");
+					Desktop.Control<Button>(f, "btn_Cancel").PerformClick();
+				});
+				CusdeciTests.ClickSideBar(main);
+				Button setting = Desktop.Button(Desktop.Find<MainConsole>(), "子系统登录设置");
+				desktop.OnShow<SubLoginForm>(f => Set(desktop, f, user, "nope"));
+				setting.PerformClick();
+				desktop.OnShow<CusdeciLoginForm>(f => { shown = Desktop.Control<TextBox>(f, "tbc_UserName").Text == ""; Desktop.Control<Button>(f, "btn_Cancel").PerformClick(); });
+				CusdeciTests.ClickSideBar(main);
+				Assert.True(shown);   // refused: the login window, for input
+
+				desktop.OnShow<SubLoginForm>(f => Set(desktop, f, user, "pass1"));
+				setting.PerformClick();
+				desktop.OnShow<CusdeciLoginForm>(f => { shown = false; f.Close(); });   // (should it show: closed, the test ends)
+				CusdeciTests.ClickSideBar(main);
+				Assert.Contains("报关用户: wang", Desktop.Control<StatusBar>(main, "sab_MainFrame").Panels.Cast<StatusBarPanel>().Select(p => p.Text));
+				Assert.Equal(new[] { "请输入合法的用户名口令", "如果不插卡或不输入IC卡密码,在申报时将无法获得报关员号，是否继续？" }, desktop.Messages);
 			});
 		}
 

@@ -333,7 +333,8 @@ namespace com.obvolor.cusdeci.view
 		}
 
 		/// <summary>
-		/// 子系统登录：显示本插件的登录窗口
+		/// 子系统登录：给定的是本插件的用户时以之登录（同登录窗口的“登录”），
+		/// 不是本插件的用户（如门户帐号）或登录不成功时显示本插件的登录窗口
 		/// </summary>
 		/// <returns>登录成功为 1，取消为 0</returns>
 		public override int SubLogin(string logName, string Password)
@@ -342,7 +343,7 @@ namespace com.obvolor.cusdeci.view
 			{
 				objLogin.Init(this);
 				objLogin.Relog = m_bLogined;
-				if (objLogin.ShowDialog() != DialogResult.OK)
+				if (!(CheckIsLocalUser(logName) && objLogin.Login(logName, Password)) && objLogin.ShowDialog() != DialogResult.OK)
 				{
 					return 0;
 				}
@@ -708,6 +709,12 @@ namespace com.obvolor.cusdeci.view
 		#region 菜单
 		private void submnu_UserAdmin_Click(object sender, System.EventArgs e)
 		{
+			m_objSystemService.GetBusinessHandler().GetFunctionAccessManager().GetUserRoleRight(m_objSystemService.CurrentUser);
+			if (!FunctionData.UserLimitManage)
+			{
+				MessageBox.Show("无此权限！");
+				return;
+			}
 			using (UserAdmiForm objForm = new UserAdmiForm())
 			{
 				objForm.Init(this);
@@ -783,6 +790,12 @@ namespace com.obvolor.cusdeci.view
 		/// </summary>
 		private void submnu_CompanyAdd_Click(object sender, System.EventArgs e)
 		{
+			m_objSystemService.GetBusinessHandler().GetFunctionAccessManager().GetUserRoleRight(m_objSystemService.CurrentUser);
+			if (!FunctionData.CompanyMain)
+			{
+				MessageBox.Show("无此权限！");
+				return;
+			}
 			using (CompyDBAddForm objForm = new CompyDBAddForm(this))
 			{
 				if (objForm.ShowDialog(this) != DialogResult.OK)
@@ -805,6 +818,12 @@ namespace com.obvolor.cusdeci.view
 		/// </summary>
 		private void submnu_CompanyDB_Click(object sender, System.EventArgs e)
 		{
+			m_objSystemService.GetBusinessHandler().GetFunctionAccessManager().GetUserRoleRight(m_objSystemService.CurrentUser);
+			if (!FunctionData.CompanyMain)
+			{
+				MessageBox.Show("无此权限！");
+				return;
+			}
 			using (CompyDBForm objForm = new CompyDBForm(this))
 			{
 				objForm.ShowDialog(this);
@@ -870,6 +889,12 @@ namespace com.obvolor.cusdeci.view
 		/// </summary>
 		private void submnu_ManualDownload_Click(object sender, System.EventArgs e)
 		{
+			m_objSystemService.GetBusinessHandler().GetFunctionAccessManager().GetUserRoleRight(m_objSystemService.CurrentUser);
+			if (!FunctionData.ManuDownload)
+			{
+				MessageBox.Show("无此权限！");
+				return;
+			}
 			using (DownloadManualForm objForm = new DownloadManualForm())
 			{
 				objForm.Init(this);

@@ -244,6 +244,12 @@ namespace com.obvolor.cusdeci.view
 
 		private void btn_Delete_Click(object sender, System.EventArgs e)
 		{
+			m_objPara.SystemService.GetBusinessHandler().GetFunctionAccessManager().GetUserRoleRight(m_objPara.SystemService.CurrentUser);
+			if (!FunctionData.CusDel)
+			{
+				MessageBox.Show("无此权限！");
+				return;
+			}
 			try
 			{
 				foreach (string id in CheckedIDs())
@@ -278,6 +284,12 @@ namespace com.obvolor.cusdeci.view
 
 		private void btn_Clear_Click(object sender, System.EventArgs e)
 		{
+			m_objPara.SystemService.GetBusinessHandler().GetFunctionAccessManager().GetUserRoleRight(m_objPara.SystemService.CurrentUser);
+			if (!FunctionData.CusDel)
+			{
+				MessageBox.Show("无此权限！");
+				return;
+			}
 			try
 			{
 				foreach (string id in CheckedIDs())
@@ -298,6 +310,12 @@ namespace com.obvolor.cusdeci.view
 		/// </summary>
 		private void BackUpOrRestore(int Type)
 		{
+			m_objPara.SystemService.GetBusinessHandler().GetFunctionAccessManager().GetUserRoleRight(m_objPara.SystemService.CurrentUser);
+			if (!FunctionData.BackUp)
+			{
+				MessageBox.Show("无此权限！");
+				return;
+			}
 			string[] ids = CheckedIDs();
 			if (ids.Length == 0)
 			{

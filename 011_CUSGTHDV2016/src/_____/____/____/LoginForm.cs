@@ -487,6 +487,20 @@ namespace com.obvolor.cusdeci.view
                                      
             }
         }
+        /// <summary>
+        /// 以给定的用户名口令登录（同“登录”按钮），成功为 true；不成功时清空，等待输入
+        /// </summary>
+        public bool Login(string UserName, string Password)
+        {
+            tbc_UserName.Text = UserName;
+            tbc_Password.Text = Password;
+            btn_Login_Click(btn_Login, EventArgs.Empty);
+            if (this.DialogResult != DialogResult.OK)
+            {
+                tbc_UserName.Text = tbc_Password.Text = "";
+            }
+            return this.DialogResult == DialogResult.OK;
+        }
         private void btn_Login_Click(object sender, System.EventArgs e)
         {
             if (m_bRelog)
