@@ -82,12 +82,12 @@ namespace CALVORIX.Tests
 				LoginForm login = Desktop.Find<LoginForm>();
 				Desktop.Control<ComboBox>(login, "txt_UserName").Text = "zhang";
 				Desktop.Control<TextBox>(login, "txt_PassWord").Text = "secret1";
-				login.BeginInvoke((MethodInvoker)Desktop.Control<Button>(login, "btn_OK").PerformClick);
+				Desktop.Control<Button>(login, "btn_OK").PerformClick();
 				desktop.Until(() => Db.Rows("select DownloadStatus from Unit").All(s => s == "0"));   // committed: 使用中
 				Assert.False(File.Exists("Plugin/CALVORIX/MainFrame.dll"));   // moved into the program's folder
 				// the program then starts itself again (here: the tests' exe, which does nothing without a test name) and ends
 				Assert.Equal(new[] { "请问您是否确定重新登录", "门户框架已经被更新，将被重新启动！" }, desktop.Messages);
-				Assert.True(login.IsDisposed);
+				desktop.Until(() => login.IsDisposed);
 			});
 		}
 

@@ -606,6 +606,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
         #region "菜单TOOLBAR OPEN DOC"
 
         private bool loaded = false;   // Mono 重建窗体句柄(改 ShowInTaskbar)后会再次触发 Load
+        private bool mainFrameUpdated = false;   // 门户框架已更新，程序将重新启动(见 PluginUpdate)
         private void MainFrameForm_Load(object sender, System.EventArgs e)
         {
             if (loaded) return;
@@ -645,7 +646,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
                 CalvorixException logEx = new CalvorixException(ErrorCode.Plugin_Update_Error, ex.Message, LogFactory.logMain);
                 logEx.Log();
             }
-            if (this.IsDisposed) return;   // 门户框架已更新，程序已重新启动
+            if (mainFrameUpdated) return;   // 门户框架已更新，程序已重新启动
             this.Cursor = Cursors.Default;
             this.ShowInTaskbar = true;
             this.WindowState = FormWindowState.Maximized;
@@ -1418,7 +1419,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
         /// <param name="verCol"></param>
         private void PluginUpdate(EPUpdate.BLL.VersionCollector verCol)
         {
-            bool mainFrameUpdated = false;
+            mainFrameUpdated = false;
             commitCol.Clear();
             rollbackCol.Clear();
             commitCol.ComputerId = rollbackCol.ComputerId = verCol.ComputerId;
@@ -1476,7 +1477,8 @@ namespace com.obvolor.CALVORIX.MainFrame.View
                 MessageBox.Show(this, "门户框架已经被更新，将被重新启动！");
                 GlobalVariables.m_mtxCheckOtherInstantce = new Mutex(false, "");
                 Process.Start(Assembly.GetEntryAssembly().Location);
-                Application.ExitThread();   // 见 autoupdate_OnEndUpdateProc
+                // 见 autoupdate_OnEndUpdateProc；在载入(登录窗体的 Show)结束后才结束：载入中释放窗体，Show 会接着用已释放的窗体
+                BeginInvoke(new MethodInvoker(Application.ExitThread));
             }
         }
 
