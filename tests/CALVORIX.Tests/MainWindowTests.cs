@@ -68,6 +68,28 @@ namespace CALVORIX.Tests
 		}
 
 		[Fact]
+		public void ClosedPluginLeavesTheConsoleItsToolBarAndReopensWithItsStatus()
+		{
+			Child.Run(this, delegate
+			{
+				Desktop desktop = new Desktop();
+				MainFrameForm main = CusdeciTests.ClickCusdeci(desktop, "wang", "pass1");
+				Form cusdeci = main.ActiveMdiChild;
+				StatusBar status = Desktop.Field<StatusBar>(main, "sab_MainFrame");
+				Desktop.Field<MenuItem>(cusdeci, "submnu_Exit").PerformClick();   // 系统 → 关闭报关单录入
+				string pwd = "pass1";   // (captured: a lambda naming a plug-in type is not cached where the test host loads it)
+				desktop.OnShow<com.obvolor.cusdeci.view.LoginForm>(f => CusdeciTests.LogIn(f, "wang", pwd));
+				CusdeciTests.ClickSideBar(main);
+				Assert.Contains("报关用户: wang", status.Panels.Cast<StatusBarPanel>().Select(p => p.Text));
+				Desktop.Field<MenuItem>(main, "menuItem1").PerformClick();   // the tab's 关闭
+				Assert.Same(main.MdiChildren.OfType<MainConsole>().Single(), main.ActiveMdiChild);
+				Assert.Same(Desktop.Control<Panel>(main, "pnl_Toolbar"), Desktop.Field<ToolBar>(main, "tbr_MainFrame").Parent);
+				Assert.Equal(36, Desktop.Control<Panel>(main, "pnl_Toolbar").Height);
+				Assert.DoesNotContain("报关用户: wang", status.Panels.Cast<StatusBarPanel>().Select(p => p.Text));
+			});
+		}
+
+		[Fact]
 		public void StatusBarShowsTheClock()
 		{
 			Child.Run(this, delegate

@@ -1278,6 +1278,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
                 tbc_SysForm.TabPages.RemoveAt(index);
 
                 pluginmgr.CleanRefProduct(Key);
+                tbc_SysForm_SelectedIndexChanged(this, EventArgs.Empty);   // 所显示的窗体重设工具栏、状态栏(移去所选页而序号未变时 Mono 不引发此事件)
             }
             catch
             {
@@ -1384,7 +1385,12 @@ namespace com.obvolor.CALVORIX.MainFrame.View
             if (tbc_SysForm.TabCount > 0)
             {
                 string Key = tbc_SysForm.TabPages[tbc_SysForm.SelectedIndex].Tag.ToString();
-                (pluginmgr.PlugInMgr_GetProductObjectByID(Key) as System.Windows.Forms.Form)?.Activate();
+                System.Windows.Forms.Form selform = pluginmgr.PlugInMgr_GetProductObjectByID(Key) as System.Windows.Forms.Form;
+                // Mono：关闭(隐藏)后再显示的 MDI 子窗体已排在最前，却仍压在其它子窗体下，Activate 不再把它提上来(先置后)；
+                // 激活已有句柄的子窗体也常不引发 Activated：工具栏、状态栏按所显示的窗体设置
+                selform?.SendToBack();
+                selform?.Activate();
+                if (selform != null) MdiActived(selform);
             }
         }
 
