@@ -606,6 +606,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
         #region "菜单TOOLBAR OPEN DOC"
 
         private bool loaded = false;   // Mono 重建窗体句柄(改 ShowInTaskbar)后会再次触发 Load
+        private bool mainFrameUpdated = false;   // 门户框架已更新，程序将重新启动(见 PluginUpdate)
         private void MainFrameForm_Load(object sender, System.EventArgs e)
         {
             if (loaded) return;
@@ -645,7 +646,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
                 CalvorixException logEx = new CalvorixException(ErrorCode.Plugin_Update_Error, ex.Message, LogFactory.logMain);
                 logEx.Log();
             }
-            if (this.IsDisposed) return;   // 门户框架已更新，程序已重新启动
+            if (mainFrameUpdated) return;   // 门户框架已更新，程序已重新启动
             this.Cursor = Cursors.Default;
             this.ShowInTaskbar = true;
             this.WindowState = FormWindowState.Maximized;
@@ -1277,6 +1278,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
                 tbc_SysForm.TabPages.RemoveAt(index);
 
                 pluginmgr.CleanRefProduct(Key);
+                tbc_SysForm_SelectedIndexChanged(this, EventArgs.Empty);   // 所显示的窗体重设工具栏、状态栏(移去所选页而序号未变时 Mono 不引发此事件)
             }
             catch
             {
@@ -1383,7 +1385,12 @@ namespace com.obvolor.CALVORIX.MainFrame.View
             if (tbc_SysForm.TabCount > 0)
             {
                 string Key = tbc_SysForm.TabPages[tbc_SysForm.SelectedIndex].Tag.ToString();
-                (pluginmgr.PlugInMgr_GetProductObjectByID(Key) as System.Windows.Forms.Form)?.Activate();
+                System.Windows.Forms.Form selform = pluginmgr.PlugInMgr_GetProductObjectByID(Key) as System.Windows.Forms.Form;
+                // Mono：关闭(隐藏)后再显示的 MDI 子窗体已排在最前，却仍压在其它子窗体下，Activate 不再把它提上来(先置后)；
+                // 激活已有句柄的子窗体也常不引发 Activated：工具栏、状态栏按所显示的窗体设置
+                selform?.SendToBack();
+                selform?.Activate();
+                if (selform != null) MdiActived(selform);
             }
         }
 
@@ -1418,7 +1425,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
         /// <param name="verCol"></param>
         private void PluginUpdate(EPUpdate.BLL.VersionCollector verCol)
         {
-            bool mainFrameUpdated = false;
+            mainFrameUpdated = false;
             commitCol.Clear();
             rollbackCol.Clear();
             commitCol.ComputerId = rollbackCol.ComputerId = verCol.ComputerId;
@@ -1476,7 +1483,8 @@ namespace com.obvolor.CALVORIX.MainFrame.View
                 MessageBox.Show(this, "门户框架已经被更新，将被重新启动！");
                 GlobalVariables.m_mtxCheckOtherInstantce = new Mutex(false, "");
                 Process.Start(Assembly.GetEntryAssembly().Location);
-                Application.ExitThread();   // 见 autoupdate_OnEndUpdateProc
+                // 见 autoupdate_OnEndUpdateProc；在载入(登录窗体的 Show)结束后才结束：载入中释放窗体，Show 会接着用已释放的窗体
+                BeginInvoke(new MethodInvoker(Application.ExitThread));
             }
         }
 
