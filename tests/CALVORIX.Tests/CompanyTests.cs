@@ -72,6 +72,7 @@ namespace CALVORIX.Tests
 		{
 			Child.Run(this, delegate
 			{
+				CusdeciUserTests.NetworkEdition();   // its company table is read from the parameter database
 				Desktop desktop = new Desktop();
 				CUSDECI cusdeci = Decl.Cusdeci(desktop);
 				string code = "31012345";

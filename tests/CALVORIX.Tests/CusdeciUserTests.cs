@@ -285,7 +285,7 @@ namespace CALVORIX.Tests
 		}
 
 		/// <summary>CUSDECI's network edition (PrdtType 1, JSTPro 1): its databases are the shared ones the connection strings name</summary>
-		private static void NetworkEdition()
+		internal static void NetworkEdition()
 		{
 			CConfig cfg = new CConfig(Path.Combine(Application.StartupPath, "Plugin/CUSDECI/Conf/SystemParameterConfig"));
 			cfg.Open();
