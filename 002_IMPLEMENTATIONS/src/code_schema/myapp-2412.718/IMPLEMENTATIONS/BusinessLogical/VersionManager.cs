@@ -36,7 +36,8 @@ namespace com.obvolor.cusdeci.logical
 					{
 						if(fl.Extension == ".mdb")
 						{
-							fl.MoveTo(m_objPara.StartPath+"DB\\"+fl.Name);
+							fl.CopyTo(m_objPara.StartPath+"DB\\"+fl.Name, true);
+							fl.Delete();
 							break;
 						}
 					}
@@ -53,7 +54,7 @@ namespace com.obvolor.cusdeci.logical
 			{
 				if(fl.Extension == ".CUSDECI")
 				{
-					fl.CopyTo(m_objPara.StartPath+"Conf/"+fl.Name);
+					fl.CopyTo(m_objPara.StartPath+"Conf/"+fl.Name, true);
 				}
 			}
 		}
@@ -65,7 +66,7 @@ namespace com.obvolor.cusdeci.logical
 			{
 				if(fl.Extension == ".dll")
 				{
-					fl.CopyTo(m_objPara.StartPath+"Dll/"+fl.Name);
+					fl.CopyTo(m_objPara.StartPath+"Dll/"+fl.Name, true);
 				}
 			}
 		}
