@@ -86,7 +86,10 @@ namespace com.obvolor.cusdeci.logical.CustomDataManager
             }
             catch
             {
-                objTransaction.Rollback();
+                if (objTransaction != null)
+                {
+                    objTransaction.Rollback();
+                }
                 throw new CusdeciException(ErrorCode.AccessDb, "修改" + strID + "的打印日期失败", m_objPara.SystemService.GetUtilityHandler().GetLogHandler());
                 
             }
