@@ -72,6 +72,11 @@ namespace com.obvolor.cusdeci.logical.CustomDataManager
 				string CustomID = Row.customs_id.Substring(0, 4);
 				DateTime now = DateTime.Now;
 				string fname = "CUS" + CustomID + "H2K" + CustomID + now.ToString("yyyyMMddHHmmss") + ".TXT";
+				while (File.Exists(m_strRoot + fname))
+				{
+					now = now.AddSeconds(1);
+					fname = "CUS" + CustomID + "H2K" + CustomID + now.ToString("yyyyMMddHHmmss") + ".TXT";
+				}
 				string strFile = m_strRoot + fname;
 				m_objPara.SystemService.GetUtilityHandler().GetLogHandler().Info("-----------------Begin Generate File---------------FileName:" + fname);
 				try
