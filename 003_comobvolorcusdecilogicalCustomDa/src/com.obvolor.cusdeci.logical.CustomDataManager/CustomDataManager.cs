@@ -311,7 +311,8 @@ namespace com.obvolor.cusdeci.logical.CustomDataManager
             }
             catch (Exception exc)
             {
-                Trans.Rollback();
+                if (null != Trans)
+                    Trans.Rollback();
                 throw new CusdeciException(ErrorCode.COMMON_DATA_INVALID, "清空所有单证信息错误",
                     m_objPara.SystemService.GetUtilityHandler().GetLogHandler(), exc);
             }
