@@ -324,7 +324,7 @@ namespace com.obvolor.cusdeci.logical.ftp
 			{
 				if(constFileList[i].Trim()!="" && IsLocalFileInFolder(m_strRsvDataPath+"\\",constFileList[i]))
 				{
-					m_FtpHandler.funFTPGetFile(m_strRsvDataPath+"\\"+constFileList[i],constFileList[i]);
+					m_FtpHandler.funFTPGetFile(constFileList[i],m_strRsvDataPath+"\\"+constFileList[i]);
 					m_FtpHandler.funFTPDeleteFile(constFileList[i]);
 				}
 			}
@@ -334,7 +334,7 @@ namespace com.obvolor.cusdeci.logical.ftp
 			FileInfo[] arrFiles=objDir.GetFiles();
 			foreach(FileInfo objFile in arrFiles)
 			{
-				m_FtpHandler.funFTPPutFile(objFile.Name,objFile.Name);
+				m_FtpHandler.funFTPPutFile(m_strSendDataPath+"\\"+objFile.Name,objFile.Name);
 			}
 			
 			m_FtpHandler.funRename("Temp","Send");
