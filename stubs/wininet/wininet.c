@@ -1,7 +1,7 @@
 /*
  * Stand-in for wininet.dll (and kernel32's SetLastError/GetLastError), which 004's FtpDll calls
  * through P/Invoke to reach the customs FTP server; Linux has neither. Only the functions FtpDll
- * declares, with its argument types (its C# "ulong" is 64 bits, "bool" a 4-byte BOOL, strings
+ * declares, with its argument types (DWORD "uint" 32 bits, "bool" a 4-byte BOOL, strings
  * UTF-8). Built as libwininet.so beside FtpDll in Plugin/CUSDECI/SendRsv/ and mapped there by
  * com.obvolor.cusdeci.logical.ftp.dll.config (Mono dllmap).
  *
@@ -131,7 +131,7 @@ static int copy(const char *from, const char *to)
 	return fclose(out) == 0;
 }
 
-void *InternetOpen(const char *agent, uint64_t access, const char *proxy, const char *bypass, uint64_t flags)
+void *InternetOpen(const char *agent, unsigned int access, const char *proxy, const char *bypass, unsigned int flags)
 {
 	return make(H_SESSION);
 }
@@ -198,7 +198,7 @@ static void fill(HANDLE *f, FIND_DATA *data)
 }
 
 /* the entries of a folder (a path naming a folder, or a pattern with * or ? in its last part), or one file */
-void *FtpFindFirstFile(void *connect, const char *search, FIND_DATA *data, uint64_t flags, uint64_t context)
+void *FtpFindFirstFile(void *connect, const char *search, FIND_DATA *data, unsigned int flags, unsigned int context)
 {
 	HANDLE *c = handle(connect, H_CONNECT), *f;
 	char full[PATH_MAX], pattern[PATH_MAX] = "*", *slash;
@@ -241,7 +241,7 @@ BOOL InternetFindNextFile(void *find, FIND_DATA *data)
 }
 
 BOOL FtpGetFile(void *connect, const char *remote, const char *local, BOOL fail_if_exists,
-	uint64_t attributes, uint64_t flags, uint64_t context)
+	unsigned int attributes, unsigned int flags, unsigned int context)
 {
 	HANDLE *c = handle(connect, H_CONNECT);
 	char full[PATH_MAX];
@@ -253,7 +253,7 @@ BOOL FtpGetFile(void *connect, const char *remote, const char *local, BOOL fail_
 	return 1;
 }
 
-BOOL FtpPutFile(void *connect, const char *local, const char *remote, uint64_t flags, uint64_t context)
+BOOL FtpPutFile(void *connect, const char *local, const char *remote, unsigned int flags, unsigned int context)
 {
 	HANDLE *c = handle(connect, H_CONNECT);
 	char full[PATH_MAX];
@@ -287,7 +287,7 @@ BOOL FtpDeleteFile(void *connect, const char *name)
 }
 
 /* FtpDll opens a remote file only to ask its size (GENERIC_READ) */
-void *FtpOpenFile(void *connect, const char *name, uint64_t access, uint64_t flags, uint64_t context)
+void *FtpOpenFile(void *connect, const char *name, unsigned int access, unsigned int flags, unsigned int context)
 {
 	HANDLE *c = handle(connect, H_CONNECT), *f;
 	char full[PATH_MAX];

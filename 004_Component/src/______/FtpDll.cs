@@ -107,7 +107,7 @@ namespace com.obvolor.cusdeci.logical.ftp
 		public static extern bool InternetGetLastResponseInfo(ref uint ulError, [MarshalAs(UnmanagedType.LPTStr)] string strBuffer, ref uint ulBufferLength);
 
 		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
-		public static extern IntPtr InternetOpen(string strAppName, ulong ulAccessType, string strProxy, string strProxyBypass, ulong ulFlags);
+		public static extern IntPtr InternetOpen(string strAppName, uint ulAccessType, string strProxy, string strProxyBypass, uint ulFlags);
 
 		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
 		public static extern IntPtr InternetConnect(IntPtr ulSession, string strServer, uint ulPort, string strUser, string strPassword, uint ulService, uint ulFlags, uint ulContext);
@@ -119,14 +119,14 @@ namespace com.obvolor.cusdeci.logical.ftp
 		public static extern bool FtpSetCurrentDirectory(IntPtr ulSession, string strPath);
 
 		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
-		public static extern IntPtr FtpFindFirstFile(IntPtr ulSession, string strPath,[In,Out] FileData dirData, ulong ulFlags, ulong ulContext);
+		public static extern IntPtr FtpFindFirstFile(IntPtr ulSession, string strPath,[In,Out] FileData dirData, uint ulFlags, uint ulContext);
 
 		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
 		public static extern bool FtpGetFile ( IntPtr ulSession, string strRemoteFile, 
-			string strLocalFile, bool bolFailIfExist, ulong ulFlags, ulong ulInetFals, ulong ulContext);
+			string strLocalFile, bool bolFailIfExist, uint ulFlags, uint ulInetFals, uint ulContext);
 			
 		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
-		public static extern bool FtpPutFile ( IntPtr ulSession, string strLocalFile, string strRemoteFile, ulong ulFlags, ulong ulContext	);
+		public static extern bool FtpPutFile ( IntPtr ulSession, string strLocalFile, string strRemoteFile, uint ulFlags, uint ulContext	);
 
 		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
 		public static extern bool FtpDeleteFile ( IntPtr ulSession, string strFileName );
@@ -138,9 +138,9 @@ namespace com.obvolor.cusdeci.logical.ftp
 		public static extern bool FtpRenameFile (IntPtr hConnect, string lpszExisting, string lpszNew);
 
 		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
-		public static extern IntPtr FtpOpenFile (IntPtr ulSession, string strLocalFile, string strRemoteFile, ulong ulFlags, ulong ulContext);
+		public static extern IntPtr FtpOpenFile (IntPtr ulSession, string strLocalFile, string strRemoteFile, uint ulFlags, uint ulContext);
 		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
-		public static extern IntPtr FtpOpenFile (IntPtr ulSession, string strRemoteFile, ulong ulAccess, ulong ulFlags, ulong ulContext);
+		public static extern IntPtr FtpOpenFile (IntPtr ulSession, string strRemoteFile, uint ulAccess, uint ulFlags, uint ulContext);
 
 		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
 		public static extern bool	InternetFindNextFile(IntPtr hFind, [In,Out] FileData lpvFindData);
@@ -273,7 +273,7 @@ namespace com.obvolor.cusdeci.logical.ftp
 			{
 				funClearError();
 				if(mode)
-					hInternetConnection = InternetConnect(hInternetSession, strHostURL, m_iPort, strUser, strPW, SERVICE_FTP, 1, 0);
+					hInternetConnection = InternetConnect(hInternetSession, strHostURL, m_iPort, strUser, strPW, SERVICE_FTP, 0x08000000, 0);
 				else
 					hInternetConnection = InternetConnect(hInternetSession, strHostURL, m_iPort, strUser, strPW, SERVICE_FTP, 0, 0);
 
@@ -806,6 +806,7 @@ namespace com.obvolor.cusdeci.logical.ftp
 					str = str+"|"+strtmp; 
 				}
 				while(strtmp.Trim()!="");
+				InternetCloseHandle(ip);
 				return str.Split('|');
 			}
 			catch 
@@ -838,6 +839,7 @@ namespace com.obvolor.cusdeci.logical.ftp
 					}
 				}
 				while(strtmp.Trim()!="");
+				InternetCloseHandle(ip);
 				return str.Split('|');
 			}
 			catch 
