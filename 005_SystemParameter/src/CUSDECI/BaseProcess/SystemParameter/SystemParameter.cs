@@ -104,28 +104,28 @@ namespace com.obvolor.cusdeci.logical.SetSystemParameter
 			{
 				dirInfo.Create(); //创建目录
 				FileInfo fileWork = new FileInfo(m_strPath+"workconn.udl");
-				fileWork.Create(); //创建文件
+				fileWork.Create().Close(); //创建文件
 				FileInfo filePara = new FileInfo(m_strPath+"paraconn.udl");
-				filePara.Create(); //创建文件
+				filePara.Create().Close(); //创建文件
 				FileInfo fileBackup = new FileInfo(m_strPath+"backupconn.udl");
-				fileBackup.Create(); //创建文件
+				fileBackup.Create().Close(); //创建文件
 			}
 			else
 			{
 				FileInfo fileWork = new FileInfo(m_strPath+"workconn.udl");
 				if(fileWork.Exists==false)
 				{
-					fileWork.Create();
+					fileWork.Create().Close();
 				}
 				FileInfo filePara = new FileInfo(m_strPath+"paraconn.udl");
 				if(filePara.Exists==false)
 				{
-					filePara.Create();
+					filePara.Create().Close();
 				}	
 				FileInfo fileBackup = new FileInfo(m_strPath+"backupconn.udl");
 				if(fileBackup.Exists==false)
 				{
-					fileBackup.Create();
+					fileBackup.Create().Close();
 				}
 			}
 		}
