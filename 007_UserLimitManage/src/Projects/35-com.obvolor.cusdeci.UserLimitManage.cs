@@ -71,6 +71,10 @@ namespace com.obvolor.cusdeci.UserLimitManage
                 trans.Rollback();
                 throw new CusdeciException(ErrorCode.DeleteDataErr, "修改用户组信息和角色信息出错", LogFactory.logMain);
             }
+            finally
+            {
+                DBConn.Close();
+            }
 
         }
 
@@ -96,6 +100,8 @@ namespace com.obvolor.cusdeci.UserLimitManage
                 OleDbConnection connection;
                 connection = m_objPara.SystemService.GetDataAccessManager().GetConnection(ConnType.Main);
                 connection.Open();
+                try
+                {
 
                 string strSql, strInsert;
                 strSql = "delete  from role where role_id='SystemAdministrator'";
@@ -140,6 +146,11 @@ namespace com.obvolor.cusdeci.UserLimitManage
                 {
                     connection.Close();
                     bool_ = false;
+                }
+                }
+                finally
+                {
+                    connection.Close();
                 }
             
             }
