@@ -98,7 +98,7 @@ namespace com.obvolor.cusdeci.UserLimitManage
 			string sqlStr = "select * from GroupInfo where Group_ID=?";
             OleDbDataAdapter dataAdapter = new OleDbDataAdapter(sqlStr, Conn);
 			dataAdapter.SelectCommand.Parameters.AddWithValue("@Group_ID", Group_ID ?? string.Empty);
-			dataAdapter.Fill(ds,"GroupInfo");
+			try { dataAdapter.Fill(ds,"GroupInfo"); } finally { Conn.Close(); }
 			if(ds.Tables["GroupInfo"].Rows.Count == 0)
 				return false;
 			else
@@ -123,7 +123,7 @@ namespace com.obvolor.cusdeci.UserLimitManage
 			string sqlStr = "select * from GroupInfo where Group_Name=?";
             OleDbDataAdapter dataAdapter = new OleDbDataAdapter(sqlStr, Conn);
 			dataAdapter.SelectCommand.Parameters.AddWithValue("@Group_Name", Group_Name ?? string.Empty);
-			dataAdapter.Fill(ds,"GroupInfo");
+			try { dataAdapter.Fill(ds,"GroupInfo"); } finally { Conn.Close(); }
 			if(ds.Tables["GroupInfo"].Rows.Count == 0)
 				return false;
 			else
