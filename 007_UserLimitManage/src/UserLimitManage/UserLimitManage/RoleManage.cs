@@ -49,6 +49,7 @@ namespace com.obvolor.cusdeci.UserLimitManage
 			}
 			catch
 			{
+				throw;
 			}
 			finally
 			{
@@ -90,6 +91,7 @@ namespace com.obvolor.cusdeci.UserLimitManage
 			}
 			catch
 			{
+				throw;
 			}
 			finally
 			{
@@ -117,6 +119,7 @@ namespace com.obvolor.cusdeci.UserLimitManage
 			catch
 			{
 				Conn.Close();
+				throw;
 			}
 		}
 		/// <summary>
@@ -167,6 +170,10 @@ namespace com.obvolor.cusdeci.UserLimitManage
 			{
 				throw new CusdeciException(ErrorCode.UserLimitManage_R01, "获取角色表的所有信息出错", LogFactory.logMain);
 			}
+			finally
+			{
+				Conn.Close();
+			}
 			
 		}
 		#endregion
@@ -184,7 +191,14 @@ namespace com.obvolor.cusdeci.UserLimitManage
 			string sqlStr = "select * from role where Role_ID=?";
             OleDbDataAdapter dataAdapter = new OleDbDataAdapter(sqlStr, Conn);
 			dataAdapter.SelectCommand.Parameters.AddWithValue("@Role_ID", roleID ?? string.Empty);
-			dataAdapter.Fill(ds,"Role");
+			try
+			{
+				dataAdapter.Fill(ds,"Role");
+			}
+			finally
+			{
+				Conn.Close();
+			}
 			if(ds.Tables["Role"].Rows.Count == 0)
 				return false;
 			else
@@ -209,7 +223,14 @@ namespace com.obvolor.cusdeci.UserLimitManage
 			string sqlStr = "select * from role where Role_Name=?";
             OleDbDataAdapter dataAdapter = new OleDbDataAdapter(sqlStr, Conn);
 			dataAdapter.SelectCommand.Parameters.AddWithValue("@Role_Name", role_name ?? string.Empty);
-			dataAdapter.Fill(ds,"Role");
+			try
+			{
+				dataAdapter.Fill(ds,"Role");
+			}
+			finally
+			{
+				Conn.Close();
+			}
 			if(ds.Tables["Role"].Rows.Count == 0)
 				return false;
 			else
