@@ -175,22 +175,22 @@ namespace com.obvolor.cusdeci.utility.key
 
 		public UserInfo KeyReadUserInfo(string pReadPass)
 		{
-			return m_DefaultProcessor.KeyReadUserInfo(pReadPass);
+			return GetDefaultProcessor().KeyReadUserInfo(pReadPass);
 		}
 
 		public void KeyChangeUsbPwd(string pcOldPwd, string pcNewPwd)
 		{
-			m_DefaultProcessor.KeyChangeUsbPwd(pcOldPwd,pcNewPwd);
+			GetDefaultProcessor().KeyChangeUsbPwd(pcOldPwd,pcNewPwd);
 		}
 
 		public int KeyGetPassErrRetry()
 		{
-			return m_DefaultProcessor.KeyGetPassErrRetry();
+			return GetDefaultProcessor().KeyGetPassErrRetry();
 		}
 
 		public string KeyGetLastErr()
 		{
-			return m_DefaultProcessor.KeyGetLastErr();
+			return GetDefaultProcessor().KeyGetLastErr();
 		}
 
 		public int TestUsb()
