@@ -172,6 +172,8 @@ namespace com.obvolor.cusdeci.utility.DataCryptography{
 
         public IDataCryptography GetProcessor(string ID)
         {
+            if (m_arrProcessorPool == null)
+                return (m_DefaultProcessor != null && m_DefaultProcessor.ID == ID) ? m_DefaultProcessor : null;
             return m_arrProcessorPool.GetICUSDECIUnitByID(ID) as IDataCryptography;
         }
         #endregion

@@ -130,6 +130,8 @@ namespace com.obvolor.cusdeci.utility.DataTrans
 
         public IDataTransformationHandler GetHandler(string ID)
         {
+            if (m_arrProcessorPool == null)
+                return (m_DefaultProcessor != null && m_DefaultProcessor.ID == ID) ? m_DefaultProcessor : null;
             return m_arrProcessorPool.GetICUSDECIUnitByID(ID) as IDataTransformationHandler;
         }
 
