@@ -110,7 +110,7 @@ namespace com.obvolor.cusdeci.FormatConvert.BLL
 			obj.OTHER_CURR = doc.SelectSingleNode("//other_curr").InnerText;//杂费币制
 			if (doc.SelectSingleNode("//other_rate").InnerText=="")
 			{
-				obj.OTHER_RATE = "+0000000000000.0000000";//杂费率/单价/总价
+				obj.OTHER_RATE = "+000000000000.0000000";//杂费率/单价/总价
 			}
 			else
 			{
