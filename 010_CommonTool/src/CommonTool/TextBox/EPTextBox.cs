@@ -476,6 +476,10 @@ namespace com.obvolor.CALVORIX.CommonTool.TextBox
 							e.Handled = true;
 						}
 					}
+					else if (!Char.IsControl(e.KeyChar))
+					{
+						e.Handled = true;
+					}
 					break ;
 				case TextType.Real :
 					if (e.KeyChar>='-' && e.KeyChar<='9')
@@ -937,7 +941,11 @@ namespace com.obvolor.CALVORIX.CommonTool.TextBox
 			{
 				EPTextBox o = list[i] as EPTextBox;
 				if(o.BindedLabelName == BoxName)
+				{
+					if(o.GetObservedSubject() == this)
+						o.SetObservedSubject(null);
 					list.RemoveAt(i);
+				}
 				else
 					i++;
 			}
@@ -953,12 +961,19 @@ namespace com.obvolor.CALVORIX.CommonTool.TextBox
 
 		public void SetBackGroundColor(string ColorName,string ColorValue)
 		{
-			if(this.m_objColorMappingList[ColorName] == null)
+			if(this.m_objColorMappingList == null)
+				this.m_objColorMappingList = new Hashtable();
+
+			if(ColorValue != null && ColorValue != "")
+				this.m_objColorMappingList[ColorName] = ColorTranslator.FromHtml(ColorValue);
+			else if(this.m_objColorMappingList[ColorName] == null)
 				this.m_objColorMappingList.Add(ColorName,Color.Empty);
 
 			if(OnBackgroundColorChange != null)
 			{
 				ColorChangeEventArg arg = new ColorChangeEventArg();
+				arg.ColorName = ColorName;
+				arg.ColorValue = ColorValue;
 				this.OnBackgroundColorChange(arg);
 			}
 		}
