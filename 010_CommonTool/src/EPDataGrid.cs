@@ -104,7 +104,15 @@ namespace com.obvolor.CALVORIX.CommonTool.DataControl
 					//////////////////////////////////////////////////////////////////////////////
 					// Scan nRowsToScan rows of the tables and adjust widths of columns accordingly
 
-					tblData = (DataTable) dataGrid.DataSource;
+					object source = dataGrid.DataSource;
+					if (source is DataView)
+						tblData = ((DataView) source).Table;
+					else if (source is DataSet)
+						tblData = ((DataSet) source).Tables[dataGrid.DataMember];
+					else
+						tblData = (DataTable) source;
+					if (tblData == null)
+						return;
 					if(-1 == nRowsToScan)
 						nRowsToScan = tblData.Rows.Count;
 					else
