@@ -96,7 +96,13 @@ namespace com.obvolor.CALVORIX.CommonTool.DefineBase
 
 			~CConfig()
 			{
-				Close();
+				try
+				{
+					Close();
+				}
+				catch
+				{
+				}
 			}
 
 			public void Open()
@@ -162,7 +168,7 @@ namespace com.obvolor.CALVORIX.CommonTool.DefineBase
 					{
 						throw new Exception("不存在的信息项");
 					}
-					return Node["Value"].FirstChild.Value;
+					return Node["Value"].InnerText;
 				}
 				catch
 				{
@@ -202,7 +208,7 @@ namespace com.obvolor.CALVORIX.CommonTool.DefineBase
 					{
 						throw new Exception("不存在的信息项");
 					}
-					string arySrc = Node["Value"].FirstChild.Value;
+					string arySrc = Node["Value"].InnerText;
 					string[] aryStr = arySrc.Split(new char[] { '\'' });
 					byte[] ret = new byte[aryStr.Length - 1];
 					for (int i = 0; i < aryStr.Length - 1; i++)
@@ -240,15 +246,14 @@ namespace com.obvolor.CALVORIX.CommonTool.DefineBase
 					}
 					else
 					{
-						Node["Value"].FirstChild.Value = strValue;
-						Node["Type"].FirstChild.Value = "string";
+						Node["Value"].InnerText = strValue;
+						Node["Type"].InnerText = "string";
 					}
 					m_bHaveChanged = true;
 				}
 				catch
 				{
-					if (this.HaveProPerty(strName))
-						this.RemoveProperty(strName);
+					throw;
 				}
 			}
 			public void SetProperty(String strName, byte[] arrBytValue)
@@ -279,8 +284,8 @@ namespace com.obvolor.CALVORIX.CommonTool.DefineBase
 					}
 					else
 					{
-						Node["Value"].FirstChild.Value = arryString;
-						Node["Type"].FirstChild.Value = "byte[]";
+						Node["Value"].InnerText = arryString;
+						Node["Type"].InnerText = "byte[]";
 					}
 					m_bHaveChanged = true;
 				}
