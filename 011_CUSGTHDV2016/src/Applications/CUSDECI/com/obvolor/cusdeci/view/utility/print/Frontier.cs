@@ -287,7 +287,8 @@ namespace com.obvolor.cusdeci.view.utility.print
 			if(this.ResultType!="F") //非担保
 			{
 				barcode=new PrintCode();
-				barcode.PrintBarCode(customs_id.Substring(9),MarLeft+OffX+80,MarTop+OfftY+7,100,10,true,e);
+				if(customs_id!=null && customs_id.Length>9)
+					barcode.PrintBarCode(customs_id.Substring(9),MarLeft+OffX+80,MarTop+OfftY+7,100,10,true,e);
 			}
 			else		//担保
 			{
