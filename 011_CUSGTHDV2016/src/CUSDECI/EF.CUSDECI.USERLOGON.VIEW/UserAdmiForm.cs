@@ -1064,6 +1064,13 @@ namespace com.obvolor.cusdeci.view
 				int j=0;
 				if(p==0)
 				{
+					foreach(TreeNode node in this.ttp_Role_Function.Nodes)
+					{
+						foreach(TreeNode childNode in node.Nodes)
+						{
+							childNode.Checked=false;
+						}
+					}
 					return;
 				}
 				foreach(TreeNode node in this.ttp_Role_Function.Nodes)
