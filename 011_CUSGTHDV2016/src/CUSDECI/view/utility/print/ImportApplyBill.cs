@@ -154,6 +154,7 @@ namespace com.obvolor.cusdeci.view.utility.print
         {
             jiaoyan=pass;
             booktype = BookType;
+            paperetext = new ArrayList();
             if (PaperEText!=null)
             {
                 paperetext = PaperEText;

@@ -140,6 +140,7 @@ namespace com.obvolor.cusdeci.view.utility.print
         {
             jiaoyan=pass;
             booktype = BookType;
+            paperetext = new System.Collections.ArrayList();
             if(PaperEText!=null)
             {
                 paperetext=PaperEText;
