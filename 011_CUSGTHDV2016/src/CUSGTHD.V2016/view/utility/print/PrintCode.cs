@@ -149,7 +149,7 @@ namespace com.obvolor.cusdeci.view.utility.print
                     case "*": intIndex = 39; break;
                     default:
                         MessageBox.Show("要打印的条形码字符串中包含无效字符！当前版本只支持字符 '0'-'9','A'-'Z','-','%','$'和'*'")
-                            ; break;
+                            ; return;
                 }
                 #endregion
                 if (bolPrintText == true)
