@@ -284,7 +284,7 @@ namespace com.obvolor.cusdeci.Controls.CustomsDeclaration
 		{
 			try
 			{
-				Help.ShowHelp(this, m_strStartPath + "\\help\\HelpCUSDECI.chm", HelpNavigator.TopicId, "PortHelp/htmls/校验.htm");
+				Help.ShowHelp(this, m_strStartPath + "\\help\\HelpCUSDECI.chm", HelpNavigator.Topic, "PortHelp/htmls/校验.htm");
 			}
 			catch
 			{

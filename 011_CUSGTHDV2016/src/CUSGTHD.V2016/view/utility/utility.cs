@@ -50,7 +50,7 @@ namespace com.obvolor.cusdeci.view.utility
 			{
 				System.Windows.Forms.Form form = new Form();
 				System.Windows.Forms.Help.ShowHelp(form, m_objPara.StartPath + "\\help\\HelpCUSDECI.chm",
-					System.Windows.Forms.HelpNavigator.TopicId, "PortHelp/htmls/" + HelpPage);
+					System.Windows.Forms.HelpNavigator.Topic, "PortHelp/htmls/" + HelpPage);
 			}
 			catch
 			{

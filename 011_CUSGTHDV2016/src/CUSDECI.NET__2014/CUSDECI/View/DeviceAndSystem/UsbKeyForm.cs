@@ -215,7 +215,7 @@ namespace com.obvolor.cusdeci.view
 		{
 			try
 			{
-                System.Windows.Forms.HelpNavigator c = System.Windows.Forms.HelpNavigator.TopicId;
+                System.Windows.Forms.HelpNavigator c = System.Windows.Forms.HelpNavigator.Topic;
 				System.Windows.Forms.Form form = new Form();
 				System.Windows.Forms.Help.ShowHelp(form, m_objPara.StartPath + "\\help\\HelpCUSDECI.chm", c, "PortHelp/htmls/B录入单据.htm");
 			}
