@@ -393,7 +393,7 @@ namespace com.obvolor.cusdeci.view.utility.print
             if(!booktype.Equals("E") && this.ResultType!="F")
             {
                 PrintCode bar=new PrintCode();                  //海关编码
-                bar.PrintBarCode(customs_id.Substring(9),MarLeft+OffX+80,MarTop+OfftY+7,100,10,true,e);
+                bar.PrintBarCode(customs_id.Length>=9?customs_id.Substring(9):"",MarLeft+OffX+80,MarTop+OfftY+7,100,10,true,e);
             }
             else
             {

@@ -388,7 +388,7 @@ namespace com.obvolor.cusdeci.view.utility.print
             if(!booktype.Equals("E")&&this.ResultType!="F")
             {
                 PrintCode printcode=new PrintCode();
-                printcode.PrintBarCode(customs_id.Substring(9),this.MarLeft+this.OffX+80,this.MarTop+this.OfftY+7,100,10,true,e);
+                printcode.PrintBarCode(customs_id.Length>=9?customs_id.Substring(9):"",this.MarLeft+this.OffX+80,this.MarTop+this.OfftY+7,100,10,true,e);
             }
             else
             {
