@@ -265,13 +265,13 @@ namespace com.obvolor.cusdeci.view.utility.print
             e.Graphics.DrawString(cusverify, head, Brushes.Black, MainRect);
 
             MainRect = new RectangleF(ConLeft + 127, ConTop + 65, 90, 6);
-            e.Graphics.DrawString(Dyear+"　", head, Brushes.Black, MainRect);
+            e.Graphics.DrawString(Nyear+"　", head, Brushes.Black, MainRect);
 
             MainRect = new RectangleF(ConLeft + 145, ConTop + 65, 90, 6);
-            e.Graphics.DrawString(Dmonth+"　", head, Brushes.Black, MainRect);
+            e.Graphics.DrawString(Nmonth+"　", head, Brushes.Black, MainRect);
 
             MainRect = new RectangleF(ConLeft + 155, ConTop + 65, 90, 6);
-            e.Graphics.DrawString(Dday+"　", head, Brushes.Black, MainRect);
+            e.Graphics.DrawString(Nday+"　", head, Brushes.Black, MainRect);
         
         }
 
