@@ -48,7 +48,7 @@ namespace CUSDECI_Key_VB
         public string ReadUserInfo(string pcUserID, string pReadPw, int startPos, int lDataLen)
         {
             //存储数据
-            string rdataBuff = new string(' ', 128);
+            string rdataBuff = new string(' ', lDataLen > 128 ? lDataLen : 128);
             //调用读取数据API
             GetData.KeyReadUserInfo(ref pcUserID, ref pReadPw, ref rdataBuff, startPos, lDataLen);
 
