@@ -19,7 +19,7 @@ namespace com.obvolor.cusdeci.common.datatype
         /// <summary>
         /// real14_2
         /// </summary>
-        public static readonly Regex realregex = new Regex(@"^\d*[0-9](|.\d*[0-9]|,\d*[0-9])?$");
+        public static readonly Regex realregex = new Regex(@"^\d*[0-9](|\.\d*[0-9]|,\d*[0-9])?$");
         /// <summary>
         /// real14_5
         /// </summary>
