@@ -58,7 +58,12 @@ namespace com.obvolor.cusdeci.utility.validation.rule
             if (strVal.Length == 0)
             {
                 // Can be null
-                return false;
+                m_strError = "";
+                if (m_DelCheckResult != null)
+                {
+                    m_DelCheckResult(true, "9999");
+                }
+                return true;
             }
             m_strError = "";
             if (strVal.Length != 1 || !Constants.digitregex.IsMatch(strVal))
