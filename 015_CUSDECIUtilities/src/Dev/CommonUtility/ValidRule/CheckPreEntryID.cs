@@ -128,9 +128,9 @@ namespace com.obvolor.cusdeci.utility.validation.rule
 
                 int checkSum;
                 string checkSumCode;
-                if (PreEntryId.Length >= 2)
+                if (PreEntryId.Length >= 2 && int.TryParse(PreEntryId.Substring(0, 2), out checkSum))
                 {
-                    checkSum = int.Parse(PreEntryId.Substring(0, 2)) % 50;
+                    checkSum = checkSum % 50;
                     checkSumCode = fullid.Substring(2, 2);
                     if (ipath % 2 == 0)    //偶数进出口标识，出口
                     {
