@@ -135,7 +135,7 @@ namespace com.obvolor.cusdeci.utility.validation.rule
                
                 DataSet sets = para.GetMnlBY(manno, contrIitem, ieflag,trademode);
 
-                if (sets != null && sets.Tables.Count > 0 && sets.Tables[0].Rows.Count != 0 && CheckAmtLtd(manno) && double.Parse(sets.Tables[0].Rows[0][5].ToString()) < double.Parse(QTY1))
+                if (m_strError.Length == 0 && sets != null && sets.Tables.Count > 0 && sets.Tables[0].Rows.Count != 0 && CheckAmtLtd(manno) && double.Parse(sets.Tables[0].Rows[0][5].ToString()) < double.Parse(QTY1))
                 {
                     if (m_strError.Length != 0)
                     {
@@ -205,7 +205,7 @@ namespace com.obvolor.cusdeci.utility.validation.rule
 
                 DataSet sets = para.GetMnlBY(manno, contrIitem, ieflag, trademode);
 
-                if (sets != null && sets.Tables.Count > 0 && sets.Tables[0].Rows.Count != 0 && CheckAmtLtd(manno) && double.Parse(sets.Tables[0].Rows[0][5].ToString()) < double.Parse(QTY1))
+                if (m_strError.Length == 0 && sets != null && sets.Tables.Count > 0 && sets.Tables[0].Rows.Count != 0 && CheckAmtLtd(manno) && double.Parse(sets.Tables[0].Rows[0][5].ToString()) < double.Parse(QTY1))
                 {
                     if (m_strError.Length != 0)
                     {
