@@ -72,7 +72,7 @@ namespace com.obvolor.cusdeci.utility.validation.rule
             if (m_TxtHandler.GetTxtValue("GUnit").Equals(m_TxtHandler.GetTxtValue("Unit1")))// 且==》等于
             {
                 string QTY1 = m_TxtHandler.GetTxtValue("QTY1");
-                if (Constants.real14_5regex.IsMatch(QTY1) && double.Parse(QTY1) != double.Parse(QTYConv))
+                if (Constants.real14_5regex.IsMatch(QTYConv) && Constants.real14_5regex.IsMatch(QTY1) && double.Parse(QTY1) != double.Parse(QTYConv))
                 {
                     if (m_strError.Length > 0)
                         m_strError += "|";
@@ -126,7 +126,7 @@ namespace com.obvolor.cusdeci.utility.validation.rule
             if (_Pool[2].Equals(_Pool[3]))
             {
                 string QTY1 = _Pool[1];
-                if (Constants.real14_5regex.IsMatch(QTY1) && double.Parse(QTY1) != double.Parse(QTYConv))
+                if (Constants.real14_5regex.IsMatch(QTYConv) && Constants.real14_5regex.IsMatch(QTY1) && double.Parse(QTY1) != double.Parse(QTYConv))
                 {
                     if (m_strError.Length > 0)
                         m_strError += "|";
