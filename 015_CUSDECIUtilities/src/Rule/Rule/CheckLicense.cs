@@ -241,8 +241,8 @@ namespace com.obvolor.cusdeci.utility.validation.rule
                                     bool bA = false;
                                     if (strPrev.Equals("S"))
                                     {
-                                        ds = para.GetParameter("SPECIALC", new string[] { "CODE_T", "CODE_S", "TRADE_CO" }, new string[] { strCodeT[i], strCodeS, strTradeCo });
-                                        if (ds.Tables[0].Rows.Count == 0)
+                                        DataSet dsSpecial = para.GetParameter("SPECIALC", new string[] { "CODE_T", "CODE_S", "TRADE_CO" }, new string[] { strCodeT[i], strCodeS, strTradeCo });
+                                        if (dsSpecial.Tables[0].Rows.Count == 0)
                                         {
                                             bA = true;
                                         }
@@ -253,8 +253,8 @@ namespace com.obvolor.cusdeci.utility.validation.rule
                                     }
                                     else if (strPrev.Equals("G") && int.Parse(strIEFlag) % 2 == 0)
                                     {//偶数为出口否则为进口
-                                        ds = para.GetParameter("QUATA", new string[] { "COUNTRY_CO", "CODE_T", "CODE_S" }, new string[] { strCountry, strCodeT[i], strCodeS });
-                                        if (ds.Tables[0].Rows.Count > 0)
+                                        DataSet dsQuota = para.GetParameter("QUATA", new string[] { "COUNTRY_CO", "CODE_T", "CODE_S" }, new string[] { strCountry, strCodeT[i], strCodeS });
+                                        if (dsQuota.Tables[0].Rows.Count > 0)
                                         {
                                             bA = true;
                                         }
