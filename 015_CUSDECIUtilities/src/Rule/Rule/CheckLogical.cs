@@ -251,6 +251,9 @@ namespace com.obvolor.cusdeci.utility.validation.rule
         {
             try
             {
+                ErrHead = new ArrayList();
+                ErrList = new ArrayList();
+                Err = new ArrayList();
                 xmlElemRoot = xmlDoc.DocumentElement;
                 xmlElemHead = (XmlElement)xmlElemRoot.SelectSingleNode("TableHead");
 
