@@ -2196,7 +2196,7 @@ namespace com.obvolor.cusdeci.utility.validation.rule
 				case "OwnName":
 					#region "14" 货主单位
 					
-					strCusCode = GetValue(xmlElemHead.SelectSingleNode("agent_code"));
+					strCusCode = GetValue(xmlElemHead.SelectSingleNode("owner_name"));
 					break;
 					
 					#endregion
