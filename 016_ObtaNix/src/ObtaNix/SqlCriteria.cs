@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Text;
 
@@ -88,7 +89,7 @@ namespace BellaLio.DAL
                 string[] ret = new string[((IList)_value).Count];
                 for (int i = 0; i < ret.Length; i++)
                 {
-                    ret[i] = (string)((IList)_value)[i];
+                    ret[i] = Convert.ToString(((IList)_value)[i]);
                 }
                 return "(" + string.Join(",", ret) + ")";
             }
