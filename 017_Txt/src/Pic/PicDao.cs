@@ -70,7 +70,9 @@ namespace com.obvolor.BellaLio.Pic {
 
 					conm.CommandText = "delete from " + tableName + " where pic_id=?";
 					conm.Parameters.Add(new OleDbParameter(null, picVO.PicId));
-					conm.ExecuteNonQuery();
+					if (seqName != null) {
+						conm.ExecuteNonQuery();
+					}
 
 					string sql = "INSERT INTO " + tableName + " (pic_id, memo, pic) VALUES(?,?,?)";
 
@@ -81,9 +83,9 @@ namespace com.obvolor.BellaLio.Pic {
 
 					//如果数据库表没有定义序列字段（对于SQLServer, KingBase）
 					if (seqName == null) {
-						sql = sql.Replace("(pic_id,", "(");
-						sql = sql.Remove(sql.IndexOf('?', 0), 2);
+						sql = "UPDATE " + tableName + " SET memo=?, pic=? WHERE pic_id=?";
 						conm.Parameters.RemoveAt(0);
+						conm.Parameters.Add(new OleDbParameter(null, picVO.PicId));
 					}
 					
 					conm.CommandText = sql;
