@@ -63,7 +63,7 @@ namespace com.obvolor.BellaLio.OleDb
 		}
 
 		public static SqlFunc AccessDate(string date) {
-			return new SqlFunc("'#" + date + "#'", null);
+			return new SqlFunc("CDate(?)", date);
 		}
 
 		
