@@ -172,7 +172,7 @@ namespace	com.obvolor.BellaLio.Txt {
 		private void OpenWriter() {
 			if (conn.Writer == null) {
 				conn.Stream.Position = conn.Stream.Seek(0, SeekOrigin.End);
-				conn.Writer = new StreamWriter(conn.Stream);
+				conn.Writer = new StreamWriter(conn.Stream, ConfigHelper.TxtCoding);
 			}
 			if (trans == null) {
 				conn.Writer.AutoFlush = true;
