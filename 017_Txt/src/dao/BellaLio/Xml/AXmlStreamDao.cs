@@ -236,8 +236,8 @@ namespace com.obvolor.BellaLio.Xml
                 for (int k = 0; k < vals.Count; k++)
                 {
                     Object m = l[i];
-                    Object val = GetProp(m, cols[k].ToString());
-                    if (val == vals[k])
+                    Object val = GetProp(m, NameCol2Prop(cols[k].ToString()).ToString());
+                    if (Object.Equals(val, vals[k]))
                         j--;
                 }
                 if (j == 0)
