@@ -126,7 +126,8 @@ namespace com.obvolor.BellaLio.Xml
 
         public void Dispose()
         {
-            this.Close();
+            if (this.isOpened)
+                this.Close();
         }
 
         internal XmlTextReader InitRootName()
