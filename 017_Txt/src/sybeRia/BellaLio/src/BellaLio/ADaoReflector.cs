@@ -110,7 +110,7 @@ namespace com.obvolor.BellaLio {
 					pro.SetValue(obj,Convert.ToInt64(val),null);
 				else if(type.Name == "Blob")
 					pro.SetValue(obj, new Blob(val.ToString()), null);
-				else if(type.Name == "object")
+				else if(type.Name == "Object")
 					pro.SetValue(obj, val, null);
 				else
 					throw new BellaLioException("未知成员变量类型: " + name + " 类型: " + type.Name);
