@@ -263,7 +263,7 @@ namespace BellaLio.DAL
 		/// <returns></returns>
 		public int Count(string sql, IList vals)
 		{
-			return (int)(decimal)ExecuteScalar(sql, vals);
+			return Convert.ToInt32(ExecuteScalar(sql, vals));
 		}
 
 		/// <summary>

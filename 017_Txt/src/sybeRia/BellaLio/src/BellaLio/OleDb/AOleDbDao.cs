@@ -287,7 +287,7 @@ namespace com.obvolor.BellaLio.OleDb{
 					if(i >= 0)
 						newDt.ImportRow(dt.Rows[i]);
 				}
-				if(newDt.Rows.Count==0)
+				if(this.maxRows==0)
 				{return dt;}
 				else
 				{return newDt;}
@@ -392,19 +392,22 @@ namespace com.obvolor.BellaLio.OleDb{
 		/// 对数值类型进行 avg 表头处理
 		/// </summary>
 		public double Avg(Object avgField,IList whereCols, IList whereVals) {
-			return (double) ExecuteStatistics("avg(" + avgField.ToString() + ")", whereCols, whereVals);	}
+			return StatToDouble(ExecuteStatistics("avg(" + avgField.ToString() + ")", whereCols, whereVals));	}
+		private static double StatToDouble(Object o) {
+			return (o == null || o is DBNull) ? 0 : Convert.ToDouble(o);
+		}
 		/// <summary>
 		/// 取得最大值
 		/// </summary>
 		public double Max(Object maxField,IList whereCols, IList whereVals) {
-			return (double) ExecuteStatistics("max(" + maxField.ToString() + ")", whereCols, whereVals); }
+			return StatToDouble(ExecuteStatistics("max(" + maxField.ToString() + ")", whereCols, whereVals)); }
 		/// <summary>
 		/// 统计记录的条数
 		/// </summary>
 		/// <param name="whereCols">统计条件的字段</param>
 		/// <param name="whereVals">统计条件的值</param>
 		public int Count(IList whereCols, IList whereVals) {
-			return (int) (System.Decimal) ExecuteStatistics("count(*)", whereCols, whereVals); }
+			return Convert.ToInt32(ExecuteStatistics("count(*)", whereCols, whereVals)); }
 		/// <summary>
 		/// 执行统计表达式
 		/// </summary>
