@@ -34,7 +34,7 @@ namespace com.obvolor.BellaLio.OleDb
 			StringBuilder sbr = new StringBuilder("where 1=1");
 			foreach(SqlCriteria sqlCriteria in sqlCriterias) {
 				sbr.Append(" " + sqlCriteria.CriteriaType + " " + sqlCriteria.Name 
-					+ sqlCriteria.Operator + sqlCriteria.Value.ToString());
+					+ sqlCriteria.Operator + sqlCriteria.GetValueString());
 			}
 		
 			return sbr.ToString();
@@ -119,7 +119,7 @@ namespace com.obvolor.BellaLio.OleDb
 			if(_value is IList){
 				String [] vals = new String[((IList)_value).Count];
 				for(int i = 0; i < vals.Length; i++)
-					vals[i] =((String)(((IList)_value)[i]));
+					vals[i] = Convert.ToString(((IList)_value)[i]);
 				return "(" + String.Join(",", vals) + ")";
 			}
 			else
