@@ -299,7 +299,7 @@ namespace com.obvolor.eportca
                 if(iResult.Equals(0))
                 {
                     loResult.blnSucced=true;
-                    loResult.strInfo = string.Empty;
+                    loResult.strInfo = strReturnSign;
                 }
                 else
                 {
