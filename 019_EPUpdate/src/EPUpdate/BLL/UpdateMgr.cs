@@ -256,6 +256,10 @@ namespace com.obvolor.CALVORIX.EPUpdate.BLL
                                                                 (verTemp[n]);
                                                             int nUpdate = int.Parse
                                                                 (verUpdate[n]);
+                                                            if (nTemp > nUpdate)
+                                                            {
+                                                                break;
+                                                            }
                                                             if (nTemp < nUpdate)
                                                             {
                                                                 r = false;

@@ -276,6 +276,8 @@ namespace com.obvolor.CALVORIX.PluginManager
                 {
                     int s = int.Parse(v1[i]);
                     int d = int.Parse(v2[i]);
+                    if (s > d)
+                        break;
                     if (s < d)
                     {
                         bBig = false;
