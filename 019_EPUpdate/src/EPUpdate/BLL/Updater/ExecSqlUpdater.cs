@@ -57,9 +57,11 @@ namespace com.obvolor.CALVORIX.EPUpdate.BLL.Updater
 							string sqlStmt=(nEnd==-1) 
 								?str.Substring(nStart)
 								:str.Substring(nStart,nEnd-nStart);
-							if (sqlStmt.Length==0)  break;
-							OleDbCommand myCmd = new OleDbCommand(sqlStmt,myConn,myTran);
-							myCmd.ExecuteNonQuery();
+							if (sqlStmt.Trim().Length!=0)
+							{
+								OleDbCommand myCmd = new OleDbCommand(sqlStmt,myConn,myTran);
+								myCmd.ExecuteNonQuery();
+							}
 							nStart=nEnd+1;
 						}
 						myTran.Commit();
