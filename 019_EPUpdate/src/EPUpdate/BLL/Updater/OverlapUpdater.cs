@@ -39,6 +39,7 @@ namespace com.obvolor.CALVORIX.EPUpdate.BLL.Updater
 				if (File.Exists(destPath))
 				{
 					File.SetAttributes(destPath, FileAttributes.Normal);
+					File.Delete(destPath);
 				}
 				File.Move(srcPath, destPath);
 			}
