@@ -54,7 +54,14 @@ namespace com.obvolor.CALVORIX.EPUpdate.BLL.Updater
 				throw new CalvorixException(ErrorCode.UpdateRegGacFileError, "GAC注册工具－gacutil.exe文件在框架目录下不存在: " + GlobalVariables.startupPath + "\\gacutil.exe", LogFactory.logUpdate);	
 			}
 			cmd.StandardInput.WriteLine("\"" + GlobalVariables.startupPath + "\\gacutil\" /i \"" + srcPath + "\"");
-			cmd.StandardInput.WriteLine("exit");	
+			cmd.StandardInput.WriteLine("exit %errorlevel%");
+			string output = cmd.StandardOutput.ReadToEnd();
+			string error = cmd.StandardError.ReadToEnd();
+			cmd.WaitForExit();
+			if (cmd.ExitCode != 0)
+			{
+				throw new CalvorixException(ErrorCode.UpdateRegGacFileError, "GAC注册失败: " + srcPath + " " + output + error, LogFactory.logUpdate);
+			}
 		}
 
 		//判断程序集是否强命名，只简单判断是否存在Key
