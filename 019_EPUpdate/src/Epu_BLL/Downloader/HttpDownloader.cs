@@ -67,7 +67,7 @@ namespace com.obvolor.CALVORIX.EPUpdate.BLL.Downloader
                     //#从web上读取
                     using (Stream sr = res.GetResponseStream())
                     {
-                        byte[] buffer =new byte[fileSize];
+                        byte[] buffer =new byte[_BufferSize];
                         while (true)
                         {
                             using (FileStream fs = File.Open(localFileName, FileMode.Append, FileAccess.Write))
@@ -98,6 +98,14 @@ namespace com.obvolor.CALVORIX.EPUpdate.BLL.Downloader
 
                                             size = sr.Read(tmp, count,
                                                 (_BufferSize + count) > tmp.Length ? tmp.Length - count : _BufferSize);
+                                            if (size == 0)
+                                            {
+                                                //服务器文件比断点短：删去本地文件，下次从头下载
+                                                offset = 0;
+                                                fs.Close();
+                                                File.Delete(localFileName);
+                                                throw new IOException("文件短于已下载的偏移量");
+                                            }
                                             count += size;
                                         }
                                     }
@@ -108,12 +116,11 @@ namespace com.obvolor.CALVORIX.EPUpdate.BLL.Downloader
                                 do
                                 {
                                     int start = offset;
-                                    readSize = sr.Read(buffer, offset,
-                                        (_BufferSize + offset) > buffer.Length ? buffer.Length - offset : _BufferSize);
+                                    readSize = sr.Read(buffer, 0, buffer.Length);
                                     //累计文件下载偏移量
                                     offset += readSize;
                                     //写入本地文件
-                                    fs.Write(buffer,start, readSize);
+                                    fs.Write(buffer, 0, readSize);
                                 } while (readSize > 0);
 
 
