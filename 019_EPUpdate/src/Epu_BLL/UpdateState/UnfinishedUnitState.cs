@@ -96,8 +96,16 @@ namespace com.obvolor.CALVORIX.EPUpdate.BLL.UpdateState
                 { 
                     Thread.Sleep(TimeSpan.FromSeconds(SecondsTillRetry));
                     SecondsTillRetry = SecondsBetweenDownloadRetry;
-                    unit.Offset = DownloadFile(unit);
-                    break;
+                    try
+                    {
+                        unit.Offset = DownloadFile(unit);
+                        break;
+                    }
+                    catch (CalvorixException)
+                    {
+                        i++;
+                        if (i >= _RetryAttempts) throw;
+                    }
                 }
 
                 unit.DownloadStatus = (int)DownloadStatus.Downloaded;
