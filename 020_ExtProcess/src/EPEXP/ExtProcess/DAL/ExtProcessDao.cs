@@ -76,7 +76,7 @@ namespace com.obvolor.CALVORIX.EPExtProcess.DAL
 
 		public IModel QueryById(string id)
 		{
-			IList l=base.Query((IList)Enum.GetValues(DB_COLS_TYPE), true,new object[]{DB_COLS.Name},new object[]{id},null,null,null,false);
+			IList l=base.Query((IList)Enum.GetValues(DB_COLS_TYPE), true,new object[]{DB_COLS.Id},new object[]{id},null,null,null,false);
 			return l.Count==0?null:(IModel)l[0];
 		}
 
