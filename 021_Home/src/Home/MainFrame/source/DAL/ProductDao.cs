@@ -43,7 +43,7 @@ namespace com.obvolor.CALVORIX.MainFrame.DAL
 
         public void Delete(string id)
         {
-            base.Delete(Enum.GetValues(DB_KEYS_TYPE), new object[] { id });
+            base.Delete(Enum.GetValues(DB_KEYS_TYPE), new object[] { id, LoginInfo.UserID });
         }
 
         public IModel QueryById(string id)
