@@ -441,6 +441,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
 			SysConfigMgr sysConfigMgrObj=new SysConfigMgr();
 
 			this.btn_Apply.Enabled = false;
+			this.validateInfoOK = true;
 			if (this.rdb_LAN.Checked)
 			{
 				this.netLoginType = 0;
