@@ -282,7 +282,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
                     this.txt_UserName.Text = "";
                     this.txt_PassWord.Text = "";
                 }
-
+                this.chk_AutoLogin.Checked = sysPath.IsAutoLogin();
             }
             catch (CalvorixCommon.CalvorixException ex)
             {
