@@ -9,6 +9,8 @@ namespace com.obvolor.CALVORIX.MainFrame.View
 	/// </summary>
 	public class ExtIcon
 	{
+		private static readonly System.Collections.ArrayList icons = new System.Collections.ArrayList();  // 句柄随其 Icon 存活
+
 		/// <summary>
 		/// 返回程序文件关联图标的句柄，文件不存在或没有图标时返回 IntPtr.Zero
 		/// </summary>
@@ -18,7 +20,9 @@ namespace com.obvolor.CALVORIX.MainFrame.View
 			{
 				if (!File.Exists(fileName)) return IntPtr.Zero;
 				Icon icon = Icon.ExtractAssociatedIcon(fileName);
-				return icon == null ? IntPtr.Zero : icon.Handle;
+				if (icon == null) return IntPtr.Zero;
+				icons.Add(icon);
+				return icon.Handle;
 			}
 			catch
 			{
