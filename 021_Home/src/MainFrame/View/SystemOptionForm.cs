@@ -548,6 +548,9 @@ namespace com.obvolor.CALVORIX.MainFrame.View
 				txt_UserName.Text = mgr.GetDialID(LoginInfo.UserID);
 				txt_DialNum.Text = mgr.GetDialNumber(LoginInfo.UserID);
 				txt_PassWord.Text = mgr.GetDialPassword(LoginInfo.UserID);
+				dialID = txt_UserName.Text;
+				dialNumber = txt_DialNum.Text;
+				dialPassword = txt_PassWord.Text;
 
                 nud_UpdateInterval.Value = (decimal)scmgr.QuerySysConfig().UpdateInterval;
 
