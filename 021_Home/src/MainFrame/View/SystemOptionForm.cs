@@ -552,7 +552,7 @@ namespace com.obvolor.CALVORIX.MainFrame.View
 				dialNumber = txt_DialNum.Text;
 				dialPassword = txt_PassWord.Text;
 
-                nud_UpdateInterval.Value = (decimal)scmgr.QuerySysConfig().UpdateInterval;
+                nud_UpdateInterval.Value = scmgr.GetInterval();
 
                 // 获取网络登录方式
 				netLoginType = mgr.GetNetLoginType(LoginInfo.UserID);

@@ -128,6 +128,7 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 			
 			sc = new SysConfig();
 			sc.LastUser = UserID;
+			sc.AutoLogin = (IsAutoLogin ? 1 : 0);
 			insert(sc);
 		}
 
@@ -271,6 +272,13 @@ namespace com.obvolor.CALVORIX.MainFrame.BLL
 		public void SetUpdateInterval(int updateinterval)
 		{
 			SysConfig sc = QuerySysConfig();
+			if(null == sc)
+			{
+				sc = new SysConfig();
+				sc.UpdateInterval = updateinterval;
+				insert(sc);
+				return;
+			}
 			sc.UpdateInterval = updateinterval;
 			using(OleDbConnection conn = AccessHelper.GetConnection() )
 			{
