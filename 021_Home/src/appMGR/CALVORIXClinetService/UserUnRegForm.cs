@@ -211,6 +211,8 @@ namespace com.obvolor.CALVORIX.MainFrame.View
 				catch(CalvorixException ce) 
 				{
 					ce.Log();
+					MessageBox.Show(ce.Message);
+					return;
 				}//catch
 
 
