@@ -125,8 +125,6 @@ namespace com.obvolor.CALVORIX.PluginBase
 				{
 					this.delegateclosed(this);
 				}
-                base.OnClosed(e);
-                base.Dispose();
 			}
 		}
 	}
