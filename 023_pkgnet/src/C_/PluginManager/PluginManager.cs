@@ -241,18 +241,35 @@ namespace com.obvolor.CALVORIX.PluginManager
                     iex.Log();
                 }
             }
-            if (File.Exists(GlobalVariables.startupPath + "\\Plugin\\CALVORIX\\com.obvolor.CALVORIX.CommonTool.dll"))
+            try
             {
-                File.Move(GlobalVariables.startupPath + "\\Plugin\\CALVORIX\\com.obvolor.CALVORIX.CommonTool.dll", GlobalVariables.startupPath + "\\Tool\\com.obvolor.CALVORIX.CommonTool.dll");
+                if (File.Exists(GlobalVariables.startupPath + "\\Plugin\\CALVORIX\\com.obvolor.CALVORIX.CommonTool.dll"))
+                {
+                    File.Delete(GlobalVariables.startupPath + "\\Tool\\com.obvolor.CALVORIX.CommonTool.dll");
+                    File.Move(GlobalVariables.startupPath + "\\Plugin\\CALVORIX\\com.obvolor.CALVORIX.CommonTool.dll", GlobalVariables.startupPath + "\\Tool\\com.obvolor.CALVORIX.CommonTool.dll");
+                }
             }
-            if (File.Exists(GlobalVariables.startupPath + "\\Help\\Help.chm"))
+            catch (Exception ex)
             {
-                File.Move(GlobalVariables.startupPath + "\\Help\\Help.chm", GlobalVariables.startupPath + "\\Help\\HelpCALVORIX.chm");
+                new CalvorixException(ErrorCode.E_36, "门户框架更新发生错误" + ex.Message, LogFactory.logPluginMgr, ex).Log();
+            }
+            try
+            {
+                if (File.Exists(GlobalVariables.startupPath + "\\Help\\Help.chm"))
+                {
+                    File.Delete(GlobalVariables.startupPath + "\\Help\\HelpCALVORIX.chm");
+                    File.Move(GlobalVariables.startupPath + "\\Help\\Help.chm", GlobalVariables.startupPath + "\\Help\\HelpCALVORIX.chm");
+                }
+            }
+            catch (Exception ex)
+            {
+                new CalvorixException(ErrorCode.E_36, "门户框架更新发生错误" + ex.Message, LogFactory.logPluginMgr, ex).Log();
             }
 
             //先就报关单录入程序单独处理
             if (File.Exists(GlobalVariables.startupPath + "\\Plugin\\Cusdeci\\Help\\Help.chm"))
             {
+                File.Delete(GlobalVariables.startupPath + "\\Plugin\\Cusdeci\\Help\\HelpCusdeci.chm");
                 File.Move(GlobalVariables.startupPath + "\\Plugin\\Cusdeci\\Help\\Help.chm", GlobalVariables.startupPath + "\\Plugin\\Cusdeci\\Help\\HelpCusdeci.chm");
             }
             #endregion
