@@ -34,7 +34,7 @@ namespace com.obvolor.CALVORIX.PluginManager.DAL
 
 	    public void Delete(string id)
 	    {
-            this.Delete((int[])Enum.GetValues(DB_KEYS_TYPE), new object[] { id });
+            this.Delete(ProductDao.KEYS.ProductID, id);
 	    }
 
 	    public void Insert(global::BellaLio.Model.IModel model)
