@@ -54,16 +54,19 @@ namespace CALVORIX.Tests
 			{
 				Desktop desktop = new Desktop();
 				CUSDECI cusdeci = Decl.Cusdeci(desktop);
-				string[] check = null, save = null;
+				string[] check = null, save = null, letter = null;
 				Decl.Open(desktop, cusdeci, "submnu_ImportDecl", f =>
 				{
 					Decl.Enter(f, "220120241552345678", Decl.Laptop, new[] { "85176299", "路由器", "20", "50", "1000", "999" });
 					check = Decl.Check(desktop, f);
 					save = Decl.Save(desktop, f);
+					Decl.Field(f, "pre_entry_id").Text = "220120241A52345678";
+					letter = Decl.Check(desktop, f);
 				});
 				string[] errors = { "预录入编号|预录入编号第1,2位应该<50！|表头", "币制|不存在的币制代码！|表体-2" };
 				Assert.Equal(errors, check);
 				Assert.Equal(errors, save);
+				Assert.Equal(new[] { "预录入编号|非法的预录入编号！|表头", "币制|不存在的币制代码！|表体-2" }, letter);
 				Assert.Empty(Decl.Rows(cusdeci, "select * from Form_Head"));
 			});
 		}

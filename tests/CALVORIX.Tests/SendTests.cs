@@ -200,6 +200,9 @@ namespace CALVORIX.Tests
 				Customs.PutReceipt(para, Path.Combine(para.StartPath, "Rsv/wang/R1.TXT"), "E", "退单：品名不符");
 				CustomData.Customs_ResultRow receipt = flat.ToDataObject().Customs_Result.Cast<CustomData.Customs_ResultRow>().Single();
 				Assert.Equal(Id + "|E|退单：品名不符|20240115", receipt.pre_Entry_ID + "|" + receipt.Channel + "|" + receipt.Note + "|" + receipt.D_Date);
+				flat.ToPlatFile((CustomData)para.SystemService.GetBusinessHandler().GetCustomManager().QueryWorkDataByID(Id));
+				flat.ToPlatFile((CustomData)para.SystemService.GetBusinessHandler().GetCustomManager().QueryWorkDataByID(Id));
+				Assert.Equal(3, Directory.GetFiles(Path.Combine(para.StartPath, "Send")).Length);   // 同一秒的报文各成一个文件
 			});
 		}
 

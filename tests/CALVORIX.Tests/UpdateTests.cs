@@ -65,7 +65,7 @@ namespace CALVORIX.Tests
 				Servers.Offer(store, "CALVORIX", "1.0.1",
 					Servers.Unit(store, "MainFrame", "1.0.1.0", 0, "", "MainFrame.dll", File.ReadAllBytes("MainFrame.dll")),
 					Servers.Unit(store, "Help", "1.0.0.0", 3, "..\\..\\Help", "help.zip", Zip("HelpCALVORIX.txt", "门户帮助")),
-					Servers.Unit(store, "Script", "1.0.0.0", 2, Jet, "upd.sql", Encoding.UTF8.GetBytes(Script)));
+					Servers.Unit(store, "Script", "1.0.0.0", 2, Jet, "upd.sql", Encoding.UTF8.GetBytes(Script + ";\r\n")));   // (a line break after the last statement)
 				Directory.CreateDirectory("Plugin/CALVORIX/DownloadTemp");
 				File.WriteAllText("Plugin/CALVORIX/DownloadTemp/upd.sql", "CRE");   // left from a download that broke off
 				Desktop desktop = new Desktop();
