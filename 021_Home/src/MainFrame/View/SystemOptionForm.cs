@@ -548,8 +548,11 @@ namespace com.obvolor.CALVORIX.MainFrame.View
 				txt_UserName.Text = mgr.GetDialID(LoginInfo.UserID);
 				txt_DialNum.Text = mgr.GetDialNumber(LoginInfo.UserID);
 				txt_PassWord.Text = mgr.GetDialPassword(LoginInfo.UserID);
+				dialID = txt_UserName.Text;
+				dialNumber = txt_DialNum.Text;
+				dialPassword = txt_PassWord.Text;
 
-                nud_UpdateInterval.Value = (decimal)scmgr.QuerySysConfig().UpdateInterval;
+                nud_UpdateInterval.Value = scmgr.GetInterval();
 
                 // 获取网络登录方式
 				netLoginType = mgr.GetNetLoginType(LoginInfo.UserID);
