@@ -103,7 +103,7 @@ namespace BellaLio.DAL
         {
             String querystr = "SELECT " + seqname + ".NEXTVAL FROM  dual ";
 
-            String retsqnlUlpk = null;
+            String nextValue = null;
 
 
             OleDbCommand cmd = null;
@@ -114,7 +114,7 @@ namespace BellaLio.DAL
                 con = OracleHelper.GetConnection();
                 con.Open();
                 cmd = new OleDbCommand(querystr, con);
-                retsqnlUlpk = (Convert.ToString(cmd.ExecuteScalar()));
+                nextValue = (Convert.ToString(cmd.ExecuteScalar()));
                 
                 cmd.Dispose();
 				con.Close();
@@ -131,7 +131,7 @@ namespace BellaLio.DAL
                 if (cmd != null) cmd.Dispose();
                 if (con != null) con.Close();
             }
-            return retsqnlUlpk;
+            return nextValue;
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace com.obvolor.CALVORIX.PluginManager.DAL
 		}
 		
 		public ProductDao(OleDbConnection con, OleDbTransaction trans)
-			: base(con, trans, "[Product]", (string)null, (object)null, typeof(ProductDao.COLS), typeof(ProductDao.KEYS), typeof(Product), typeof(Product.COLS), typeof(Product.KEYS))
+			: base(con, trans, "[Product]", null, null, typeof(ProductDao.COLS), typeof(ProductDao.KEYS), typeof(Product), typeof(Product.COLS), typeof(Product.KEYS))
 		{
 		}
 

@@ -20,10 +20,7 @@ namespace com.obvolor.CALVORIX.EPUpdate.Constants
         Collecting,
         Requring,
         Downloading,
-        Updating,
-        WrilikeinProcess = Collecting,
-        EndWrilikeinProcess = Requring,
-        Dnloading = Downloading
+        Updating
     }
 
     public enum DownloadType

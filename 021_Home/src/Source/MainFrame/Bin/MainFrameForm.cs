@@ -1775,18 +1775,18 @@ namespace com.obvolor.CALVORIX.MainFrame.View
         {
             switch (status)
             {
-                case EPUpdate.Constants.ProgressStatus.WrilikeinProcess:
+                case EPUpdate.Constants.ProgressStatus.Collecting:
                     {
                         sab_pnl_Info.Text = "开始收集用户信息";
                         break;
                     }
-                case EPUpdate.Constants.ProgressStatus.EndWrilikeinProcess:
+                case EPUpdate.Constants.ProgressStatus.Requring:
                     {
                         sab_pnl_Info.Text = "正在提交用户信息";
                         finished = 2;
                         break;
                     }
-                case EPUpdate.Constants.ProgressStatus.Dnloading:
+                case EPUpdate.Constants.ProgressStatus.Downloading:
                     {
                         sab_pnl_Info.Text = "开始下载更新";
                         finished = 3;

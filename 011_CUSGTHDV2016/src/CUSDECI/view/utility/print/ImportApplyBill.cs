@@ -207,8 +207,8 @@ namespace com.obvolor.cusdeci.view.utility.print
                 xn=dom.GetElementsByTagName("OffsetY");
                 OfftY=int.Parse(xn[0].InnerText);				//起始打印位置Y偏移量
                 xn=dom.GetElementsByTagName("Landscape");
-                string WZource=xn[0].InnerText;						//页面方向
-                if(WZource=="false")
+                string landscape=xn[0].InnerText;						//页面方向
+                if(landscape=="false")
                     Landscape=false;
                 else
                     Landscape=true;
@@ -688,8 +688,8 @@ namespace com.obvolor.cusdeci.view.utility.print
             #endregion
             if(this.type_er == "1")
             {
-                RectangleF TepayPos = new RectangleF(MarLeft + OffX + 150, MarTop + OfftY, 40, 10);
-                e.Graphics.DrawString("属地申报，口岸验放", fontItem, Brushes.Black, TepayPos);
+                RectangleF localDeclarePos = new RectangleF(MarLeft + OffX + 150, MarTop + OfftY, 40, 10);
+                e.Graphics.DrawString("属地申报，口岸验放", fontItem, Brushes.Black, localDeclarePos);
             }
 
             RectangleF iconPos13=new RectangleF(MarLeft+OffX+122,MarTop+OfftY+23,40,10);//海关编号
@@ -1235,12 +1235,11 @@ namespace com.obvolor.cusdeci.view.utility.print
 
             
             username = gt.getnodestring("username");
-            string test=username;
-            string[] uundd=test.Split(new char[]{(char)'|'});
-            username = uundd[0].ToString().Trim();
+            string[] userParts=username.Split(new char[]{'|'});
+            username = userParts[0].Trim();
             try
             {
-                 pre_entry_name = uundd[1].ToString().Trim();
+                 pre_entry_name = userParts[1].Trim();
             }
             catch
             {
