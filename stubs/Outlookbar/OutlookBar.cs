@@ -1,5 +1,5 @@
 // Stand-in for the third-party Outlookbar control (not served anywhere): an Outlook-style side
-// bar written for this project from the calls in 021_Home/src/Source/MainFrame/Bin/MainFrameForm.cs.
+// bar written for this project from the calls in 021_Home/src/MainFrame/View/MainFrameForm.cs.
 // Category headers are stacked: those up to the selected one at the top, the selected one's
 // buttons (image from ImageList by ImageIndex, text below) under it, the rest at the bottom.
 // Clicking a header selects its category; clicking a button raises ButtonClick.

@@ -1,6 +1,6 @@
 // Stand-in for the third-party Outlookbar control (not served anywhere): an entry of a
 // category, its collection and the click event arguments. Written for this project from the
-// calls in 021_Home/src/Source/MainFrame/Bin/MainFrameForm.cs; only the members it uses.
+// calls in 021_Home/src/MainFrame/View/MainFrameForm.cs; only the members it uses.
 using System;
 using System.Collections;
 using System.Collections.Generic;

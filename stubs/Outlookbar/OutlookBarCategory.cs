@@ -1,6 +1,6 @@
 // Stand-in for the third-party Outlookbar control (not served anywhere): a category (a header
 // with its buttons) and the bar's category collection. Written for this project from the calls
-// in 021_Home/src/Source/MainFrame/Bin/MainFrameForm.cs; only the members it uses.
+// in 021_Home/src/MainFrame/View/MainFrameForm.cs; only the members it uses.
 using System;
 using System.Collections;
 using System.Collections.Generic;
