@@ -1,1082 +1,359 @@
 using System;
 using System.Data;
+using System.Data.OleDb;
+using System.Xml.Serialization;
+using System.Windows.Forms;
+
+using com.obvolor.cusdeci.common;
+using com.obvolor.cusdeci.common.log;
 using com.obvolor.cusdeci.common.datatype;
 using com.obvolor.cusdeci.common.interfacedefination;
-using com.obvolor.cusdeci.common.log;
-using System.Data.OleDb;
-using com.obvolor.cusdeci.common;
-using System.Security.Cryptography;
 
 namespace com.obvolor.cusdeci.logical.CustomDataManager
 {
-    public partial class CustomDataManager
-        : ICustomDataManager
-        , IBackupManager
-        , ICUSDECIUnit
+    /// <summary>
+    /// 单证数据管理的通用类，规范的存取单证数据
+    /// </summary>
+    /// <remarks> 
+    /// 改造单例模式为构造函数模式，初始化加入Init（）方法实现
+    /// </remarks> 
+    public partial class CustomDataManager : ICustomDataManager, IBackupManager, ICUSDECIUnit
     {
-        #region ICustomDataManager 接口实现
+        #region 私有字段
 
         /// <summary>
-        /// 删除单证信息
+        /// 维护和数据库的连接
         /// </summary>
-        /// <returns>成功返回true,失败返回false</returns>
-        public bool DeleteCustomByID(string strID)
-        {
-            OleDbConnection DelConn = m_objDataAccessManager.GetConnection(ConnType.WorkingSheetConn);
-            if( null == DelConn)
-            {
-                return false;
-            }
+        private IDataAccessAgent m_objDataAccessManager;
 
-            DelConn.Open();
-            OleDbTransaction Trans = DelConn.BeginTransaction();
+        /// <summary>
+        /// 得到企业参数
+        /// </summary>
+        private IInitParameter m_objPara;
+
+        private CustomSendRsvManager m_objCustomSendRsvManager;
+
+        /// <summary>
+        /// 获取前多少行数据字段
+        /// </summary>
+        private string m_strPageMax = " Top 50 ";
+
+        #endregion
+
+        #region public 调用方法块
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        public CustomDataManager()
+        {
+
+        }
+        #endregion
+
+        #region 单证数据存取方法块
+
+        /// <summary>
+        /// 修改单证在数据库中的打印日期
+        /// </summary>
+        /// <param name="strID">预录入id</param>
+        /// <param name="Date">打印日期</param>
+        public void PrintCustom(String strID, String  Date)
+        {
+
+            ConditionBuilder cndBulider = new ConditionBuilder();
+            cndBulider.PreEntry = strID;
+            string strSql = "UPDATE Form_Head SET print_date = ? " + cndBulider.ToSqlString();
+            OleDbCommand objCommand = new OleDbCommand();
+            objCommand.Parameters.AddWithValue("@print_date", (object)Date ?? DBNull.Value);
+            OleDbTransaction objTransaction = null;
+            OleDbConnection con;
+            con = (OleDbConnection)this.m_objDataAccessManager.GetConnection(ConnType.Custom);
+            if (con == null)
+            {
+                return;
+            }
             try
             {
-                //生成删除sql
+                con.Open();
+                objTransaction = con.BeginTransaction();
+                objCommand.Connection = con;
+                objCommand.CommandText = strSql;
+                objCommand.Transaction = objTransaction;
+
+                objCommand.ExecuteNonQuery();
+                objTransaction.Commit();
+            }
+            catch
+            {
+                if (objTransaction != null)
+                {
+                    objTransaction.Rollback();
+                }
+                throw new CusdeciException(ErrorCode.AccessDb, "修改" + strID + "的打印日期失败", m_objPara.SystemService.GetUtilityHandler().GetLogHandler());
                 
-                ConditionBuilder cb = new ConditionBuilder();
-                cb.PreEntry = strID;
-                string wherecause = cb.ToSqlString();
-                string strDelete = "UPDATE Form_Head set del_flag = 1 " + wherecause;
-
-                OleDbCommand InsertCommand = new OleDbCommand();
-                InsertCommand.Connection = DelConn;
-
-                InsertCommand.Transaction = Trans;
-                InsertCommand.CommandText = strDelete;
-
-                InsertCommand.ExecuteNonQuery();
-                Trans.Commit();
-
-                return true;
-            }
-            catch
-            {
-                Trans.Rollback();
-                throw new CusdeciException(ErrorCode.COMMON_DATA_INVALID, "删除" + strID + "单证信息错误",
-                    m_objPara.SystemService.GetUtilityHandler().GetLogHandler());
             }
             finally
             {
-                DelConn.Close();
+                con.Close();
             }
         }
-
+    
         /// <summary>
-        /// 删除单证信息
+        /// 把单证数据转化为xml字符串
         /// </summary>
-        /// <returns>成功返回true,失败返回false</returns>
-        public bool DeleteCustom(CustomData Data)
-        {
-            OleDbConnection DelConn = m_objDataAccessManager.GetConnection(ConnType.WorkingSheetConn);
-            if (null == DelConn)
-            {
-                return false;
-            }
-
-            DelConn.Open();
-            OleDbTransaction Trans = DelConn.BeginTransaction();
-
-            try
-            {
-                foreach (CustomData.Form_HeadRow hrow in Data.Form_Head)
-                {
-                    //生成删除sql
-                    ConditionBuilder cb = new ConditionBuilder();
-                    cb.PreEntry = hrow.pre_entry_id;
-                    string wherecause = cb.ToSqlString();
-                    string strDelete = "UPDATE Form_Head set del_flag = 1 " + wherecause;
-
-                    OleDbCommand InsertCommand = new OleDbCommand();
-                    InsertCommand.Connection = DelConn;
-
-                    InsertCommand.Transaction = Trans;
-                    InsertCommand.CommandText = strDelete;
-
-                    InsertCommand.ExecuteNonQuery();
-                }
-
-                Trans.Commit();
-
-                return true;
-            }
-            catch
-            {
-                Trans.Rollback();
-
-                throw new CusdeciException(ErrorCode.COMMON_DATA_INVALID, "删除单证信息错误",
-                    m_objPara.SystemService.GetUtilityHandler().GetLogHandler());
-            }
-            finally
-            {
-                DelConn.Close();
-            }
-        }
-
-        public bool DeleteCustom(CustomData Data,ConnType connType)
-        {
-            OleDbConnection DelConn = m_objDataAccessManager.GetConnection(connType);
-            if (null == DelConn)
-            {
-                return false;
-            }
-
-            DelConn.Open();
-            OleDbTransaction Trans = DelConn.BeginTransaction();
-
-            try
-            {
-                foreach (CustomData.Form_HeadRow hrow in Data.Form_Head)
-                {
-                    //生成删除sql
-                    ConditionBuilder cb = new ConditionBuilder();
-                    if (hrow.pre_entry_id.Trim().Length > 18)
-                    {
-                        cb.PreEntry = hrow.pre_entry_id;
-
-                    }
-                    else
-                    {
-                        cb.PreEntry = hrow.pre_entry_id;
-
-                    }
-                    string wherecause = cb.ToSqlString();
-                    string strDelete = "UPDATE Form_Head set del_flag = 1 " + wherecause;
-
-                    OleDbCommand InsertCommand = new OleDbCommand();
-                    InsertCommand.Connection = DelConn;
-
-                    InsertCommand.Transaction = Trans;
-                    InsertCommand.CommandText = strDelete;
-
-                    InsertCommand.ExecuteNonQuery();
-                }
-                Trans.Commit();
-
-                return true;
-            }
-            catch
-            {
-                Trans.Rollback();
-
-                throw new CusdeciException(ErrorCode.COMMON_DATA_INVALID, "删除单证信息错误",
-                    m_objPara.SystemService.GetUtilityHandler().GetLogHandler());
-            }
-            finally
-            {
-                DelConn.Close();
-            }
-        }
-
-        /// <summary>
-        /// 恢复单证信息
-        /// </summary>
-        /// <param name="strID">备注表编号</param>
-        /// <returns>成功返回true,失败返回false</returns>
-        public bool RestoreCustomByID(string strID)
-        {
-            OleDbConnection DelConn = m_objDataAccessManager.GetConnection(ConnType.WorkingSheetConn);
-            if (null == DelConn)
-            {
-                return false;
-            }
-
-            DelConn.Open();
-            OleDbTransaction Trans = DelConn.BeginTransaction();
-            try
-            {
-                //生成删除sql
-                ConditionBuilder cb = new ConditionBuilder();
-                cb.PreEntry = strID;
-                string wherecause = cb.ToSqlString();
-                string strDelete = "UPDATE Form_Head set del_flag = 0 " + wherecause;
-
-                OleDbCommand InsertCommand = new OleDbCommand();
-                InsertCommand.Connection = DelConn;
-
-                InsertCommand.Transaction = Trans;
-                InsertCommand.CommandText = strDelete;
-
-                InsertCommand.ExecuteNonQuery();
-                Trans.Commit();
-
-                return true;
-            }
-            catch
-            {
-                Trans.Rollback();
-                throw new CusdeciException(ErrorCode.COMMON_DATA_INVALID, "恢复单证" + strID + "信息错误",
-                    m_objPara.SystemService.GetUtilityHandler().GetLogHandler());
-            }
-            finally
-            {
-                DelConn.Close();
-            }
-        }
-
-        /// <summary>
-        /// 清空所有备注信息
-        /// </summary>
-        /// <returns>成功返回true,失败返回false</returns>
-        public bool ClearCustom()
-        {
-            OleDbDataReader objReader = null;
-
-            OleDbConnection DelConn = m_objDataAccessManager.GetConnection(ConnType.WorkingSheetConn);
-            if (null == DelConn)
-            {
-                return false;
-            }
-
-            OleDbTransaction Trans = null;
-            DelConn.Open();
-            try
-            {
-                ConditionBuilder cb = new ConditionBuilder();
-                cb.DeleteFlag = "1";
-                string strSel1 = "SELECT pre_entry_id FROM Form_Head " + cb.ToSqlString();
-
-                string strCount = "SELECT Count(*) FROM Form_Head " + cb.ToSqlString();
-
-                string strDel = "DELETE FROM Form_Head ";
-                string strDel3 = "DELETE FROM Form_List ";
-                string strDel4 = "DELETE FROM Container_Number ";
-                string strDel5 = "DELETE FROM Cert_List ";
-
-                OleDbCommand Command = new OleDbCommand();
-                Command.Connection = DelConn;
-                Command.CommandText = strCount;
-                objReader = Command.ExecuteReader();
-
-                int num = 0;
-
-                while (objReader.Read())
-                {
-                    num = (int)objReader.GetValue(0);
-                }
-
-                objReader.Close();
-                if (num <= 0)
-                    return true;
-
-                string[] strID = new string[num];
-
-                Command.CommandText = strSel1;
-                objReader = Command.ExecuteReader();
-
-                while (objReader.Read())
-                {
-                    strID[--num] = objReader.GetValue(0) as string;
-                }
-                objReader.Close();
-
-                Trans = DelConn.BeginTransaction();
-
-                foreach (string str in strID)
-                {
-                    ConditionBuilder cb1 = new ConditionBuilder();
-                    if (str.Length > 18)
-                    {
-                        cb1.PreEntry = str;
-
-                    }
-                    else
-                    {
-                        cb1.PreEntry = str;
-
-                    }
-
-                    Command.Transaction = Trans;
-
-                    cb1.Table = "Form_List";
-                    Command.CommandText = strDel3 + cb1.ToSqlString();
-                    Command.ExecuteNonQuery();
-
-                    cb1.Table = "Container_number";
-                    Command.CommandText = strDel4 + cb1.ToSqlString();
-                    Command.ExecuteNonQuery();
-
-                    cb1.Table = "Cert_List";
-                    Command.CommandText = strDel5 + cb1.ToSqlString();
-                    Command.ExecuteNonQuery();
-
-                    cb1.Table = "Form_Head";
-                    Command.CommandText = strDel + cb1.ToSqlString();
-                    Command.ExecuteNonQuery();
-                }
-
-                Trans.Commit();
-
-                return true;
-            }
-            catch (Exception exc)
-            {
-                if (null != Trans)
-                    Trans.Rollback();
-                throw new CusdeciException(ErrorCode.COMMON_DATA_INVALID, "清空所有单证信息错误",
-                    m_objPara.SystemService.GetUtilityHandler().GetLogHandler(), exc);
-            }
-            finally
-            {
-                DelConn.Close();
-            }
-        }
-
-        /// <summary>
-        /// 清空指定ID信息
-        /// </summary>
-        /// <returns>成功返回true,失败返回false</returns>
-        public bool ClearCustomByID(string strID)
-        {
-            OleDbConnection DelConn = m_objDataAccessManager.GetConnection(ConnType.WorkingSheetConn);
-            if (null == DelConn)
-            {
-                return false;
-            }
-
-            DelConn.Open();
-            OleDbTransaction Trans = DelConn.BeginTransaction();
-            try
-            {
-                //生成删除sql
-                ConditionBuilder cb = new ConditionBuilder();
-                cb.PreEntry = strID;
-                cb.Table = "Form_Head";
-                string strDel1 = "DELETE FROM Form_Head " + cb.ToSqlString();
-                cb.Table = "Form_List";
-                string strDel2 = "DELETE FROM Form_List " + cb.ToSqlString();
-                cb.Table = "Container_Number";
-                string strDel3 = "DELETE FROM Container_Number " + cb.ToSqlString();
-                cb.Table = "Cert_List";
-                string strDel4 = "DELETE FROM Cert_List  " + cb.ToSqlString();
-                cb.Table = "Customs_Result";
-                string strDel5 = "DELETE FROM Customs_Result " + cb.ToSqlString();
-
-                OleDbCommand InsertCommand = new OleDbCommand();
-                InsertCommand.Connection = DelConn;
-
-                InsertCommand.Transaction = Trans;
-                InsertCommand.CommandText = strDel2;
-                InsertCommand.ExecuteNonQuery();
-
-                InsertCommand.CommandText = strDel3;
-                InsertCommand.ExecuteNonQuery();
-
-                InsertCommand.CommandText = strDel4;
-                InsertCommand.ExecuteNonQuery();
-
-                InsertCommand.CommandText = strDel1;
-                InsertCommand.ExecuteNonQuery();
-
-                Trans.Commit();
-
-                return true;
-            }
-            catch (Exception)
-            {
-                Trans.Rollback();
-                throw new CusdeciException(ErrorCode.COMMON_DATA_INVALID, "清空单证" + strID + "信息错误",
-                    m_objPara.SystemService.GetUtilityHandler().GetLogHandler());
-            }
-            finally
-            {
-                DelConn.Close();
-            }
-        }
-
-        /// <summary>
-        /// 恢复所有单证信息
-        /// </summary>
-        /// <returns>成功返回true,失败返回false</returns>
-        public bool RestoreCustom()
-        {
-            OleDbConnection DelConn = m_objDataAccessManager.GetConnection(ConnType.WorkingSheetConn);
-            if (null == DelConn)
-            {
-                return false;
-            }
-
-            DelConn.Open();
-            OleDbTransaction Trans = DelConn.BeginTransaction();
-            try
-            {
-                // 生成恢复sql
-                ConditionBuilder cb = new ConditionBuilder();
-                cb.DeleteFlag = "1";
-                string strDelete = "UPDATE Form_Head set del_flag = 0 " + cb.ToSqlString();
-
-                OleDbCommand InsertCommand = new OleDbCommand();
-                InsertCommand.Connection = DelConn;
-
-                InsertCommand.Transaction = Trans;
-                InsertCommand.CommandText = strDelete;
-
-                InsertCommand.ExecuteNonQuery();
-                Trans.Commit();
-
-                return true;
-            }
-            catch
-            {
-                Trans.Rollback();
-                throw new CusdeciException(ErrorCode.COMMON_DATA_INVALID, "恢复所有单证信息错误",
-                    m_objPara.SystemService.GetUtilityHandler().GetLogHandler());
-            }
-            finally
-            {
-                DelConn.Close();
-            }
-        }
-
-        /// <summary>
-        /// 删除单证类型单证信息
-        /// </summary>
-        /// <returns>成功返回true,失败返回false</returns>
-        public bool DeleteCustomByType(string strType)
-        {
-            OleDbConnection DelConn = m_objDataAccessManager.GetConnection(ConnType.WorkingSheetConn);
-            if (null == DelConn)
-            {
-                return false;
-            }
-
-            DelConn.Open();
-            OleDbTransaction Trans = DelConn.BeginTransaction();
-            try
-            {
-                // 生成删除sql
-                ConditionBuilder cb = new ConditionBuilder();
-                cb.Type = strType;
-                cb.DeleteFlag = "0";
-                string strDelete = "UPDATE Form_Head set del_flag = 1 " + cb.ToSqlString();
-
-                OleDbCommand InsertCommand = new OleDbCommand();
-                InsertCommand.Connection = DelConn;
-
-                InsertCommand.Transaction = Trans;
-                InsertCommand.CommandText = strDelete;
-
-                InsertCommand.ExecuteNonQuery();
-                Trans.Commit();
-
-                return true;
-            }
-            catch
-            {
-                Trans.Rollback();
-                throw new CusdeciException(ErrorCode.COMMON_DATA_INVALID, "删除类型" + strType + "单证信息错误",
-                    m_objPara.SystemService.GetUtilityHandler().GetLogHandler());
-            }
-            finally
-            {
-                DelConn.Close();
-            }
-        }
-
-        /// <summary>
-        /// 恢复单证类型单证信息
-        /// </summary>
-        /// <returns>成功返回true,失败返回false</returns>
-        public bool RestoreCustomByType(string strType)
-        {
-            OleDbConnection DelConn = m_objDataAccessManager.GetConnection(ConnType.WorkingSheetConn);
-            if (null == DelConn)
-            {
-                return false;
-            }
-
-            DelConn.Open();
-            OleDbTransaction Trans = DelConn.BeginTransaction();
-            try
-            {
-                // 生成恢复sql
-                ConditionBuilder cb = new ConditionBuilder();
-                cb.Type = strType;
-                cb.DeleteFlag = "1";
-                string strDelete = "UPDATE Form_Head set del_flag = 0 " + cb.ToSqlString();
-
-                OleDbCommand InsertCommand = new OleDbCommand();
-                InsertCommand.Connection = DelConn;
-
-                InsertCommand.Transaction = Trans;
-                InsertCommand.CommandText = strDelete;
-
-                InsertCommand.ExecuteNonQuery();
-                Trans.Commit();
-
-                return true;
-            }
-            catch
-            {
-                Trans.Rollback();
-                throw new CusdeciException(ErrorCode.COMMON_DATA_INVALID, "恢复类型" + strType + "单证信息错误",
-                    m_objPara.SystemService.GetUtilityHandler().GetLogHandler());
-            }
-            finally
-            {
-                DelConn.Close();
-            }
-        }
-
-        /// <summary>
-        /// 清空单证类型单证信息
-        /// </summary>
-        /// <returns>成功返回true,失败返回false</returns>
-        public bool ClearCustomByType(string strType)
-        {
-            OleDbConnection DelConn = m_objDataAccessManager.GetConnection(ConnType.WorkingSheetConn);
-            if (null == DelConn)
-            {
-                return false;
-            }
-
-            DelConn.Open();
-            OleDbTransaction Trans = DelConn.BeginTransaction();
-            try
-            {
-                ConditionBuilder cb = new ConditionBuilder();
-                cb.Type = strType;
-                CustomData Data = QueryWorking(cb) as CustomData;
-
-                if (Data.Form_Head.Rows.Count <= 0)
-                    return true;
-
-                foreach (CustomData.Form_HeadRow hrow in Data.Form_Head)
-                {
-                    ConditionBuilder cb1 = new ConditionBuilder();
-                    cb1.PreEntry = hrow.pre_entry_id;
-
-                    //生成删除sql
-                    string strDel1 = "DELETE FROM Form_Head " + cb1.ToSqlString();
-                    string strDel2 = "DELETE FROM Form_List " + cb1.ToSqlString();
-                    string strDel3 = "DELETE FROM Container_Number " + cb1.ToSqlString();
-                    string strDel4 = "DELETE FROM Cert_List " + cb1.ToSqlString();
-                    string strDel5 = "DELETE FROM Customs_Result " + cb1.ToSqlString();
-
-                    OleDbCommand InsertCommand = new OleDbCommand();
-                    InsertCommand.Connection = DelConn;
-
-                    InsertCommand.Transaction = Trans;
-                    InsertCommand.CommandText = strDel2;
-                    InsertCommand.ExecuteNonQuery();
-
-                    InsertCommand.CommandText = strDel3;
-                    InsertCommand.ExecuteNonQuery();
-
-                    InsertCommand.CommandText = strDel4;
-                    InsertCommand.ExecuteNonQuery();
-                    InsertCommand.CommandText = strDel1;
-                    InsertCommand.ExecuteNonQuery();
-                }
-                Trans.Commit();
-
-                return true;
-            }
-            catch
-            {
-                Trans.Rollback();
-                throw new CusdeciException(ErrorCode.COMMON_DATA_INVALID, "清空类型" + strType + "单证信息错误",
-                    m_objPara.SystemService.GetUtilityHandler().GetLogHandler());
-            }
-            finally
-            {
-                DelConn.Close();
-            }
-        }
-
-        /// <summary>
-        /// 清空指定的单证信息
-        /// </summary>
-        /// <param name="Data">要清空的单证对象</param>
+        /// <param name="Data"> 需要转化的数据集</param>
         /// <returns></returns>
-        public bool ClearCustom(CustomData Data)
+        public string TransData(DataSet Data)
         {
+            CustomData objCustom = Data as CustomData;
 
-            OleDbConnection DelConn = m_objDataAccessManager.GetConnection(ConnType.WorkingSheetConn);
-            if (null == DelConn)
-            {
-                return false;
-            }
-
-            DelConn.Open();
-            OleDbTransaction Trans = DelConn.BeginTransaction();
+            String strXML = "";
             try
             {
-                foreach (CustomData.Form_HeadRow hrow in Data.Form_Head)
-                {
+                String strID = "";
+                DataRowXml dataToXml = new DataRowXml();
+                strID = objCustom.Form_Head[0].pre_entry_id;
+                strXML = dataToXml.XmlHeader();
+                strXML += dataToXml.XmlPreEntryID(strID);
+                strXML += dataToXml.HeaderToString(objCustom.Form_Head);
+                strXML += dataToXml.ListToString(objCustom.Form_List);
+                strXML += dataToXml.ContainerNumberToString(objCustom.Container_number);
+                strXML += dataToXml.CertListToString(objCustom.Cert_List);
+                strXML += dataToXml.XmlFooter();
 
-                    ConditionBuilder cb = new ConditionBuilder();
-                    cb.PreEntry = hrow.pre_entry_id;
-
-                    //生成删除sql
-                    cb.Table = "Form_Head";
-                    string strDel1 = "DELETE FROM Form_Head " + cb.ToSqlString();
-                    cb.Table = "Form_List";
-                    string strDel2 = "DELETE FROM Form_List " + cb.ToSqlString();
-                    cb.Table = "Container_Number";
-                    string strDel3 = "DELETE FROM Container_Number " + cb.ToSqlString();
-                    cb.Table = "Cert_List";
-                    string strDel4 = "DELETE FROM Cert_List " + cb.ToSqlString();
-                    cb.Table = "Customs_Result";
-                    string strDel5 = "DELETE FROM Customs_Result " + cb.ToSqlString();
-
-                    OleDbCommand InsertCommand = new OleDbCommand();
-                    InsertCommand.Connection = DelConn;
-
-                    InsertCommand.Transaction = Trans;
-                    InsertCommand.CommandText = strDel2;
-                    InsertCommand.ExecuteNonQuery();
-
-                    InsertCommand.CommandText = strDel3;
-                    InsertCommand.ExecuteNonQuery();
-
-                    InsertCommand.CommandText = strDel4;
-                    InsertCommand.ExecuteNonQuery();
-
-                    InsertCommand.CommandText = strDel1;
-                    InsertCommand.ExecuteNonQuery();
-                }
-
-                Trans.Commit();
-
-                return true;
+                return strXML;
             }
-
             catch
-            {
-                Trans.Rollback();
-                throw new CusdeciException(ErrorCode.COMMON_DATA_INVALID, "清空单证信息错误",
-                    m_objPara.SystemService.GetUtilityHandler().GetLogHandler());
-            }
-            finally
-            {
-                DelConn.Close();
-            }
-        }
-
-        /// <summary>
-        /// 清空指定的单证信息
-        /// </summary>
-        /// <param name="Data">要清空的单证对象</param>
-        /// <returns></returns>
-        public bool ClearCustom(CustomData Data, ConnType conn)
-        {
-
-            OleDbConnection DelConn = m_objDataAccessManager.GetConnection(conn);
-            if (null == DelConn)
-            {
-                return false;
-            }
-
-            DelConn.Open();
-            OleDbTransaction Trans = DelConn.BeginTransaction();
-            try
-            {
-                foreach (CustomData.Form_HeadRow hrow in Data.Form_Head)
-                {
-
-                    ConditionBuilder cb = new ConditionBuilder();
-                    if (hrow.pre_entry_id.Trim().Length > 18)
-                    {
-                        cb.PreEntry = hrow.pre_entry_id;
-
-                    }
-                    else
-                    {
-                        cb.PreEntry = hrow.pre_entry_id;
-
-                    }
-
-                    //生成删除sql
-                    cb.Table = "Form_Head";
-                    string strDel1 = "DELETE FROM Form_Head " + cb.ToSqlString();
-                    cb.Table = "Form_List";
-                    string strDel2 = "DELETE FROM Form_List " + cb.ToSqlString();
-                    cb.Table = "Container_Number";
-                    string strDel3 = "DELETE FROM Container_Number " + cb.ToSqlString();
-                    cb.Table = "Cert_List";
-                    string strDel4 = "DELETE FROM Cert_List " + cb.ToSqlString();
-                    cb.Table = "Customs_Result";
-                    string strDel5 = "DELETE FROM Customs_Result " + cb.ToSqlString();
-
-                    OleDbCommand InsertCommand = new OleDbCommand();
-                    InsertCommand.Connection = DelConn;
-
-                    InsertCommand.Transaction = Trans;
-                    InsertCommand.CommandText = strDel2;
-                    InsertCommand.ExecuteNonQuery();
-
-                    InsertCommand.CommandText = strDel3;
-                    InsertCommand.ExecuteNonQuery();
-
-                    InsertCommand.CommandText = strDel4;
-                    InsertCommand.ExecuteNonQuery();
-
-                    InsertCommand.CommandText = strDel5;
-                    InsertCommand.ExecuteNonQuery();
-
-                    InsertCommand.CommandText = strDel1;
-                    InsertCommand.ExecuteNonQuery();
-                }
-
-                Trans.Commit();
-
-                return true;
-            }
-
-            catch
-            {
-                Trans.Rollback();
-                throw new CusdeciException(ErrorCode.COMMON_DATA_INVALID, "清空单证信息错误",
-                    m_objPara.SystemService.GetUtilityHandler().GetLogHandler());
-            }
-            finally
-            {
-                DelConn.Close();
-            }
-        }
-
-        /// <summary>
-        /// 根据前期申报号取EDIID
-        /// </summary>
-        /// <param name="ID">前期申报号</param>
-        /// <returns></returns>
-        public string GetPreIDbyEDIID(string ID)
-        {
-            OleDbConnection myDelConn = m_objDataAccessManager.GetConnection(ConnType.WorkingSheetConn);
-            if (null == myDelConn)
-            {
-                return "" ;
-            }
-
-            OleDbCommand Command = new OleDbCommand();
-            try
-            {
-                string strSql = "SELECT edi_id FROM PreEntryidMapping WHERE pre_entry_id = ?";
-
-                myDelConn.Open();
-                Command.Connection = myDelConn;
-                Command.CommandText = strSql;
-                Command.Parameters.AddWithValue("?", ID ?? string.Empty);
-
-                OleDbDataReader objReader = Command.ExecuteReader();
-
-                string num = "";
-
-                while (objReader.Read())
-                {
-                    num = (string)objReader.GetValue(0);
-                }
-                objReader.Close();
-                num = num;
-
-                return num;
-            }
-            catch (Exception exc)
-            {
-                throw new CusdeciException(ErrorCode.DATABASE_QUERY_ERROR, "查询" + ID + "单证是否存在错误",
-                    m_objPara.SystemService.GetUtilityHandler().GetLogHandler(), exc);
-            }
-            finally
-            {
-                myDelConn.Close();
-            }
-        }
-
-        /// <summary>
-        /// 根据EDIID取前期申报号
-        /// </summary>
-        /// <param name="ID">EDIID</param>
-        /// <returns></returns>
-        public string GetEDIIDByPre(string ID)
-        {
-            OleDbConnection myDelConn = m_objDataAccessManager.GetConnection(ConnType.WorkingSheetConn);
-            if (null == myDelConn)
             {
                 return "";
             }
+        } 
 
-            OleDbCommand Command = new OleDbCommand();
+        /// <summary>
+        /// 把Xml字符串转化为单证数据
+        /// </summary>
+        /// <param name="xml">单证Xml内容</param>
+        /// <returns></returns>
+        public CustomData TransString(string xml)
+        {
+            CustomData objCustom = new CustomData();
+            XmDataObjects dataToXml = new XmDataObjects(xml);
+            object[] objHeader = dataToXml.GetCustomHeader();
+            if (objHeader == null)
+            {
+                return objCustom;
+            }
+            else
+            {
+                string[] objValues =((string)objHeader[0]).Split( '|');
+                objCustom.Form_Head.Rows.Add(objValues);
+                foreach (string strChild in dataToXml.GetCustomList())
+                {
+                    objValues = strChild.Split('|');
+                    objCustom.Form_List.Rows.Add(objValues);
+                }
+                foreach (string strChild in dataToXml.GetCertList())
+                {
+                    objValues = strChild.Split('|');
+                    objCustom.Cert_List.Rows.Add(objValues);
+                }
+                foreach (string strChild in dataToXml.GetContainerNumber())
+                {
+                    objValues = strChild.Split('|');
+                    objCustom.Container_number.Rows.Add(objValues);
+                }
+                return objCustom;
+            }
+            
+        }
+
+        /// <summary>
+        /// 初始化，引用其他类的方法实现
+        /// </summary>
+        /// <param name="obj">IDataAccessAgent</param>
+        public void Init(IDataAccessAgent obj)
+        {
+            m_objDataAccessManager = obj;
+        }
+        
+        /// <summary>
+        /// 根据预录入ID读入打印水单
+        /// </summary>
+        /// <param name="strID">预录入id</param>
+        /// <returns></returns>
+        public string GetCustomDataByPrentryID(String strID)
+        {
+            CustomData objCustom = new CustomData();  
+
+            OleDbConnection con;
+           
+            con = (OleDbConnection)this.m_objDataAccessManager.GetConnection( ConnType.Custom);
+            if (con == null)
+            {
+                return "";
+            }
             try
             {
-                string strSql = "SELECT pre_entry_id FROM PreEntryidMapping WHERE edi_id = ?";
+                string strSql = "";
+                DataSet ds;
+                OleDbCommand objCommand;
+                OleDbDataAdapter adapt = new OleDbDataAdapter();
 
-                myDelConn.Open();
-                Command.Connection = myDelConn;
-                Command.CommandText = strSql;
-                Command.Parameters.AddWithValue("?", ID ?? string.Empty);
+                ConditionBuilder cndBulider = new ConditionBuilder();
+                cndBulider.PreEntry = strID;
 
-                OleDbDataReader objReader = Command.ExecuteReader();
+                objCommand = new OleDbCommand();
+                objCommand.CommandText = "SELECT * FROM Form_Head " + cndBulider.ToSqlString();
+                objCommand.Connection = con;
+                adapt.SelectCommand = objCommand;
+                adapt.Fill(objCustom.Form_Head);
 
-                string num = "";
+                cndBulider.Table = "Form_List";
+                objCommand.CommandText = "SELECT * FROM Form_List " + cndBulider.ToSqlString();
+                adapt.Fill(objCustom.Form_List);
 
-                while (objReader.Read())
-                {
-                    num = (string) objReader.GetValue(0);
-                }
-                objReader.Close();
+                cndBulider.Table = "Container_number";
+                objCommand.CommandText = "SELECT * FROM Container_number " + cndBulider.ToSqlString();
+                adapt.Fill(objCustom.Container_number);
 
-                return num;
+                cndBulider.Table = "Cert_List";
+                objCommand.CommandText = "SELECT * FROM Cert_List " + cndBulider.ToSqlString();
+                adapt.Fill(objCustom.Cert_List);
+
+                objCustom = DataEncryptor.DecryptData(objCustom);
+
+                DataRowXml dataToXml = new DataRowXml();
+
+                strSql = dataToXml.XmlHeader();
+                strSql += dataToXml.XmlPreEntryID(strID);
+                strSql += dataToXml.HeaderToString(objCustom.Form_Head);
+                strSql += dataToXml.ListToString(objCustom.Form_List);
+                strSql += dataToXml.ContainerNumberToString(objCustom.Container_number);
+                strSql += dataToXml.CertListToString(objCustom.Cert_List);
+                strSql += dataToXml.XmlFooter();
+ 
+                return strSql;
+
             }
-            catch (Exception exc)
+            catch (Exception ex)
             {
-                throw new CusdeciException(ErrorCode.DATABASE_QUERY_ERROR, "查询" + ID + "单证是否存在错误",
-                    m_objPara.SystemService.GetUtilityHandler().GetLogHandler(), exc);
+                throw new CusdeciException(ErrorCode.NetworkConnect, "获取" + strID + "的单证信息错误", m_objPara.SystemService.GetUtilityHandler().GetLogHandler(), ex);
             }
             finally
             {
-                myDelConn.Close();
+                con.Close();
             }
         }
 
-        /// <summary>
-        /// 取有映射表
-        /// </summary>
-        /// <param name="type"></param>
-        /// <returns></returns>
-        public DataSet QueryWorkingWithMapping(string type)
+
+        public CustomData GetCustomDataByPrentryID(String strID, String Type)
         {
-            //必须要加过滤条件的，不然在字段上可能会重复
-            CustomData Data = new CustomData();
+            CustomData objCustom = new CustomData();
+
+            OleDbConnection con;
+
+            con = (OleDbConnection)this.m_objDataAccessManager.GetConnection(ConnType.Custom);
+            if (con == null)
+            {
+                return objCustom;
+            }
             try
             {
-                CustomData tmpData=new CustomData ();
-                OleDbConnection cnn = m_objDataAccessManager.GetConnection(ConnType.WorkingSheetConn);
-                if (null == cnn)
-                {
-                    return Data;
-                }
+                OleDbCommand objCommand;
+                OleDbDataAdapter adapt = new OleDbDataAdapter();
 
-                OleDbCommand cmm = new OleDbCommand();
-                cmm.Connection = cnn;
-                cmm.Parameters.AddWithValue("?", type ?? string.Empty);
+                ConditionBuilder cndBulider = new ConditionBuilder();
+                cndBulider.PreEntry = strID;
+                string strSql = cndBulider.ToSqlString();
 
-                OleDbDataAdapter objOleDbDaAdapter = new OleDbDataAdapter();
-                string strSql = "SELECT " + m_strPageMax +
-                               " * FROM Form_Head WHERE Form_Head.pre_entry_id NOT IN" +
-                               "(SELECT PreEntryidMapping.edi_id FROM PreEntryidMapping) AND Form_Head.del_flag = '0' AND " +
-                               "Form_Head.is_status = ?";
-                cmm.CommandText = strSql;
-                objOleDbDaAdapter.SelectCommand = cmm;
+                objCommand = new OleDbCommand();
+                objCommand.CommandText = "SELECT * FROM Form_Head " + strSql;
+                objCommand.Connection = con;
+                adapt.SelectCommand = objCommand;
+                adapt.Fill(objCustom.Form_Head);
 
-                objOleDbDaAdapter.Fill(Data.Form_Head);
+                cndBulider.Table = "Form_List";
+                strSql = cndBulider.ToSqlString();
+                objCommand.CommandText = "SELECT * FROM Form_List " + strSql;
+                adapt.Fill(objCustom.Form_List);
 
-                strSql = "SELECT " + m_strPageMax + " * FROM Form_Head WHERE Form_Head.pre_entry_id IN" +
-                               "(SELECT PreEntryidMapping.edi_id FROM PreEntryidMapping) AND Form_Head.del_flag = '0' AND " +
-                               " Form_Head.is_status = ?";
-                cmm.CommandText = strSql;
-                objOleDbDaAdapter.SelectCommand = cmm;
+                cndBulider.Table = "Container_number";
+                strSql = cndBulider.ToSqlString();
+                objCommand.CommandText = "SELECT * FROM Container_number " + strSql;
+                adapt.Fill(objCustom.Container_number);
 
-                objOleDbDaAdapter.Fill(tmpData.Form_Head);
+                cndBulider.Table = "Cert_List";
+                strSql = cndBulider.ToSqlString();
+                objCommand.CommandText = "SELECT * FROM Cert_List " + strSql;
+                adapt.Fill(objCustom.Cert_List);
 
-                Data.Merge(tmpData,true );
+                objCustom = DataEncryptor.DecryptData(objCustom);
 
-                if (Data.Form_Head.Rows.Count <= 0)
-                {
-                    return Data;
-                }
-                string userid;
-                foreach (CustomData.Form_HeadRow nrow in Data.Form_Head)
-                {
-                    userid = m_objPara.SystemService.GetBusinessHandler().GetUserManager().GetUserManage().GetParentUser(m_objPara.SystemService.CurrentUser );
-                    string[] s = userid.Split('|');
-                    nrow.entry_group = s[1];
-
-                }
-                Data = DataEncryptor.DecryptData(Data);
-                return Data;
-            }
-            catch (Exception exc)
-            {
-                throw new CusdeciException(ErrorCode.DATABASE_QUERY_ERROR, "查询单证信息错误",
-                    m_objPara.SystemService.GetUtilityHandler().GetLogHandler(), exc);
-            }
-        }
-
-        /// <summary>
-        /// 查询符合条件的单证信息
-        /// </summary>
-        /// <param name="Condition">查询条件对象</param>
-        /// <returns>符合条件的单证信息DataSet对象</returns>
-        public DataSet QueryWorking(ConditionBuilder Condition)
-        {
-            CustomData Data = new CustomData();
-            try
-            {
-                OleDbConnection retConn = m_objDataAccessManager.GetConnection(ConnType.WorkingSheetConn);
-                if (null == retConn)
-                {
-                    return Data;
-                }
-
-                OleDbCommand cmm = new OleDbCommand();
-                cmm.Connection = retConn;
-
-                OleDbDataAdapter objOleDbDaAdapter = new OleDbDataAdapter();
-                string strSql = "SELECT * FROM Form_Head ";
-                string strWhere = Condition.ToSqlString();
-
-                if (m_objPara.SystemService.GetBusinessHandler().GetSystemOptionManager().PrdtType == (int)PrdtType.FORMALPRDT)
-                {
-                    if (Condition.Table == "Form_Head")
-                    {
-                        strSql = "SELECT " + ((Condition.Stat) ? "" : m_strPageMax) + " * FROM Form_Head ";
-                        strSql += strWhere;
-                        strSql += "ORDER BY create_date DESC";
-                    }
-                }
-                else
-                 {
-                    if (Condition.Table == "Form_Head")
-                    {
-                        // 试用版按条件查询的是全部
-                        strSql = "SELECT " + ((Condition.Stat) ? "" : m_strPageMax) + " * FROM (" + strSql + strWhere
-                            + " ORDER BY create_date DESC)";
-                    }
-                }
-
-                cmm.CommandText = strSql;
-                objOleDbDaAdapter.SelectCommand = cmm;
-                objOleDbDaAdapter.Fill(Data.Form_Head);
-
-                if (Data.Form_Head.Rows.Count <= 0)
-                {
-                    return Data;
-                }
-
-                Data = DataEncryptor.DecryptData(Data);
-                return Data;
+                return objCustom;
             }
             catch
             {
-                throw new CusdeciException(ErrorCode.DATABASE_QUERY_ERROR, "查询" + Condition.ToSqlString() + "单证信息错误",
-                    m_objPara.SystemService.GetUtilityHandler().GetLogHandler());
+                throw new CusdeciException( ErrorCode.NetworkConnect, "获取" + strID + "的单证信息错误", m_objPara.SystemService.GetUtilityHandler().GetLogHandler());
+                
+            }
+            finally
+            {
+                con.Close();
             }
         }
 
         /// <summary>
-        /// 查询符合条件的备份单证信息
+        /// 单证头只有查询权限
         /// </summary>
-        /// <param name="Condition">查询条件对象</param>
-        /// <returns>符合条件的单证信息DataSet对象</returns>
-        public DataSet QueryBackup(ConditionBuilder Condition)
+        /// <param name="strID"></param>
+        /// <param name="Type"></param>
+        /// <returns>CustomData</returns>
+        public CustomData GetCustomDataHeadByPrentryID(String strID, String Type)
         {
-            CustomData Data = new CustomData();
-            Data.Form_Head.Constraints.Clear();
+            CustomData objCustom = new CustomData();
 
+            OleDbConnection con;
+
+            con = (OleDbConnection)this.m_objDataAccessManager.GetConnection(ConnType.Custom);
+            if (con == null)
+            {
+                return objCustom;
+            }
             try
             {
-                OleDbConnection retConn = m_objDataAccessManager.GetConnection(ConnType.BackupSheetConn);
-                if (null == retConn)
-                {
-                    return Data;
-                }
+                OleDbCommand objCommand;
+                OleDbDataAdapter adapt = new OleDbDataAdapter();
 
-                OleDbCommand cmm = new OleDbCommand();
-                cmm.Connection = retConn;
+                ConditionBuilder cndBulider = new ConditionBuilder();
+                cndBulider.PreEntry = strID;
+                string strSql = cndBulider.ToSqlString();
 
-                OleDbDataAdapter objOleDbDaAdapter = new OleDbDataAdapter();
-                string strSql = "SELECT " + m_strPageMax + " * FROM Form_Head ";
-                string strWhere = Condition.ToSqlString();
+                objCommand = new OleDbCommand();
+                objCommand.CommandText = "SELECT * FROM Form_Head " + strSql;
+                objCommand.Connection = con;
+                adapt.SelectCommand = objCommand;
+                adapt.Fill(objCustom.Form_Head);
 
-                strSql += strWhere;
 
-                if (Condition.Table == "Form_Head")
-                {
-                    strSql += "ORDER BY create_date DESC";
-                }
 
-                cmm.CommandText = strSql;
-                objOleDbDaAdapter.SelectCommand = cmm;
+                objCustom = DataEncryptor.DecryptData(objCustom);
 
-                objOleDbDaAdapter.Fill(Data.Form_Head);
-
-                Data = DataEncryptor.DecryptData(Data);
-                return Data;
+                return objCustom;
             }
-            catch (Exception exc)
+            catch
             {
-                throw new CusdeciException(ErrorCode.DATABASE_QUERY_ERROR, "查询" + Condition.ToSqlString() + "单证信息错误",
-                    m_objPara.SystemService.GetUtilityHandler().GetLogHandler(), exc);
+                throw new CusdeciException(ErrorCode.NetworkConnect, "获取" + strID + "的单证信息错误", m_objPara.SystemService.GetUtilityHandler().GetLogHandler());
+
             }
-        }
-
-        /// <summary>
-        /// 查询符合条件的单证信息及备份单证信息
-        /// </summary>
-        /// <param name="Condition">查询条件对象</param>
-        /// <returns>符合条件的单证信息及备份单证信息DataSet对象</returns>
-        public DataSet QueryWorkingandBackup(ConditionBuilder Condition)
-        {
-            CustomData Data = new CustomData();
-            Data.Merge(QueryWorking(Condition));
-            Data.Merge(QueryBackup(Condition));
-
-            // QueryWorking、QueryBackup 返回的已是解密的数据，不再解密
-            return Data;
-        }
-
-        /// <summary>
-        /// 查询单证回执信息
-        /// </summary>
-        /// <param name="strID">备注表编号</param>
-        /// <returns>符合条件的单证信息DataSet对象</returns>
-        public DataSet QueryWorkingResult(string strID)
-        {
-            CustomData Data = new CustomData();
-            try
+            finally
             {
-                OleDbConnection retConn = m_objDataAccessManager.GetConnection(ConnType.WorkingSheetConn);
-                if (null == retConn)
-                {
-                    return Data;
-                }
-
-                OleDbCommand cmm = new OleDbCommand();
-                cmm.Connection = retConn;
-                cmm.Parameters.AddWithValue("?", strID ?? string.Empty);
-
-                OleDbDataAdapter objOleDbDaAdapter = new OleDbDataAdapter();
-                ConditionBuilder cb = new ConditionBuilder();
-                cb.PreEntry = strID;
-                cb.Table = "Customs_Result";
-                string strWhere = cb.ToSqlString();
-
-                string strSql = "SELECT * FROM Customs_Result WHERE Customs_Result.pre_entry_id = Customs_Result.Entry_ID " +
-                                "AND Customs_Result.pre_entry_id = ?";
-
-                cmm.CommandText = strSql;
-                objOleDbDaAdapter.SelectCommand = cmm;
-
-                Data.Customs_Result.Constraints.Clear();
-                objOleDbDaAdapter.Fill(Data.Customs_Result);
-
-                CustomData Data1 = new CustomData();
-                 strSql = "SELECT * FROM Customs_Result WHERE Customs_Result.pre_entry_id IN "
-                     +"(SELECT PreEntryidMapping.pre_entry_id FROM PreEntryidMapping WHERE PreEntryidMapping.edi_id = ?)";
-
-                cmm.CommandText = strSql;
-                objOleDbDaAdapter.SelectCommand = cmm;
-                Data1.Customs_Result.Constraints.Clear();
-                objOleDbDaAdapter.Fill(Data1.Customs_Result);
-                foreach (CustomData.Customs_ResultRow nrow in Data1.Customs_Result)
-                {
-                    nrow.pre_Entry_ID = strID;
-
-                }
-                Data.Merge(Data1, true);
-
-                Data = DataEncryptor.DecryptData(Data);
-
-                return Data;
-            }
-            catch (Exception exc)
-            {
-                throw new CusdeciException(ErrorCode.DATABASE_QUERY_ERROR, "查询" + strID + "单证回执信息错误",
-                    m_objPara.SystemService.GetUtilityHandler().GetLogHandler(), exc);
+                con.Close();
             }
         }
 
         #endregion
+ 
     }
+
 }
