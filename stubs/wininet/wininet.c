@@ -9,10 +9,11 @@
  * parameters) is the path of the folder that stands for the server's root; user and password are
  * taken as given. Remote paths ("/temp/a.txt", "a.txt") are resolved under that folder from the
  * current directory. Errors are reported as wininet does: the call fails and the thread's last
- * error (read back with GetLastError) says why; a refused FTP command is ERROR_INTERNET_EXTENDED_ERROR
+ * error (which FtpDll reads back, see keep_error) says why; a refused FTP command is ERROR_INTERNET_EXTENDED_ERROR
  * with the server's answer in InternetGetLastResponseInfo.
  */
 #include <dirent.h>
+#include <errno.h>
 #include <fnmatch.h>
 #include <limits.h>
 #include <stdint.h>
@@ -66,6 +67,11 @@ static __thread char response[512];
 
 unsigned int SetLastError(unsigned int code) { last_error = code; return 0; }
 unsigned int GetLastError(void) { return last_error; }
+
+/* FtpDll reads the last error with Marshal.GetLastWin32Error (SetLastError=true), which under Mono is the
+ * errno that a call leaves: each wininet function leaves the thread's last error there as it returns */
+static void keep_error(int *unused) { (void)unused; errno = (int)last_error; }
+#define KEEP_ERROR int keep_error_ __attribute__((cleanup(keep_error))) = 0
 
 static void *fail(unsigned int code) { last_error = code; return NULL; }
 
@@ -133,12 +139,14 @@ static int copy(const char *from, const char *to)
 
 void *InternetOpen(const char *agent, unsigned int access, const char *proxy, const char *bypass, unsigned int flags)
 {
+	KEEP_ERROR;
 	return make(H_SESSION);
 }
 
 void *InternetConnect(void *session, const char *server, unsigned int port, const char *user,
 	const char *password, unsigned int service, unsigned int flags, unsigned int context)
 {
+	KEEP_ERROR;
 	HANDLE *c;
 	if (!handle(session, H_SESSION)) return NULL;
 	if (!server || !*server || !is_dir(server)) return fail(ERROR_INTERNET_CANNOT_CONNECT);
@@ -150,12 +158,14 @@ void *InternetConnect(void *session, const char *server, unsigned int port, cons
 
 BOOL InternetGetConnectedState(unsigned int *flags, unsigned int reserved)
 {
+	KEEP_ERROR;
 	*flags = CONNECTION_LAN;
 	return 1;
 }
 
 BOOL InternetGetLastResponseInfo(unsigned int *error, char *buffer, unsigned int *length)
 {
+	KEEP_ERROR;
 	unsigned int need = (unsigned int)strlen(response) + 1;
 	*error = (unsigned int)atoi(response);
 	if (!buffer || *length < need) {
@@ -170,6 +180,7 @@ BOOL InternetGetLastResponseInfo(unsigned int *error, char *buffer, unsigned int
 
 BOOL FtpSetCurrentDirectory(void *connect, const char *dir)
 {
+	KEEP_ERROR;
 	HANDLE *c = handle(connect, H_CONNECT);
 	char full[PATH_MAX], remote[PATH_MAX];
 	if (!c) return 0;
@@ -200,6 +211,7 @@ static void fill(HANDLE *f, FIND_DATA *data)
 /* the entries of a folder (a path naming a folder, or a pattern with * or ? in its last part), or one file */
 void *FtpFindFirstFile(void *connect, const char *search, FIND_DATA *data, unsigned int flags, unsigned int context)
 {
+	KEEP_ERROR;
 	HANDLE *c = handle(connect, H_CONNECT), *f;
 	char full[PATH_MAX], pattern[PATH_MAX] = "*", *slash;
 	DIR *d;
@@ -232,6 +244,7 @@ void *FtpFindFirstFile(void *connect, const char *search, FIND_DATA *data, unsig
 
 BOOL InternetFindNextFile(void *find, FIND_DATA *data)
 {
+	KEEP_ERROR;
 	HANDLE *f = handle(find, H_FIND);
 	if (!f) return 0;
 	if (!data) return !!fail(ERROR_INVALID_PARAMETER);
@@ -243,6 +256,7 @@ BOOL InternetFindNextFile(void *find, FIND_DATA *data)
 BOOL FtpGetFile(void *connect, const char *remote, const char *local, BOOL fail_if_exists,
 	unsigned int attributes, unsigned int flags, unsigned int context)
 {
+	KEEP_ERROR;
 	HANDLE *c = handle(connect, H_CONNECT);
 	char full[PATH_MAX];
 	if (!c) return 0;
@@ -255,6 +269,7 @@ BOOL FtpGetFile(void *connect, const char *remote, const char *local, BOOL fail_
 
 BOOL FtpPutFile(void *connect, const char *local, const char *remote, unsigned int flags, unsigned int context)
 {
+	KEEP_ERROR;
 	HANDLE *c = handle(connect, H_CONNECT);
 	char full[PATH_MAX];
 	if (!c) return 0;
@@ -266,6 +281,7 @@ BOOL FtpPutFile(void *connect, const char *local, const char *remote, unsigned i
 
 BOOL FtpRenameFile(void *connect, const char *existing, const char *new_name)
 {
+	KEEP_ERROR;
 	HANDLE *c = handle(connect, H_CONNECT);
 	char from[PATH_MAX], to[PATH_MAX];
 	if (!c) return 0;
@@ -278,6 +294,7 @@ BOOL FtpRenameFile(void *connect, const char *existing, const char *new_name)
 
 BOOL FtpDeleteFile(void *connect, const char *name)
 {
+	KEEP_ERROR;
 	HANDLE *c = handle(connect, H_CONNECT);
 	char full[PATH_MAX];
 	if (!c) return 0;
@@ -289,6 +306,7 @@ BOOL FtpDeleteFile(void *connect, const char *name)
 /* FtpDll opens a remote file only to ask its size (GENERIC_READ) */
 void *FtpOpenFile(void *connect, const char *name, unsigned int access, unsigned int flags, unsigned int context)
 {
+	KEEP_ERROR;
 	HANDLE *c = handle(connect, H_CONNECT), *f;
 	char full[PATH_MAX];
 	struct stat st;
@@ -302,6 +320,7 @@ void *FtpOpenFile(void *connect, const char *name, unsigned int access, unsigned
 
 unsigned int FtpGetFileSize(void *file, unsigned int *high)
 {
+	KEEP_ERROR;
 	HANDLE *f = handle(file, H_FILE);
 	if (!f) { *high = 0; return 0xffffffff; }
 	*high = (unsigned int)(f->size >> 32);
@@ -312,6 +331,7 @@ unsigned int FtpGetFileSize(void *file, unsigned int *high)
    session and keeps its connection's handle value, so that memory is not given back) */
 BOOL InternetCloseHandle(void *h)
 {
+	KEEP_ERROR;
 	HANDLE *p = handle(h, 0);
 	int i;
 	if (!p) return 0;

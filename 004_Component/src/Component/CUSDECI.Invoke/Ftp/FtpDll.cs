@@ -103,49 +103,49 @@ namespace com.obvolor.cusdeci.logical.ftp
 		[DllImport("kernel32.dll", CharSet=CharSet.Auto)]
 		public static extern uint GetLastError();
 
-		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
+		[DllImport("wininet.dll", CharSet=CharSet.Auto, SetLastError=true)]
 		public static extern bool InternetGetLastResponseInfo(ref uint ulError, [MarshalAs(UnmanagedType.LPTStr)] string strBuffer, ref uint ulBufferLength);
 
-		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
+		[DllImport("wininet.dll", CharSet=CharSet.Auto, SetLastError=true)]
 		public static extern IntPtr InternetOpen(string strAppName, uint ulAccessType, string strProxy, string strProxyBypass, uint ulFlags);
 
-		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
+		[DllImport("wininet.dll", CharSet=CharSet.Auto, SetLastError=true)]
 		public static extern IntPtr InternetConnect(IntPtr ulSession, string strServer, uint ulPort, string strUser, string strPassword, uint ulService, uint ulFlags, uint ulContext);
 
-		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
+		[DllImport("wininet.dll", CharSet=CharSet.Auto, SetLastError=true)]
 		public static extern bool InternetGetConnectedState(ref uint ulFlags, uint ulReserved);
 
-		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
+		[DllImport("wininet.dll", CharSet=CharSet.Auto, SetLastError=true)]
 		public static extern bool FtpSetCurrentDirectory(IntPtr ulSession, string strPath);
 
-		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
+		[DllImport("wininet.dll", CharSet=CharSet.Auto, SetLastError=true)]
 		public static extern IntPtr FtpFindFirstFile(IntPtr ulSession, string strPath,[In,Out] FileData dirData, uint ulFlags, uint ulContext);
 
-		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
+		[DllImport("wininet.dll", CharSet=CharSet.Auto, SetLastError=true)]
 		public static extern bool FtpGetFile ( IntPtr ulSession, string strRemoteFile, 
 			string strLocalFile, bool bolFailIfExist, uint ulFlags, uint ulInetFals, uint ulContext);
 			
-		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
+		[DllImport("wininet.dll", CharSet=CharSet.Auto, SetLastError=true)]
 		public static extern bool FtpPutFile ( IntPtr ulSession, string strLocalFile, string strRemoteFile, uint ulFlags, uint ulContext	);
 
-		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
+		[DllImport("wininet.dll", CharSet=CharSet.Auto, SetLastError=true)]
 		public static extern bool FtpDeleteFile ( IntPtr ulSession, string strFileName );
 
-		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
+		[DllImport("wininet.dll", CharSet=CharSet.Auto, SetLastError=true)]
 		public static extern bool InternetCloseHandle ( IntPtr ulSession );
 
-		[DllImport("wininet.dll",CharSet=CharSet.Auto)]
+		[DllImport("wininet.dll", CharSet=CharSet.Auto, SetLastError=true)]
 		public static extern bool FtpRenameFile (IntPtr hConnect, string lpszExisting, string lpszNew);
 
-		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
+		[DllImport("wininet.dll", CharSet=CharSet.Auto, SetLastError=true)]
 		public static extern IntPtr FtpOpenFile (IntPtr ulSession, string strLocalFile, string strRemoteFile, uint ulFlags, uint ulContext);
-		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
+		[DllImport("wininet.dll", CharSet=CharSet.Auto, SetLastError=true)]
 		public static extern IntPtr FtpOpenFile (IntPtr ulSession, string strRemoteFile, uint ulAccess, uint ulFlags, uint ulContext);
 
-		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
+		[DllImport("wininet.dll", CharSet=CharSet.Auto, SetLastError=true)]
 		public static extern bool	InternetFindNextFile(IntPtr hFind, [In,Out] FileData lpvFindData);
 
-		[DllImport("wininet.dll", CharSet=CharSet.Auto)]
+		[DllImport("wininet.dll", CharSet=CharSet.Auto, SetLastError=true)]
 		public static extern uint FtpGetFileSize(IntPtr hFile,out uint lpdwFileSizeHigh);
 
 
@@ -449,7 +449,7 @@ namespace com.obvolor.cusdeci.logical.ftp
 
 		public bool funGetError()
 		{
-			intErrorValue = GetLastError();
+			intErrorValue = (uint)Marshal.GetLastWin32Error();
 			switch (intErrorValue)
 			{
 				case 127:
@@ -932,7 +932,7 @@ namespace com.obvolor.cusdeci.logical.ftp
 				//FileSizeLow为此函数的返回值，文件大小的低四个字节
 				uint FileSizeLow = FtpGetFileSize(hFile,out FileSizeHigh);
 				InternetCloseHandle(hFile);
-				uint iError = GetLastError();
+				uint iError = (uint)Marshal.GetLastWin32Error();
 				//ERROR_FILE_NOT_FOUND = 0x0002
 				if (iError != 2 && funGetError())
 				{
