@@ -553,9 +553,9 @@ namespace com.obvolor.BellaLio.OleDb{
 			}
 			for(int i = 0; i < whereCols.Count; i++){
 				if(i == 0)
-					retVal = retVal + "AND " + whereCols[i].ToString()+ " "+ opers[i].ToString() + " "+whereVals[i].ToString()+" "; 
+					retVal = retVal + "AND " + whereCols[i].ToString()+ " "+ opers[i].ToString() + " "+(whereVals[i] is SqlFunc ? whereVals[i].ToString() : "?")+" "; 
 				if(i > 0)
-					retVal = retVal + logics[i-1].ToString()+ " "+ whereCols[i].ToString()+ " "+ opers[i].ToString() + " "+whereVals[i].ToString()+" "; 
+					retVal = retVal + logics[i-1].ToString()+ " "+ whereCols[i].ToString()+ " "+ opers[i].ToString() + " "+(whereVals[i] is SqlFunc ? whereVals[i].ToString() : "?")+" "; 
 			}
 			return retVal;
 		}
