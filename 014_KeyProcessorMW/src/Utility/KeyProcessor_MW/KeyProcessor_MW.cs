@@ -48,7 +48,8 @@ namespace com.obvolor.cusdeci.utility.key
         }
         public void KeyChangeUsbPwd(string pcOldPwd, string pcNewPwd)
         {
-            KeyChangeUsbPwd(pcUserID, 1, pcOldPwd, pcNewPwd);
+            if (KeyChangeUsbPwd(pcUserID, 1, pcOldPwd, pcNewPwd) != 0)
+                throw new Exception(KeyGetLastErr().Trim());
         }
 
         public string KeyGetLastErr()
