@@ -166,11 +166,12 @@ namespace CALVORIX.Tests
 						Desktop.Control<TextBox>(f, "tbc_UsbKeyPw").Text = pin;
 						Desktop.Control<Button>(f, "btn_Confirm").PerformClick();
 					}
+					f.Close();
 				});
 				desktop.OnShow<UserRegEx>(f => { name = Desktop.Control<TextBox>(f, "tbc_UserName").Text; f.Close(); });
 				Desktop.Field<MenuItem>(cusdeci, "submnu_UsbKeyReg").PerformClick();
-				Assert.Equal(new[] { 2, 1, 0 }.Select(n => "密码错误! 您还可以输入 " + n + " 次！ " + n + " 次之后，USB Key将锁定！"), desktop.Messages.Skip(1));
-				Assert.Equal("", name);   // the locked key no longer gives its user, even for the right PIN
+				Assert.Equal(new[] { 2, 1, 0 }.Select(n => "密码错误! 您还可以输入 " + n + " 次！ " + n + " 次之后，USB Key将锁定！").Concat(new[] { "读Usb Key 出错" }), desktop.Messages.Skip(1));
+				Assert.Null(name);   // the locked key gives no user, even for the right PIN: nothing to register
 			});
 		}
 

@@ -177,6 +177,11 @@ namespace com.obvolor.cusdeci.view
                             return;
                         }
                         string[] arrUserInfo = strResult.Split('|');
+                        if (arrUserInfo[0].Trim() == "")
+                        {
+                            MessageBox.Show("读Usb Key 出错", "警告", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
+                        }
 
                         this.ok = true;
                         this.userName = arrUserInfo[0];
